@@ -34,7 +34,8 @@ namespace ELVIVEX
     {
         Database = 0,
         Memory = 1,
-        Cache = 2
+        Cache = 2,
+        Network = 3
     }
 
     public enum FilterType
@@ -49,6 +50,86 @@ namespace ELVIVEX
         Vertical = 0,
         Horizontal = 1,
         VerticalDoubleGradient = 2
+    }
+
+    public enum RefreshTableType
+    {
+        Never = 0,
+        Now = 1,
+        NowIfInMemory = 2,
+        NowIfNotInMemory = 3,
+        NowIfNotInMemoryElseWhenever = 4,
+        Whenever = 5,
+        Later = 6
+    }
+
+    public enum NumberType
+    {
+        Default = 0,
+        Integer = 1,
+        Money = 2,
+        Quantity = 3,
+        Percent = 4
+    }
+
+    public enum StatusRacuna
+    {
+        Open = 0,
+        Closed = 1,
+        Canceled = 2
+    }
+
+    public enum StatusPonude
+    {
+        Active = 0,
+        InProduction = 1,
+        Closed = 2,
+        Canceled = 3
+    }
+
+    public enum ToolBarLocation
+    {
+        None = 0,
+        Top = 1,
+        Bottom = 2,
+        Left = 3,
+        Right = 4
+    }
+
+    public enum NotificationType
+    {
+        None = 0
+    }
+
+    public interface IStatusDisplay
+    {
+        void SpojiNaBazu();
+        void UspjesnoSpajanje();
+        void NeuspjesnoSpajanje();
+        void DohvatiPodatkeSaBaze();
+        void UspjesnoDohvacanje();
+        void NeuspjesnoDohvacanje();
+        void SnimamDatoteku();
+        void DatotekaSnimljena();
+        void SkidamDatoteku();
+        void DatotekaSkinuta();
+        void CustomPoruka(string poruka, System.Drawing.Image slika, Delegate akcija);
+    }
+
+    public interface ISpremiPromjene
+    {
+        void SpremiSve(bool prompt);
+    }
+
+    public interface ISupportDelete
+    {
+        void DeleteSelected();
+    }
+
+    // forma koja prima stavke iz frmStavkaRacuna
+    public interface IStavkeRacuna
+    {
+        bool DodajStavku(bool update, string id, string oznaka, string naziv, decimal kolicinaSt, string jm, decimal cijena, decimal iznos, int tipSt, string stopa);
     }
 
     public interface INGSDataBinding

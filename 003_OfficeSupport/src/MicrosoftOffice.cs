@@ -14,7 +14,7 @@ namespace OfficeSupport
         static bool provjerio_mso;
         internal static bool MicrosoftOfficeExists(Delegate status)
         {
-            if (DokumentIspis.useMicrosoftOffice == false)
+            if (DokumentIspis.useMicrosoftOffice == UseOfficeApplication.NoUse)
                 return false;
             if (provjerio_mso)
                 return microsoft_office_exists;

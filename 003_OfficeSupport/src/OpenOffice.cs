@@ -66,7 +66,7 @@ namespace OfficeSupport {
     internal static bool OpenOfficeExists(Delegate status) {
 
       // ne radi
-      if(DokumentIspis.useOpenOffice == RadSOffice.Never)
+      if(DokumentIspis.useOpenOffice == UseOfficeApplication.NoUse)
         return false;
 
       // vec provjeren

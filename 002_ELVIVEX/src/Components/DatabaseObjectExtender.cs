@@ -7,6 +7,11 @@ using System.Windows.Forms;
 
 namespace ELVIVEX.Components
 {
+    public enum SerializeObjectType
+    {
+        Simple = 0
+    }
+
     /// <summary>
     /// Each ProvideProperty name must match a Get/Set method pair on this class, or the designer
     /// will not show the property.

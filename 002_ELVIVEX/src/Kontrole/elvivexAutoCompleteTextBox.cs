@@ -13,6 +13,13 @@ using ELVIVEX.Components;
 
 namespace ELVIVEX.Kontrole
 {
+    public enum elvivexTBSourceType
+    {
+        Default = 0,
+        Array = 1,
+        CustomSQL = 2
+    }
+
     public class elvivexAutoCompleteTextBox : TextBox, ISerializeObject, INGSDataBinding, ISupportInitialize
     {
         private const int WM_KEYDOWN = 256;
