@@ -2,9 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
 
-using ELVIVEX.Config;
 using ELVIVEX.Kontrole;
-using ELVIVEX.Serialize;
 
 namespace ELVIVEX
 {

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Npgsql;
 using System.Reflection;
-using ELVIVEX.Model;
 
 namespace ELVIVEX
 {

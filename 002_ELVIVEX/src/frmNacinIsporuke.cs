@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ELVIVEX.Kontrole;
-using ELVIVEX.Podaci;
 
 namespace ELVIVEX
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ELVIVEX.Forme;
 using ELVIVEX.Prijevodi;
 using Npgsql;
-using SerializeDatabaseObject;
 
 namespace ELVIVEX
 {

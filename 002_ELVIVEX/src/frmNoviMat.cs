@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ELVIVEX.Kontrole;
 using ELVIVEX.Prijevodi;
 using ELVIVEX.Forme;
-using ELVIVEX.Upiti;
 using Npgsql;
 
 namespace ELVIVEX

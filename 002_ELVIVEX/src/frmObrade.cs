@@ -6,15 +6,11 @@ using NpgsqlTypes;
 
 using ELVIVEX.Forme;
 using ELVIVEX.Kontrole;
-using ELVIVEX.Objekti;
 using ELVIVEX.Prijevodi;
-using ELVIVEX.Interface;
-using ELVIVEX.Interface.Enumeracije;
 
 using System.Windows.Forms;
 using Npgsql;
 
-using ELVIVEX.FormControles.Enumeracije;
 
 namespace ELVIVEX
 {

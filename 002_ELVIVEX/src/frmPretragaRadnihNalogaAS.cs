@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ELVIVEX.Drawer;
-using ELVIVEXParameters;
 
 namespace ELVIVEX
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Npgsql;
 using System.Data;
-using SerializeDatabaseObject;
 using ELVIVEX.Kontrole;
 using ELVIVEX.Forme;
 

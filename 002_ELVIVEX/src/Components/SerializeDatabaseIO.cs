@@ -6,7 +6,6 @@ using System.Threading;
 using Npgsql;
 using NpgsqlTypes;
 using ELVIVEX.Properties;
-using ELVIVEX.Forms;
 using System.ComponentModel.Design;
 using System;
 using ELVIVEX;

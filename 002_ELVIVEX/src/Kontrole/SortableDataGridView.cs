@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using ELVIVEX.Objekti;
 using Npgsql;
 using System.Drawing;
-using ELVIVEX.DataSet;
 using ELVIVEX.Prijevodi;
 
 namespace ELVIVEX.Kontrole

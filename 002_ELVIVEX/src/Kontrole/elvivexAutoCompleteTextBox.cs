@@ -5,7 +5,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Data.Common;
 using System.Threading;
-using ELVIVEX.Kontrole.Properties;
 using System.Security.Permissions;
 using Npgsql;
 using NpgsqlTypes;

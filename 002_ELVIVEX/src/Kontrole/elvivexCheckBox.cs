@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using ELVIVEX.Components;
-using ELVIVEX.Config;
-using ELVIVEX.VrstePodatakaNS;
 
 using Npgsql;
 using NpgsqlTypes;

@@ -8,8 +8,6 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using Npgsql;
 using NpgsqlTypes;
-using ELVIVEX.Utilities;
-using ELVIVEX.Javascript;
 
 namespace ELVIVEX.Kontrole
 {
