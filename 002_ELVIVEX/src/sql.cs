@@ -244,7 +244,7 @@ namespace ELVIVEX
             bool lockTaken = false;
             try
             {
-                Monitor.TryEnter(sync, RefreshTableTimeout, out lockTaken);
+                Monitor.TryEnter(sync, RefreshTableTimeout, ref lockTaken);
 
                 // The flag is checked again after the wait, because another thread may have loaded
                 // the table while this one was waiting. TryEnter can time out after
@@ -288,7 +288,7 @@ namespace ELVIVEX
             bool lockTaken = false;
             try
             {
-                Monitor.TryEnter(sync, RefreshTableTimeout, out lockTaken);
+                Monitor.TryEnter(sync, RefreshTableTimeout, ref lockTaken);
 
                 // Checked again after waiting for the lock, for the same reason as with reports.
                 if (!pravila_ispisa_u_mem)
