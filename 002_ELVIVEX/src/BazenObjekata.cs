@@ -2392,8 +2392,8 @@ namespace ELVIVEX
                     string file_id = SQL.DatotekaID(fajl);
                     if (file_id.Length == 0)
                     {
-                        DataRow dr = SQL.DohvatiDatotekuPrekoNaziva(fajl);
-                        file_id = SQL.DatotekaID(file_id);
+                        SQL.DohvatiDatotekuPrekoNaziva(fajl);
+                        file_id = SQL.DatotekaID(fajl);
                     }
                     string error = string.Empty;
                     SQL.LoadFile(file_id, out error);
@@ -3257,7 +3257,7 @@ namespace ELVIVEX
             );
         }
 
-        public static void PostaviDragDropDGV(DataGridView dgv, bool osnovnaObrada, int indexRbr, WaitCallback wcb)
+        public static void PostaviDragDropDGV(DataGridView dgv, bool osnovnaObrada, int indexRbr = 0, WaitCallback wcb = null)
         {
             Rectangle dragBox = Rectangle.Empty;
 

@@ -704,7 +704,7 @@ namespace ELVIVEX
 		/// <param name="tabla">Naziv tablice</param>
 		/// <param name="pkColumns">Rednji brojevi kolone koje čine primariy key</param>
 		/// <returns></returns>
-		public static bool DohvatiCijeluTablu(string schema, string tabla, int[] pkColumns)
+		public static bool DohvatiCijeluTablu(string schema, string tabla, params int[] pkColumns)
 		{
 			return DohvatiCijeluTablu(schema, tabla, tabla, pkColumns);
 		}

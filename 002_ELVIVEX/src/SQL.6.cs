@@ -172,7 +172,7 @@ namespace ELVIVEX
 		/// <param name="schema">Ime scheme</param>
 		/// <param name="tabla">Ime tablice</param>
 		/// <param name="prati">Da li se treba cekirati svake sekunde ista izmjeni vrijeme zadnje izmjene tablice</param>
-		public static void RegistrirajTabluZaPracenje(string schema, string tabla, bool prati)
+		public static void RegistrirajTabluZaPracenje(string schema, string tabla, bool prati = true)
 		{
 			RegistrirajTabluZaPracenje(schema, tabla, prati,false);
 		}
@@ -445,7 +445,7 @@ namespace ELVIVEX
 			}
 		}
 
-		public static object LoadObjectFromDatabase(string kveri, Npgsql.NpgsqlParameter[] pgParams)
+		public static object LoadObjectFromDatabase(string kveri, params Npgsql.NpgsqlParameter[] pgParams)
 		{
 			object dohvaceni = null;
 			using (Npgsql.NpgsqlConnection konekcija = new Npgsql.NpgsqlConnection())

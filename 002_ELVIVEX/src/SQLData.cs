@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using System.Drawing;
 using Npgsql;
+using OfficeSupport;
 
 namespace ELVIVEX
 {

@@ -540,7 +540,7 @@ namespace ELVIVEX
                     if(dgvPredlosci.SelectedRows.Count == 0)
                     {
                         ResetItems();
-                        lastChange.SetLastChange(null);
+                        lastChange.SetLastChange((DataRow)null);
                         izmjena = false;
                         return;
                     }
