@@ -293,9 +293,9 @@ namespace ELVIVEX
 			{
 				NpgsqlConnection nc = null;
 				if (!useRead)
-					nc = pgConnUpdt.Clone();
+					nc = (NpgsqlConnection)((ICloneable)pgConnUpdt).Clone();
 				else
-					nc = pgConnRead.Clone();
+					nc = (NpgsqlConnection)((ICloneable)pgConnRead).Clone();
 				com = nc.CreateCommand();
 			}
 			try
@@ -345,9 +345,9 @@ namespace ELVIVEX
 			{
 				NpgsqlConnection nc = null;
 				if (!useRead)
-					nc = pgConnUpdt.Clone();
+					nc = (NpgsqlConnection)((ICloneable)pgConnUpdt).Clone();
 				else
-					nc = pgConnRead.Clone();
+					nc = (NpgsqlConnection)((ICloneable)pgConnRead).Clone();
 				com = nc.CreateCommand();
 			}
 			try

@@ -166,7 +166,7 @@ namespace ELVIVEX.Kontrole
                         }
                         else
                           if (sqlWriteObjects[p].Type == NpgsqlDbType.Date || sqlWriteObjects[p].Type == NpgsqlDbType.Time
-                            || sqlWriteObjects[p].Type == NpgsqlDbType.TimeStamp || sqlWriteObjects[p].Type == NpgsqlDbType.TimeStampTZ)
+                            || sqlWriteObjects[p].Type == NpgsqlDbType.Timestamp || sqlWriteObjects[p].Type == NpgsqlDbType.TimestampTz)
                           {
                               DateTime?[] ds = new DateTime?[podaci.Rows.Count];
                               for (int i = 0; i < podaci.Rows.Count; i++)
