@@ -747,21 +747,21 @@ namespace ELVIVEX
         public static int SpremiSadrzajDatoteke(NpgsqlConnection conn, string iddat, string fajl)
 		{
 			status.SnimamDatoteku();
-			LargeObjectManager lbm = new LargeObjectManager(conn);
+			NpgsqlLargeObjectManager lbm = new NpgsqlLargeObjectManager(conn);
 			int oid = -1;
 			// An empty id creates a new large object; otherwise the existing one is overwritten
 			// from offset 0.
 			if(iddat.Length==0)
-				oid = lbm.Create();
+				oid = (int)lbm.Create();
 			else oid=int.Parse(iddat);
-			LargeObject lo = lbm.Open(oid, LargeObjectManager.READWRITE);
+			NpgsqlLargeObjectStream lo = lbm.OpenReadWrite((uint)oid);
 			FileStream fs=File.OpenRead(direktorij+fajl);
 			
 			// The whole file is read into memory, so its size must fit an int-indexed array.
 			byte[] buf=new byte[fs.Length];
    
 			fs.Read(buf,0,(int) fs.Length);
-			lo.Write(buf);
+			lo.Write(buf, 0, buf.Length);
 			fs.Close();
 			lo.Close();
 			status.DatotekaSnimljena();
@@ -775,8 +775,8 @@ namespace ELVIVEX
         {
             fajl = BazenObjekata.ChangeFromUniversalFS(fajl);
             status.SkidamDatoteku();
-            LargeObjectManager lbm = new LargeObjectManager(conn);
-            LargeObject lo = lbm.Open(ajdi, LargeObjectManager.READ);
+            NpgsqlLargeObjectManager lbm = new NpgsqlLargeObjectManager(conn);
+            NpgsqlLargeObjectStream lo = lbm.OpenRead((uint)ajdi);
             string path = direktorij + fajl;
             string directory = System.IO.Path.GetDirectoryName(path);
             if (!System.IO.Directory.Exists(directory))
@@ -785,10 +785,10 @@ namespace ELVIVEX
             }
             FileStream fs = File.Create(direktorij + fajl);
             // sajz is the byte count to read; it must match the stored size or the written file is
-            // cut short or the write throws.
+            // cut short.
             byte[] buf = new byte[sajz];
 
-            fs.Write(lo.Read(buf.Length), 0, buf.Length);
+            fs.Write(buf, 0, lo.Read(buf, 0, buf.Length));
             fs.Close();
             FileInfo info = new FileInfo(direktorij + fajl);
             info.LastWriteTime = timestamp;
