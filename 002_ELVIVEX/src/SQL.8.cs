@@ -105,7 +105,7 @@ namespace ELVIVEX
                     {
                         sifre[i] = rac.dgvStavke.Rows[i].Cells["sifra_stavke"].Value as string;
                     }
-                    cmd.Parameters.Add("oznake", NpgsqlDbType.Array | NpgsqlDbType.Varchar).Value = new NpgsqlTypes.NpgsqlTextArray(sifre);
+                    cmd.Parameters.Add("oznake", NpgsqlDbType.Array | NpgsqlDbType.Varchar).Value = sifre;
                     string[] nazivi = new string[rac.dgvStavke.Rows.Count];
                     for (int i = 0; i < nazivi.Length; i++)
                     {

@@ -58,12 +58,12 @@ namespace ELVIVEX
         {
             // Text is lowercased and '*' becomes the SQL wildcard '%', so "Vij*" is sent as
             // "vij%". Empty text is sent as DBNull, not "".
-            pg_param[0].Value = tbNaziv.Text.Length    > 0   ? tbNaziv.Text.ToLowerInvariant().Replace('*', '%')    : DBNull.Value;
-            pg_param[1].Value = tbKlijent.Text.Length  > 0   ? tbKlijent.Text.ToLowerInvariant().Replace('*', '%')  : DBNull.Value;
+            pg_param[0].Value = tbNaziv.Text.Length    > 0   ? (object)tbNaziv.Text.ToLowerInvariant().Replace('*', '%')    : DBNull.Value;
+            pg_param[1].Value = tbKlijent.Text.Length  > 0   ? (object)tbKlijent.Text.ToLowerInvariant().Replace('*', '%')  : DBNull.Value;
             // The (object) cast lets both branches of the ternary share a type with DBNull.
             pg_param[2].Value = cbPrije.Checked              ? (object)dtpPrije.Value                                : DBNull.Value;
             pg_param[3].Value = cbPoslije.Checked            ? (object)dtpPoslije.Value                              : DBNull.Value;
-            pg_param[4].Value = tbMaterijal.Text.Length > 0  ? tbMaterijal.Text.ToLowerInvariant().Replace('*', '%') : DBNull.Value;
+            pg_param[4].Value = tbMaterijal.Text.Length > 0  ? (object)tbMaterijal.Text.ToLowerInvariant().Replace('*', '%') : DBNull.Value;
             // Only the first fetch passes the query text. Later fetches reuse it and only resend
             // the updated parameter values.
             if (prviput)
