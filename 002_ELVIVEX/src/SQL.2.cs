@@ -309,9 +309,9 @@ namespace ELVIVEX
                     int? id2 = null;
                     // With no second part, id2 stays null and is sent as a null integer parameter.
                     if (pkzaspajanje.Length > 1) id2 = int.Parse(pkzaspajanje[1], CultureInfo.InvariantCulture);
-                    pgcom.CommandType = CommandType.StoredProcedure;
+                    pgcom.CommandType = CommandType.Text;
                     pgcom.Parameters.Clear();
-                    pgcom.CommandText = "datoteke.zakaci_dokument(@datoteka,@kamo,@pk,@id2)";
+                    pgcom.CommandText = "SELECT * FROM " + "datoteke.zakaci_dokument(@datoteka,@kamo,@pk,@id2)";
                     pgcom.Parameters.Add("datoteka", NpgsqlDbType.Bigint).Value = pk;
                     pgcom.Parameters.Add("kamo", NpgsqlDbType.Varchar).Value = tip;
                     pgcom.Parameters.Add("pk", NpgsqlDbType.Bigint).Value = pkzaspajanje[0];
@@ -626,9 +626,9 @@ namespace ELVIVEX
                 try
                 {
                     NpgsqlCommand pgcom = pgconn.CreateCommand();
-                    pgcom.CommandType = CommandType.StoredProcedure;
+                    pgcom.CommandType = CommandType.Text;
                     pgcom.Parameters.Clear();
-                    pgcom.CommandText = "narudzbe.promijeni_podatke_zaprimljenog_materijala(@nar,@stavka,@naziv,@datum,@iddob,@idmat,@naziv_mat,@_kolicina,@valuta,@jc,@jc_vir,@iznos,@iznos_vir,@iznos_porez,@porez,@id_skladiste,@vrijeme)";
+                    pgcom.CommandText = "SELECT * FROM " + "narudzbe.promijeni_podatke_zaprimljenog_materijala(@nar,@stavka,@naziv,@datum,@iddob,@idmat,@naziv_mat,@_kolicina,@valuta,@jc,@jc_vir,@iznos,@iznos_vir,@iznos_porez,@porez,@id_skladiste,@vrijeme)";
                     pgcom.Parameters.Add("nar", NpgsqlDbType.Bigint).Value = nar;
                     pgcom.Parameters.Add("stavka", NpgsqlDbType.Integer).Value = stavka;
                     pgcom.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = naziv;
@@ -756,9 +756,9 @@ namespace ELVIVEX
                 // pgConnUpdt and pgComUpdt are shared between callers, so they are used only while
                 // holding sync. Their parameters are cleared and set again under the same lock.
                 Monitor.Enter(sync);
-                pgComUpdt.CommandType = CommandType.StoredProcedure;
+                pgComUpdt.CommandType = CommandType.Text;
                 pgComUpdt.Parameters.Clear();
-                pgComUpdt.CommandText = "narudzbe.zaprimi_materijal_na_skladiste(@naziv,@datum,@iddob,@idmat,@naziv_mat,@_kolicina,@valuta,@jc,@jc_vir,@iznos,@iznos_vir,@iznos_porez,@porez,@id_skladiste)";
+                pgComUpdt.CommandText = "SELECT * FROM " + "narudzbe.zaprimi_materijal_na_skladiste(@naziv,@datum,@iddob,@idmat,@naziv_mat,@_kolicina,@valuta,@jc,@jc_vir,@iznos,@iznos_vir,@iznos_porez,@porez,@id_skladiste)";
                 pgComUpdt.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = naziv;
                 pgComUpdt.Parameters.Add("datum", NpgsqlDbType.Date).Value = datum;
                 pgComUpdt.Parameters.Add("iddob", NpgsqlDbType.Integer).Value = iddob;

@@ -96,10 +96,10 @@ namespace ELVIVEX
             try
             {
                 System.Threading.Monitor.Enter(sync);
-                c.CommandType = CommandType.StoredProcedure;
+                c.CommandType = CommandType.Text;
                 c.Parameters.Clear();
 
-                c.CommandText = "dohvati_info_proizvoda(" + idSql + ")";
+                c.CommandText = "SELECT * FROM " + "dohvati_info_proizvoda(" + idSql + ")";
 
                 DataTable dt = BazenObjekata.NewDataTable();
 
@@ -112,11 +112,11 @@ namespace ELVIVEX
 
                 podaci = dt.Rows[0];
 
-                c.CommandText = "dohvati_cijene_proizvoda(" + idSql + ")";
+                c.CommandText = "SELECT * FROM " + "dohvati_cijene_proizvoda(" + idSql + ")";
                 da = new Npgsql.NpgsqlDataAdapter(c);
                 da.Fill(cijene);
 
-                c.CommandText = "dohvati_dogovorene_cijene_proizvoda(" + idSql + ")";
+                c.CommandText = "SELECT * FROM " + "dohvati_dogovorene_cijene_proizvoda(" + idSql + ")";
                 da = new Npgsql.NpgsqlDataAdapter(c);
                 da.Fill(dogovorene_cijene);
 
@@ -629,9 +629,9 @@ namespace ELVIVEX
                 try
                 {
                     Npgsql.NpgsqlCommand com = c.CreateCommand();
-                    com.CommandType = CommandType.StoredProcedure;
+                    com.CommandType = CommandType.Text;
                     com.Parameters.Clear();
-                    com.CommandText = "racuni.spremi_jednostavan_izlazni_racun(@idracun,@poslovnica,@tip,@aut_brr,@naziv,@kupac,@rabat,@porez,@iznos,@cijena_slanja,@datum,@prema_narudzbi,@broj_nar,@datum_nar,@koristi_otp,@aut_br_otp,@broj_otp,@datum_otp,@broj_stavki,@ajdiji,@tipovi,@oznake,@nazivi,@kolicine,@jedinice_mjere,@cijene,@iznosi,@stope,@zadnji,@forsaj)";
+                    com.CommandText = "SELECT * FROM " + "racuni.spremi_jednostavan_izlazni_racun(@idracun,@poslovnica,@tip,@aut_brr,@naziv,@kupac,@rabat,@porez,@iznos,@cijena_slanja,@datum,@prema_narudzbi,@broj_nar,@datum_nar,@koristi_otp,@aut_br_otp,@broj_otp,@datum_otp,@broj_stavki,@ajdiji,@tipovi,@oznake,@nazivi,@kolicine,@jedinice_mjere,@cijene,@iznosi,@stope,@zadnji,@forsaj)";
                     // idracun and poslovnica are in/out. Passing null lets the procedure create a
                     // new invoice; passing existing values targets that invoice.
                     com.Parameters.Add("idracun", NpgsqlDbType.Text).Direction = ParameterDirection.InputOutput;
@@ -739,9 +739,9 @@ namespace ELVIVEX
                     // The form decides whether the work order is closed with this invoice or only
                     // gets an invoice linked to it.
                     if (rnas.zatvori_radni_nalog)
-                        com.CommandText = "proizvodnja.zatvori_jednostavni_radni_nalog(@idrn,@idracun,@poslovnica,@zadnji)";
+                        com.CommandText = "SELECT * FROM " + "proizvodnja.zatvori_jednostavni_radni_nalog(@idrn,@idracun,@poslovnica,@zadnji)";
                     else
-                        com.CommandText = "proizvodnja.stvori_racun_jednostavni_radni_nalog(@idrn,@idracun,@poslovnica,@zadnji)";
+                        com.CommandText = "SELECT * FROM " + "proizvodnja.stvori_racun_jednostavni_radni_nalog(@idrn,@idracun,@poslovnica,@zadnji)";
 
                     com.Parameters.Add("idrn", NpgsqlDbType.Text).Value = idrn;
                     com.Parameters.Add("idracun", NpgsqlDbType.Text).Value = id;
@@ -805,15 +805,15 @@ namespace ELVIVEX
             {
                 System.Threading.Monitor.Enter(sync);
             
-                c.CommandType = CommandType.StoredProcedure;
+                c.CommandType = CommandType.Text;
                 c.Parameters.Clear();
 
-                c.CommandText = "proizvodnja.dohvati_podatke_jednostavnog_radnog_naloga_za_racun(" + idrnSql + ")";
+                c.CommandText = "SELECT * FROM " + "proizvodnja.dohvati_podatke_jednostavnog_radnog_naloga_za_racun(" + idrnSql + ")";
 
                 Npgsql.NpgsqlDataAdapter da = new Npgsql.NpgsqlDataAdapter(c);
                 da.Fill(podaci);
 
-                c.CommandText = "proizvodnja.dohvati_stavke_radnog_naloga_za_racun(" + idrnSql + ")";
+                c.CommandText = "SELECT * FROM " + "proizvodnja.dohvati_stavke_radnog_naloga_za_racun(" + idrnSql + ")";
                 da = new Npgsql.NpgsqlDataAdapter(c);
                 da.Fill(stavke);
 

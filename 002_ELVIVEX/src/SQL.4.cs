@@ -101,9 +101,9 @@ namespace ELVIVEX
 				try
 				{
 					#region Upis postavki u program
-					pgComUpdt.CommandType = CommandType.StoredProcedure;
+					pgComUpdt.CommandType = CommandType.Text;
 					pgComUpdt.Parameters.Clear();
-					pgComUpdt.CommandText = "spremi_postavke_djelatnika(@id,@broj_postavki,@nazivi_postavki,@vrijednosti_postavki)";
+					pgComUpdt.CommandText = "SELECT * FROM " + "spremi_postavke_djelatnika(@id,@broj_postavki,@nazivi_postavki,@vrijednosti_postavki)";
 					pgComUpdt.Parameters.Add("id", NpgsqlDbType.Integer).Value = id_korisnik;
 
 					#region Update postavki
@@ -313,9 +313,9 @@ namespace ELVIVEX
                 try
                 {
                     #region Registracija
-                    com.CommandType = CommandType.StoredProcedure;
+                    com.CommandType = CommandType.Text;
                     com.Parameters.Clear();
-                    com.CommandText = sqlUpit;
+                    com.CommandText = "SELECT * FROM " + sqlUpit;
 
                     com.Parameters.Add("id",tip).Value = id;
 
@@ -335,7 +335,7 @@ namespace ELVIVEX
                         for (int i = 0; i < table.Length; i++)
                         {
                             // The id parameter stays bound, so each extra query may reference @id.
-                            com.CommandText = sqlUpiti[i];
+                            com.CommandText = "SELECT * FROM " + sqlUpiti[i];
                             NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(com);
                             adapter.Fill(table[i]);
                         }
@@ -385,10 +385,10 @@ namespace ELVIVEX
                     {
                         return false;
                     }
-                    com.CommandType = CommandType.StoredProcedure;
+                    com.CommandType = CommandType.Text;
                     com.Parameters.Clear();
                     System.Data.DataRow zadnji = zadnjiUpdate.Rows.Find(tabla);
-                    com.CommandText = "vrijeme.dohvati_zadnji_update(@tabla)";
+                    com.CommandText = "SELECT * FROM " + "vrijeme.dohvati_zadnji_update(@tabla)";
                     com.Parameters.Add("tabla", NpgsqlDbType.Varchar).Value = tabla;
                     com.Parameters.Add("vrijeme", NpgsqlDbType.TimestampTZ).Direction = ParameterDirection.Output;
                     com.Connection.Open();
@@ -423,7 +423,7 @@ namespace ELVIVEX
                     com.Parameters.Clear();
                     // Calls a per-table function named schema.dohvati_<tabla>, e.g.
                     // public.dohvati_artikli(@t), which returns the rows changed after @t.
-                    com.CommandText = schema + ".dohvati_" + tabla + "(@t)";
+                    com.CommandText = "SELECT * FROM " + schema + ".dohvati_" + tabla + "(@t)";
                     com.Parameters.Add("t", NpgsqlDbType.TimestampTZ).Value = staroVrijeme;
                     NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(com);
 
@@ -482,7 +482,7 @@ namespace ELVIVEX
                                     DataTable obrisani = BazenObjekata.NewDataTable();
                                     // The cached query's deletion condition reuses the same
                                     // command, so the @t parameter set above stays bound to it.
-                                    com.CommandText = uvjetBrisanja;
+                                    com.CommandText = "SELECT * FROM " + uvjetBrisanja;
                                     adapter.Fill(obrisani);
                                     for (int i = 0; i < obrisani.Rows.Count; i++)
                                     {
@@ -554,9 +554,9 @@ namespace ELVIVEX
                 NpgsqlCommand com = conn.CreateCommand();
                 try
                 {
-                    com.CommandType = CommandType.StoredProcedure;
+                    com.CommandType = CommandType.Text;
                     com.Parameters.Clear();
-                    com.CommandText = procedura;
+                    com.CommandText = "SELECT * FROM " + procedura;
 
                     DataTable dt = BazenObjekata.NewDataTable();
 
@@ -616,9 +616,9 @@ namespace ELVIVEX
                 NpgsqlCommand com = conn.CreateCommand();
                 try
                 {
-                    com.CommandType = CommandType.StoredProcedure;
+                    com.CommandType = CommandType.Text;
                     com.Parameters.Clear();
-                    com.CommandText = procedura;
+                    com.CommandText = "SELECT * FROM " + procedura;
 
                     com.Parameters.Add("@id", tip).Value = id;
 
@@ -668,8 +668,8 @@ namespace ELVIVEX
                 string izlaz = string.Empty;
                 LoadFile(idDat, out izlaz);
             }
-            com.CommandType = CommandType.StoredProcedure;
-            com.CommandText = "datoteke.registriraj_datoteku(@naziv,@tip,@vrijeme)";
+            com.CommandType = CommandType.Text;
+            com.CommandText = "SELECT * FROM " + "datoteke.registriraj_datoteku(@naziv,@tip,@vrijeme)";
             com.Parameters.Clear();
             com.Parameters.Add("iddat", NpgsqlDbType.Bigint).Direction = ParameterDirection.Output;
             com.Parameters.Add("potreban_upload", NpgsqlDbType.Boolean).Direction = ParameterDirection.Output;
@@ -722,7 +722,7 @@ namespace ELVIVEX
         private static void SnimiNovijuDatoteku(NpgsqlCommand com, string lo_id, string ime, string id, long sajz)
         {
             int loid = SQL.SpremiSadrzajDatoteke(com.Connection, lo_id, ime);
-            com.CommandText = "datoteke.update_loid_datoteke(@iddat,@loid,@sajz)";
+            com.CommandText = "SELECT * FROM " + "datoteke.update_loid_datoteke(@iddat,@loid,@sajz)";
             com.Parameters.Clear();
             com.Parameters.Add("vrijeme", NpgsqlDbType.TimestampTZ).Direction = ParameterDirection.Output;
             com.Parameters.Add("iddat", NpgsqlDbType.Bigint).Value = id;

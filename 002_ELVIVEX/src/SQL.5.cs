@@ -33,7 +33,7 @@ namespace ELVIVEX
 				return "";
 			string imeNFS = BazenObjekata.ChangeToUniversalFS(ime);
 			string imePFS = BazenObjekata.ChangeFromUniversalFS(ime);
-			com.CommandText = "datoteke.registriraj_sliku(@naziv,@vrijeme,@x,@y)";
+			com.CommandText = "SELECT * FROM " + "datoteke.registriraj_sliku(@naziv,@vrijeme,@x,@y)";
 			com.Parameters.Clear();
 			com.Parameters.Add("idslk",NpgsqlDbType.Integer).Direction =
 				ParameterDirection.Output;
@@ -121,7 +121,7 @@ namespace ELVIVEX
 		/// <returns></returns>
 		public static string RegistrirajNacinPlacanja(NpgsqlCommand com, string opis)
 		{
-			com.CommandText = "spremi_nacin_placanja(@id,@opis,@aktivan,@zadnji,@forsaj)";
+			com.CommandText = "SELECT * FROM " + "spremi_nacin_placanja(@id,@opis,@aktivan,@zadnji,@forsaj)";
 			com.Parameters.Clear();
 			// A NULL id asks the procedure to create a new row; the id comes back through the same
 			// parameter.
@@ -148,7 +148,7 @@ namespace ELVIVEX
 		/// <returns></returns>
 		public static string RegistrirajNacinDostave(NpgsqlCommand com, string opis)
 		{
-			com.CommandText = "spremi_nacin_dostave(@id,@opis,@aktivan,@zadnji,@forsaj)";
+			com.CommandText = "SELECT * FROM " + "spremi_nacin_dostave(@id,@opis,@aktivan,@zadnji,@forsaj)";
 			com.Parameters.Clear();
 			com.Parameters.Add("id",NpgsqlDbType.Integer).Direction =
 				ParameterDirection.InputOutput;
@@ -173,7 +173,7 @@ namespace ELVIVEX
 		/// <returns></returns>
 		public static string RegistrirajNacinIsporuke(NpgsqlCommand com, string opis)
 		{
-			com.CommandText = "spremi_nacin_isporuke(@id,@opis,@aktivan,@zadnji,@forsaj)";
+			com.CommandText = "SELECT * FROM " + "spremi_nacin_isporuke(@id,@opis,@aktivan,@zadnji,@forsaj)";
 			com.Parameters.Clear();
 			com.Parameters.Add("id", NpgsqlDbType.Integer).Direction =
 				ParameterDirection.InputOutput;
@@ -300,9 +300,9 @@ namespace ELVIVEX
 			}
 			try
 			{
-				com.CommandType = CommandType.StoredProcedure;
+				com.CommandType = CommandType.Text;
 				com.Parameters.Clear();
-				com.CommandText = "datoteke.dohvati_info_datoteke(@id)";
+				com.CommandText = "SELECT * FROM " + "datoteke.dohvati_info_datoteke(@id)";
 				com.Parameters.Add("id", NpgsqlDbType.Bigint).Value = id;
 				NpgsqlDataAdapter da = new NpgsqlDataAdapter(com);
 				lock (podaciDS.Tables["datoteke"])
@@ -352,9 +352,9 @@ namespace ELVIVEX
 			}
 			try
 			{
-				com.CommandType = CommandType.StoredProcedure;
+				com.CommandType = CommandType.Text;
 				com.Parameters.Clear();
-				com.CommandText = "datoteke.dohvati_info_datoteke_preko_naziva(@naziv)";
+				com.CommandText = "SELECT * FROM " + "datoteke.dohvati_info_datoteke_preko_naziva(@naziv)";
 				com.Parameters.Add("@naziv",NpgsqlDbType.Varchar).Value = naziv;
 				NpgsqlDataAdapter da = new NpgsqlDataAdapter(com);
 				lock (podaciDS.Tables["datoteke"])
@@ -404,9 +404,9 @@ namespace ELVIVEX
 			try
 			{
 				Monitor.Enter(sync);
-				com.CommandType = CommandType.StoredProcedure;
+				com.CommandType = CommandType.Text;
 				com.Parameters.Clear();
-				com.CommandText = "dohvati_cijenu_proizvoda(@prz,@kup,@kol)";
+				com.CommandText = "SELECT * FROM " + "dohvati_cijenu_proizvoda(@prz,@kup,@kol)";
 				com.Parameters.Add("prz", NpgsqlDbType.Integer).Value = idVr;
 				com.Parameters.Add("kup", NpgsqlDbType.Integer).Value = kupVr;
 				com.Parameters.Add("kol", NpgsqlDbType.Integer).Value = kolVr;
@@ -642,9 +642,9 @@ namespace ELVIVEX
 					try
 					{
 						Monitor.Enter(sync);
-						com.CommandType = CommandType.StoredProcedure;
+						com.CommandType = CommandType.Text;
 						com.Parameters.Clear();
-						com.CommandText = schema + ".dohvati_" + funkcija + "(@t)";
+						com.CommandText = "SELECT * FROM " + schema + ".dohvati_" + funkcija + "(@t)";
 						com.Parameters.Add("t", NpgsqlDbType.TimestampTZ).Value = vrijemeDrugogUpdatea;
 						da = new NpgsqlDataAdapter(com);
 						//Mjenja se memorijska tablica tako da mora postojati lock
@@ -658,7 +658,7 @@ namespace ELVIVEX
 							try
 							{
 								com.Parameters.Clear();
-								com.CommandText = "vrijeme.dohvati_zadnji_update(@tabla)";
+								com.CommandText = "SELECT * FROM " + "vrijeme.dohvati_zadnji_update(@tabla)";
 								com.Parameters.Add("tabla",NpgsqlDbType.Varchar).Value = tabla;
 								com.Parameters.Add("vrijeme",NpgsqlDbType.TimestampTZ).Direction = ParameterDirection.Output;
 								com.Connection.Open();
@@ -759,9 +759,9 @@ namespace ELVIVEX
 				bool nePopunimoCache = false;
 				if (vaziZaCache)
 				{
-					com.CommandType = CommandType.StoredProcedure;
+					com.CommandType = CommandType.Text;
 					com.Parameters.Clear();
-					com.CommandText = "vrijeme.dohvati_zadnji_update(@tabla)";
+					com.CommandText = "SELECT * FROM " + "vrijeme.dohvati_zadnji_update(@tabla)";
 					com.Parameters.Add("tabla",NpgsqlDbType.Varchar).Value = tabla;
 					com.Parameters.Add("vrijeme",NpgsqlDbType.TimestampTZ).Direction = ParameterDirection.Output;
 					com.Connection.Open();
@@ -795,9 +795,9 @@ namespace ELVIVEX
 				// gets here because both times stay mintajm.
 				if (vrijemeServer != vrijemeLokalno || vrijemeServer == mintajm || nePopunimoCache)
 				{
-					com.CommandType = CommandType.StoredProcedure;
+					com.CommandType = CommandType.Text;
 					com.Parameters.Clear();
-					com.CommandText = schema + ".dohvati_" + funkcija + "()";
+					com.CommandText = "SELECT * FROM " + schema + ".dohvati_" + funkcija + "()";
 					NpgsqlDataAdapter da = new NpgsqlDataAdapter(com);
 					lock (ucitaneTablice)
 					{
@@ -941,9 +941,9 @@ namespace ELVIVEX
 							}
 						}
 					}
-					lck.CommandType = CommandType.StoredProcedure;
+					lck.CommandType = CommandType.Text;
 					lck.Parameters.Clear();
-					lck.CommandText = schema + ".dohvati_" + tabla + "(@t)";
+					lck.CommandText = "SELECT * FROM " + schema + ".dohvati_" + tabla + "(@t)";
 					lck.Parameters.Add("t",NpgsqlDbType.TimestampTZ).Value = vrijeme;
 					int i = 0;
 					lock (ucitaneTablice)
@@ -988,7 +988,7 @@ namespace ELVIVEX
 					if (koristiCache && i > 0)
 					{
 						lck.Parameters.Clear();
-						lck.CommandText = "vrijeme.dohvati_zadnji_update(@tabla)";
+						lck.CommandText = "SELECT * FROM " + "vrijeme.dohvati_zadnji_update(@tabla)";
 						lck.Parameters.Add("tabla",NpgsqlDbType.Varchar).Value = tabla;
 						lck.Parameters.Add("vrijeme",NpgsqlDbType.TimestampTZ).Direction = ParameterDirection.Output;
 						lck.Connection.Open();
@@ -1000,7 +1000,7 @@ namespace ELVIVEX
 							vrijemePosljednjegUpdatea = (DateTime)lck.Parameters["vrijeme"].Value;
 						}
 						lck.Parameters.Clear();
-						lck.CommandText = schema + ".dohvati_" + tabla + "(@t)";
+						lck.CommandText = "SELECT * FROM " + schema + ".dohvati_" + tabla + "(@t)";
 						lck.Parameters.Add("t",NpgsqlDbType.TimestampTZ).Value = vrijemePosljednjegUpdatea;
 						lock (ucitaneTablice)
 						{
@@ -1021,7 +1021,7 @@ namespace ELVIVEX
 							if ((uvjetBrisanja = dtR["uvjet_brisanja"].ToString()).Length > 0)
 							{
 								DataTable temp = BazenObjekata.NewDataTable();
-								lck.CommandText = uvjetBrisanja;
+								lck.CommandText = "SELECT * FROM " + uvjetBrisanja;
 								if (koristiCache)
 								{
 									DateTime cacheVrijeme = mintajm;
@@ -1087,9 +1087,9 @@ namespace ELVIVEX
 			{
 				Monitor.Enter(sync);
 				noviUpdate = BazenObjekata.NewDataTable();
-				com.CommandType = CommandType.StoredProcedure;
+				com.CommandType = CommandType.Text;
 				com.Parameters.Clear();
-				com.CommandText = "vrijeme.dohvati_cesto_koristene_table()";
+				com.CommandText = "SELECT * FROM " + "vrijeme.dohvati_cesto_koristene_table()";
 				NpgsqlDataAdapter da = new NpgsqlDataAdapter(com);
 				da.Fill(noviUpdate);
 				noviUpdate.PrimaryKey = new DataColumn[] { noviUpdate.Columns[0] };

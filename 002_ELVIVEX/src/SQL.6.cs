@@ -28,9 +28,9 @@ namespace ELVIVEX
 				// The shared read command is guarded by sync; every use of pgComRead or pgComUpdt
 				// must take this lock.
 				Monitor.Enter(sync);
-				c.CommandType = CommandType.StoredProcedure;
+				c.CommandType = CommandType.Text;
 				c.Parameters.Clear();
-				c.CommandText = "vrijeme.dohvati_promjene_tabla()";
+				c.CommandText = "SELECT * FROM " + "vrijeme.dohvati_promjene_tabla()";
 				adap = new Npgsql.NpgsqlDataAdapter(c);
 				adap.Fill(noviUpdate);
 			}
@@ -633,12 +633,12 @@ namespace ELVIVEX
 				if (!OdaberiConnectionString(false, konekcija))
 				    return false;
 				Npgsql.NpgsqlCommand cmd = konekcija.CreateCommand();
-				cmd.CommandType = CommandType.StoredProcedure;
+				cmd.CommandType = CommandType.Text;
 				cmd.Parameters.Clear();
 
 				DataRow DR = zadnjiUpdate.Rows.Find(tabla);
 
-				cmd.CommandText = "vrijeme.dohvati_zadnji_update(:tabla)";
+				cmd.CommandText = "SELECT * FROM " + "vrijeme.dohvati_zadnji_update(:tabla)";
 				cmd.Parameters.Add("tabla", NpgsqlDbType.Varchar).Value = tabla;
 				cmd.Parameters.Add("vrijeme", NpgsqlDbType.TimestampTZ).Direction = ParameterDirection.Output;
 				cmd.Connection.Open();
@@ -661,7 +661,7 @@ namespace ELVIVEX
 
 				if (!zatreba_opet)
 					dt_1 = mintajm;
-				cmd.CommandText = shm + ".dohvati_" + tabla + "(:t)";
+				cmd.CommandText = "SELECT * FROM " + shm + ".dohvati_" + tabla + "(:t)";
 				cmd.Parameters.Clear();
 				cmd.Parameters.Add("t", NpgsqlDbType.TimestampTZ).Value = dt_1;
 
@@ -729,9 +729,9 @@ namespace ELVIVEX
 					if (!OdaberiConnectionString(false, konekcija))
 						return null;
 					Npgsql.NpgsqlCommand sqlCommand = konekcija.CreateCommand();
-					sqlCommand.CommandType = CommandType.StoredProcedure;
+					sqlCommand.CommandType = CommandType.Text;
 					sqlCommand.Parameters.Clear();
-					sqlCommand.CommandText = procedura;
+					sqlCommand.CommandText = "SELECT * FROM " + procedura;
 
 					Npgsql.NpgsqlDataAdapter adap = new Npgsql.NpgsqlDataAdapter(sqlCommand);
 					adap.Fill(table);

@@ -519,9 +519,9 @@ namespace ELVIVEX
                 // Records whether the table existed before this fill, so the primary key is set
                 // only on first creation.
                 kalendar_ucitan = podaciDS.Tables.Contains("kalendar");
-                com.CommandType = CommandType.StoredProcedure;
+                com.CommandType = CommandType.Text;
                 com.Parameters.Clear();
-                com.CommandText = "kalendar.dohvati_vrste_dana(@pocetak,@kraj)";
+                com.CommandText = "SELECT * FROM " + "kalendar.dohvati_vrste_dana(@pocetak,@kraj)";
                 com.Parameters.Add("pocetak", NpgsqlTypes.NpgsqlDbType.Date).Value = pocetak;
                 com.Parameters.Add("kraj", NpgsqlTypes.NpgsqlDbType.Date).Value = kraj;
                 Npgsql.NpgsqlDataAdapter adapter = new Npgsql.NpgsqlDataAdapter(com);
@@ -564,9 +564,9 @@ namespace ELVIVEX
             {
                 Monitor.Enter(sync);
                 kalendar_ucitan = podaciDS.Tables.Contains("kalendar");
-                pgComUpdt.CommandType = CommandType.StoredProcedure;
+                pgComUpdt.CommandType = CommandType.Text;
                 pgComUpdt.Parameters.Clear();
-                pgComUpdt.CommandText = "kalendar.stvori_dane_kalendara(@pocetak,@kraj)";
+                pgComUpdt.CommandText = "SELECT * FROM " + "kalendar.stvori_dane_kalendara(@pocetak,@kraj)";
                 pgComUpdt.Parameters.Add("pocetak", NpgsqlTypes.NpgsqlDbType.Date).Value = pocetak;
                 pgComUpdt.Parameters.Add("kraj", NpgsqlTypes.NpgsqlDbType.Date).Value = kraj;
                 // The procedure runs on a connection opened just for it. The catch closes that
@@ -574,7 +574,7 @@ namespace ELVIVEX
                 pgConnUpdt.Open();
                 pgComUpdt.ExecuteNonQuery();
                 pgConnUpdt.Close();
-                pgComUpdt.CommandText = "kalendar.dohvati_vrste_dana(@pocetak,@kraj)";
+                pgComUpdt.CommandText = "SELECT * FROM " + "kalendar.dohvati_vrste_dana(@pocetak,@kraj)";
                 Npgsql.NpgsqlDataAdapter adapter = new Npgsql.NpgsqlDataAdapter(pgComUpdt);
                 rows = adapter.Fill(podaciDS, "kalendar");
                 if (!kalendar_ucitan)

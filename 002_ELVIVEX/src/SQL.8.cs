@@ -47,9 +47,9 @@ namespace ELVIVEX
                 try
                 {
                     NpgsqlCommand cmd = pgCon.CreateCommand();
-                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.CommandType = CommandType.Text;
                     cmd.Parameters.Clear();
-                    cmd.CommandText = "racuni.spremi_jednostavan_izlazni_racun(@idracun,@poslovnica,@tip,@aut_brr,@naziv,@kupac,@rabat,@porez,@iznos,@cijena_slanja,@datum,@prema_narudzbi,@broj_nar,@datum_nar,@koristi_otp,@aut_br_otp,@broj_otp,@datum_otp,@broj_stavki,@ajdiji,@tipovi,@oznake,@nazivi,@kolicine,@jedinice_mjere,@cijene,@iznosi,@stope,@zadnji,@forsaj)";
+                    cmd.CommandText = "SELECT * FROM " + "racuni.spremi_jednostavan_izlazni_racun(@idracun,@poslovnica,@tip,@aut_brr,@naziv,@kupac,@rabat,@porez,@iznos,@cijena_slanja,@datum,@prema_narudzbi,@broj_nar,@datum_nar,@koristi_otp,@aut_br_otp,@broj_otp,@datum_otp,@broj_stavki,@ajdiji,@tipovi,@oznake,@nazivi,@kolicine,@jedinice_mjere,@cijene,@iznosi,@stope,@zadnji,@forsaj)";
                     cmd.Parameters.Add("idracun", NpgsqlDbType.Bigint).Direction = ParameterDirection.InputOutput;
                     if (!string.IsNullOrEmpty(id))
                     {
@@ -210,10 +210,10 @@ namespace ELVIVEX
                 {
                     // napravi cmd objekt
                     NpgsqlCommand cmd = pgCon.CreateCommand();
-                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.CommandType = CommandType.Text;
                     cmd.Parameters.Clear();
                     pgCon.Open();
-                    cmd.CommandText = "racuni.zatvori_izlazni_racun(@idracun,@poslovnica)";
+                    cmd.CommandText = "SELECT * FROM " + "racuni.zatvori_izlazni_racun(@idracun,@poslovnica)";
                     cmd.Parameters.Add("idracun", NpgsqlDbType.Bigint).Value = id;
                     cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = poslovnica;
                     cmd.ExecuteNonQuery();
@@ -259,8 +259,8 @@ namespace ELVIVEX
                 {
                     // napravi cmd objekt
                     NpgsqlCommand cmd = pgCon.CreateCommand();
-                    cmd.CommandType = CommandType.StoredProcedure;
-                    cmd.CommandText = "racuni.storniraj_izlazni_racun(@idracun,@poslovnica,@naziv,@datum,@razlog,@vrijeme)";
+                    cmd.CommandType = CommandType.Text;
+                    cmd.CommandText = "SELECT * FROM " + "racuni.storniraj_izlazni_racun(@idracun,@poslovnica,@naziv,@datum,@razlog,@vrijeme)";
                     cmd.Parameters.Add("idracun", NpgsqlDbType.Bigint).Value = id;
                     cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = poslovnica;
                     cmd.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = naziv;
@@ -314,15 +314,15 @@ namespace ELVIVEX
             try
             {
                 Monitor.Enter(sync);
-                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandType = CommandType.Text;
                 cmd.Parameters.Clear();
-                cmd.CommandText = "racuni.dohvati_podatke_izlaznog_racuna_otpremnice(@rac,@poslovnica)";
+                cmd.CommandText = "SELECT * FROM " + "racuni.dohvati_podatke_izlaznog_racuna_otpremnice(@rac,@poslovnica)";
                 cmd.Parameters.Add("rac", NpgsqlDbType.Bigint).Value = idracun;
                 cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = poslovnica;
                 NpgsqlDataAdapter da = new NpgsqlDataAdapter(cmd);
                 da.Fill(podaci);
 
-                cmd.CommandText = "racuni.dohvati_jednostavne_stavke_izlaznog_racuna(@rac,@poslovnica)";
+                cmd.CommandText = "SELECT * FROM " + "racuni.dohvati_jednostavne_stavke_izlaznog_racuna(@rac,@poslovnica)";
                 da = new NpgsqlDataAdapter(cmd);
                 da.Fill(stavke);
                 return true;

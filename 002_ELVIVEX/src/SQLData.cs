@@ -224,8 +224,8 @@ namespace ELVIVEX
             // password on every attempt.
             pgConnUpdt.ConnectionString = "server=" + server + ";database=" + database + ";user=" + login + ";password=" + pass + ";encoding=unicode";
 
-            pgComUpdt.CommandType = CommandType.StoredProcedure;
-            pgComUpdt.CommandText = "try_login(@a)";
+            pgComUpdt.CommandType = CommandType.Text;
+            pgComUpdt.CommandText = "SELECT * FROM " + "try_login(@a)";
             pgComUpdt.Parameters.Clear();
             pgComUpdt.Parameters.Add("a", NpgsqlTypes.NpgsqlDbType.Varchar).Value = login;
 
@@ -275,9 +275,9 @@ namespace ELVIVEX
             {
                 try
                 {
-                    pgComUpdt.CommandType = CommandType.StoredProcedure;
+                    pgComUpdt.CommandType = CommandType.Text;
                     pgComUpdt.Parameters.Clear();
-                    pgComUpdt.CommandText = "save_end_prompt()";
+                    pgComUpdt.CommandText = "SELECT * FROM " + "save_end_prompt()";
 
                     pgConnUpdt.Open();
 
@@ -335,9 +335,9 @@ namespace ELVIVEX
             {
                 try
                 {
-                    comme.CommandType = CommandType.StoredProcedure;
+                    comme.CommandType = CommandType.Text;
                     comme.Parameters.Clear();
-                    comme.CommandText = "dohvati_info_user()";
+                    comme.CommandText = "SELECT * FROM " + "dohvati_info_user()";
 
                     conne.Open();
 
@@ -401,7 +401,7 @@ namespace ELVIVEX
                     // Parameters are not cleared after this Add, so iddj stays on the command and
                     // is reused by the extended-info query below. Clearing them between the two
                     // queries would leave that query without its argument.
-                    comme.CommandText = "postavke.dohvati_prava_djelatnika(@iddj)";
+                    comme.CommandText = "SELECT * FROM " + "postavke.dohvati_prava_djelatnika(@iddj)";
                     comme.Parameters.Add("iddj", NpgsqlTypes.NpgsqlDbType.Integer).Value = id_korisnik;
 
                     dr = comme.ExecuteReader();
@@ -414,7 +414,7 @@ namespace ELVIVEX
                     }
                     dr.Close();
 
-                    comme.CommandText = "postavke.dohvati_extended_info_user(@iddj)";
+                    comme.CommandText = "SELECT * FROM " + "postavke.dohvati_extended_info_user(@iddj)";
                     dr = comme.ExecuteReader();
 
                     // Each row is read as a key in column 1 and a value in column 2. Unknown keys

@@ -684,10 +684,10 @@ namespace ELVIVEX
 				try
 				{
 					NpgsqlCommand ncom = com.CreateCommand();
-					ncom.CommandType = CommandType.StoredProcedure;
+					ncom.CommandType = CommandType.Text;
 
 					ncom.Parameters.Clear();
-					ncom.CommandText = "proizvodnja.spremi_jednostavni_radni_nalog" +
+					ncom.CommandText = "SELECT * FROM " + "proizvodnja.spremi_jednostavni_radni_nalog" +
 						"(@id,@aut_nrn,@naziv,@datum,@aktivan,@rok,@idplaca,@idradnik,@_komentar,@telefon,@broj_obrada,@obrade,@opisi,@vremena,@vanjske,@broj_materijala,@materijali,@ulazna_kolicina,@vrijeme)";
 
 					ncom.Parameters.Clear();
@@ -819,18 +819,18 @@ namespace ELVIVEX
 				if (!long.TryParse(idrn, out idBroj)) return false;
 				string idTekst = idBroj.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
-				scom.CommandType = CommandType.StoredProcedure;
+				scom.CommandType = CommandType.Text;
 
 				scom.Parameters.Clear();
-				scom.CommandText = "proizvodnja.dohvati_podatke_jednostavnog_radnog_naloga(" + idTekst + ")";
+				scom.CommandText = "SELECT * FROM " + "proizvodnja.dohvati_podatke_jednostavnog_radnog_naloga(" + idTekst + ")";
 				NpgsqlDataAdapter ndap = new NpgsqlDataAdapter(scom);
 				ndap.Fill(podaci);
 
-				scom.CommandText = "proizvodnja.dohvati_obrade_jednostavnog_radnog_naloga(" + idTekst + ")";
+				scom.CommandText = "SELECT * FROM " + "proizvodnja.dohvati_obrade_jednostavnog_radnog_naloga(" + idTekst + ")";
 				ndap = new NpgsqlDataAdapter(scom);
 				ndap.Fill(obrade);
 
-				scom.CommandText = "proizvodnja.dohvati_materijale_jednostavnog_radnog_naloga(" + idTekst + ")";
+				scom.CommandText = "SELECT * FROM " + "proizvodnja.dohvati_materijale_jednostavnog_radnog_naloga(" + idTekst + ")";
 				ndap = new NpgsqlDataAdapter(scom);
 				ndap.Fill(materijali);
 
@@ -860,10 +860,10 @@ namespace ELVIVEX
 				try
 				{
 					NpgsqlCommand ncom = com.CreateCommand();
-					ncom.CommandType = CommandType.StoredProcedure;
+					ncom.CommandType = CommandType.Text;
 
 					ncom.Parameters.Clear();
-					ncom.CommandText = "proizvodnja.otkazi_jednostavan_radni_nalog(@idrn,@zadnji)";
+					ncom.CommandText = "SELECT * FROM " + "proizvodnja.otkazi_jednostavan_radni_nalog(@idrn,@zadnji)";
 
 					ncom.Parameters.Clear();
 					ncom.Parameters.Add("idrn", NpgsqlTypes.NpgsqlDbType.Bigint).Value = idrn;

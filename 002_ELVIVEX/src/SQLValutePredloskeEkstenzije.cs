@@ -320,7 +320,7 @@ public static partial class SQL {
 			NpgsqlTransaction trans = null;
 			try {
 				NpgsqlCommand cmd = conn.CreateCommand();
-				cmd.CommandType = CommandType.StoredProcedure;
+				cmd.CommandType = CommandType.Text;
 				cmd.Parameters.Clear();
 				conn.Open();
 				trans = conn.BeginTransaction();
@@ -334,7 +334,7 @@ public static partial class SQL {
 				// The registration helpers use the same command, so its parameters are cleared
 				// before the offer call is built.
 				cmd.Parameters.Clear();
-				cmd.CommandText = "ponude.spremi_jednostavnu_ponudu(@id,@aut_br,@naziv,@kupac,@datum,@isporuka,@broj_nar,@nacin_placanja,@nacin_isporuke,@rabat,@porez,@iznos,@cijena_slanja,@komentar,@broj_stavki,@vrste_stavke,@stavke,@oznake,@nazivi,@jm,@kolicine,@cijene,@stope,@zadnji,@forsaj)";
+				cmd.CommandText = "SELECT * FROM " + "ponude.spremi_jednostavnu_ponudu(@id,@aut_br,@naziv,@kupac,@datum,@isporuka,@broj_nar,@nacin_placanja,@nacin_isporuke,@rabat,@porez,@iznos,@cijena_slanja,@komentar,@broj_stavki,@vrste_stavke,@stavke,@oznake,@nazivi,@jm,@kolicine,@cijene,@stope,@zadnji,@forsaj)";
 				// The id goes in as null for a new offer and comes back from the procedure with
 				// the assigned key.
 				cmd.Parameters.Add("id", NpgsqlDbType.Bigint).Direction = ParameterDirection.InputOutput;
@@ -471,12 +471,12 @@ public static partial class SQL {
 		using (NpgsqlConnection conn = new NpgsqlConnection(pgConnUpdt.ConnectionString)) {
 			try {
 				NpgsqlCommand cmd = conn.CreateCommand();
-				cmd.CommandType = CommandType.StoredProcedure;
+				cmd.CommandType = CommandType.Text;
 				cmd.Parameters.Clear();
 				conn.Open();
 				// The function name is joined into the command text, so callers pass only fixed
 				// names such as "zatvori_ponudu" and "otkazi_ponudu".
-				cmd.CommandText = "ponude." + funkcija + "(@id)";
+				cmd.CommandText = "SELECT * FROM " + "ponude." + funkcija + "(@id)";
 				cmd.Parameters.Add("id", NpgsqlDbType.Bigint).Value = id;
 				cmd.ExecuteNonQuery();
 				conn.Close();
@@ -508,15 +508,15 @@ public static partial class SQL {
             command = pgComUpdt;
         try {
             Monitor.Enter(sync);
-            command.CommandType = CommandType.StoredProcedure;
+            command.CommandType = CommandType.Text;
             command.Parameters.Clear();
-            command.CommandText = "ponude.dohvati_podatke_ponude(@id)";
+            command.CommandText = "SELECT * FROM " + "ponude.dohvati_podatke_ponude(@id)";
             command.Parameters.Add("id", NpgsqlDbType.Bigint).Value = id;
             NpgsqlDataAdapter da = new NpgsqlDataAdapter(command);
 
             da.Fill(podaci);
             // The id parameter set above is kept and reused for the items call.
-            command.CommandText = "ponude.dohvati_jednostavne_stavke_ponude(@id)";
+            command.CommandText = "SELECT * FROM " + "ponude.dohvati_jednostavne_stavke_ponude(@id)";
             da = new NpgsqlDataAdapter(command);
             da.Fill(stavke);
             return true;

@@ -299,8 +299,8 @@ namespace ELVIVEX
         /// <param name="com">Komanda nad kojom se poziva procedura</param>
         public void SaveData(NpgsqlCommand com)
         {
-            com.CommandType = CommandType.StoredProcedure;
-            com.CommandText = "postavke.spremi_postavke_servera(@broj_postavki,@nazivi,@vrijednost)";
+            com.CommandType = CommandType.Text;
+            com.CommandText = "SELECT * FROM " + "postavke.spremi_postavke_servera(@broj_postavki,@nazivi,@vrijednost)";
             // The command may be reused, so earlier parameters are cleared before these are added.
             com.Parameters.Clear();
             // The count must equal the length of both arrays below. The names and values are

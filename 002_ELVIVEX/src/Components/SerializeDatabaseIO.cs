@@ -503,8 +503,8 @@ namespace ELVIVEX.Components
                         }
                     }
                     com.Parameters.Clear();
-                    com.CommandType = this.writeCommandType;
-                    com.CommandText = this.writeCommand;
+                    com.CommandType = CommandType.Text;
+                    com.CommandText = "SELECT * FROM " + this.writeCommand;
                     // The id is in/out: DBNull asks the procedure to create a row, and the value
                     // it returns becomes the id of the new record.
                     com.Parameters.Add("id", idType).Direction = ParameterDirection.InputOutput;
@@ -621,8 +621,8 @@ namespace ELVIVEX.Components
                         }
                     }
                     com.Parameters.Clear();
-                    com.CommandType = this.writeCommandType;
-                    com.CommandText = this.writeCommand;
+                    com.CommandType = CommandType.Text;
+                    com.CommandText = "SELECT * FROM " + this.writeCommand;
                     //novi api funkcije
                     foreach (SerializeDatabaseObject dbo in dbWriteObjects)
                     {
@@ -678,8 +678,8 @@ namespace ELVIVEX.Components
                 }
             }
             com.Parameters.Clear();
-            com.CommandType = this.writeCommandType;
-            com.CommandText = this.writeCommand;
+            com.CommandType = CommandType.Text;
+            com.CommandText = "SELECT * FROM " + this.writeCommand;
             //novi api funkcije
             foreach (SerializeDatabaseObject dbo in dbWriteObjects)
             {
