@@ -20,7 +20,7 @@ namespace ELVIVEX
             this.radi = radi;
             // Each instance opens its own connection, so parallel reads do not share one
             // transaction.
-            pgConnRead = new NpgsqlConnection("server=" + server + ";database=" + baza + ";user=" + login + ";password=" + pass + ";encoding=unicode");
+            pgConnRead = new NpgsqlConnection("server=" + server + ";database=" + baza + ";username=" + login + ";password=" + pass + ";persist security info=true");
             // The command is bound to this instance's connection; reuse it only with pgConnRead.
             pgComRead = pgConnRead.CreateCommand();
         }

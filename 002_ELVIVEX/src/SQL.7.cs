@@ -321,7 +321,7 @@ namespace ELVIVEX
         {
             try
             {
-                using (Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection("server=" + server + ";database=ELVIVEX_start;user=popis_baza;password=PASSWORD_PLACEHOLDER;encoding=unicode;"))
+                using (Npgsql.NpgsqlConnection conn = new Npgsql.NpgsqlConnection("server=" + server + ";database=ELVIVEX_start;username=popis_baza;password=PASSWORD_PLACEHOLDER;"))
                 {
                     Npgsql.NpgsqlCommand com = conn.CreateCommand();
                     com.CommandText = "SELECT * FROM dostupne_baze";

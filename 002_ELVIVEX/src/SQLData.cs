@@ -222,7 +222,7 @@ namespace ELVIVEX
             useRead = useWrite = false;
             // The connection string is built by plain concatenation of server, database, login and
             // password on every attempt.
-            pgConnUpdt.ConnectionString = "server=" + server + ";database=" + database + ";user=" + login + ";password=" + pass + ";encoding=unicode";
+            pgConnUpdt.ConnectionString = "server=" + server + ";database=" + database + ";username=" + login + ";password=" + pass + ";persist security info=true";
 
             pgComUpdt.CommandType = CommandType.Text;
             pgComUpdt.CommandText = "SELECT * FROM " + "try_login(@a)";
