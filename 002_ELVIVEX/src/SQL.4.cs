@@ -121,8 +121,8 @@ namespace ELVIVEX
 					#endregion
 
 					pgComUpdt.Parameters.Add("broj_postavki", NpgsqlDbType.Integer).Value = postavke.Rows.Count;
-					pgComUpdt.Parameters.Add("nazivi_postavki", NpgsqlDbType.Name).Value = nazivipostavki;
-					pgComUpdt.Parameters.Add("vrijednosti_postavki", NpgsqlDbType.Name).Value = vrijednostipostavki;
+					pgComUpdt.Parameters.Add("nazivi_postavki", NpgsqlDbType.Array | NpgsqlDbType.Varchar).Value = nazivipostavki;
+					pgComUpdt.Parameters.Add("vrijednosti_postavki", NpgsqlDbType.Array | NpgsqlDbType.Varchar).Value = vrijednostipostavki;
 
 					pgConnUpdt.Open();
 

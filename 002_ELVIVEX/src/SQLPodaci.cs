@@ -731,10 +731,10 @@ namespace ELVIVEX
 					}
 
 					ncom.Parameters.Add("broj_obrada", NpgsqlTypes.NpgsqlDbType.Integer).Value = rnas.podaciRN.obrade.Rows.Count;
-					ncom.Parameters.Add("obrade", NpgsqlTypes.NpgsqlDbType.Oidvector).Value = obrade;
-					ncom.Parameters.Add("opisi", NpgsqlTypes.NpgsqlDbType.Name).Value = opisi;
-					ncom.Parameters.Add("vremena", NpgsqlTypes.NpgsqlDbType.Abstime).Value = vremena;
-					ncom.Parameters.Add("vanjske", NpgsqlTypes.NpgsqlDbType.MacAddr).Value = vanjske;
+					ncom.Parameters.Add("obrade", NpgsqlTypes.NpgsqlDbType.Array | NpgsqlTypes.NpgsqlDbType.Integer).Value = obrade;
+					ncom.Parameters.Add("opisi", NpgsqlTypes.NpgsqlDbType.Array | NpgsqlTypes.NpgsqlDbType.Varchar).Value = opisi;
+					ncom.Parameters.Add("vremena", NpgsqlTypes.NpgsqlDbType.Array | NpgsqlTypes.NpgsqlDbType.Numeric).Value = vremena;
+					ncom.Parameters.Add("vanjske", NpgsqlTypes.NpgsqlDbType.Array | NpgsqlTypes.NpgsqlDbType.Boolean).Value = vanjske;
 
 					length = rnas.podaciRN.materijali.Rows.Count;
 					int[] matid = new int[length];
@@ -747,8 +747,8 @@ namespace ELVIVEX
 					}
 
 					ncom.Parameters.Add("broj_materijala", NpgsqlTypes.NpgsqlDbType.Integer).Value = rnas.podaciRN.materijali.Rows.Count;
-					ncom.Parameters.Add("materijali", NpgsqlTypes.NpgsqlDbType.Oidvector).Value = matid;
-					ncom.Parameters.Add("ulazna_kolicina", NpgsqlTypes.NpgsqlDbType.Abstime).Value = kmatid;
+					ncom.Parameters.Add("materijali", NpgsqlTypes.NpgsqlDbType.Array | NpgsqlTypes.NpgsqlDbType.Integer).Value = matid;
+					ncom.Parameters.Add("ulazna_kolicina", NpgsqlTypes.NpgsqlDbType.Array | NpgsqlTypes.NpgsqlDbType.Numeric).Value = kmatid;
 
 					// The last-modified time is sent so the procedure can compare it against the
 					// stored row. A mismatch shows up as updt = 0 instead of overwriting a newer

@@ -385,14 +385,14 @@ public static partial class SQL {
 					stope[i] = (decimal?)red["porezna_stopa"];
 				}
 				cmd.Parameters.Add("broj_stavki", NpgsqlDbType.Integer).Value = pon.dgvStavke.Rows.Count;
-				cmd.Parameters.Add("vrste_stavke", NpgsqlDbType.Xml).Value = vrste_stavke;
-				cmd.Parameters.Add("stavke", NpgsqlDbType.Oidvector).Value = ids;
-				cmd.Parameters.Add("oznake", NpgsqlDbType.Name).Value = oznake;
-				cmd.Parameters.Add("nazivi", NpgsqlDbType.Name).Value = nazivi;
-				cmd.Parameters.Add("jm", NpgsqlDbType.Oidvector).Value = jedMjere;
-				cmd.Parameters.Add("kolicine", NpgsqlDbType.Abstime).Value = kolicine;
-				cmd.Parameters.Add("cijene", NpgsqlDbType.Abstime).Value = cijene;
-				cmd.Parameters.Add("stope", NpgsqlDbType.Abstime).Value = stope;
+				cmd.Parameters.Add("vrste_stavke", NpgsqlDbType.Array | NpgsqlDbType.Smallint).Value = vrste_stavke;
+				cmd.Parameters.Add("stavke", NpgsqlDbType.Array | NpgsqlDbType.Integer).Value = ids;
+				cmd.Parameters.Add("oznake", NpgsqlDbType.Array | NpgsqlDbType.Varchar).Value = oznake;
+				cmd.Parameters.Add("nazivi", NpgsqlDbType.Array | NpgsqlDbType.Varchar).Value = nazivi;
+				cmd.Parameters.Add("jm", NpgsqlDbType.Array | NpgsqlDbType.Integer).Value = jedMjere;
+				cmd.Parameters.Add("kolicine", NpgsqlDbType.Array | NpgsqlDbType.Numeric).Value = kolicine;
+				cmd.Parameters.Add("cijene", NpgsqlDbType.Array | NpgsqlDbType.Numeric).Value = cijene;
+				cmd.Parameters.Add("stope", NpgsqlDbType.Array | NpgsqlDbType.Numeric).Value = stope;
 				// The last known modification time goes with the save, together with the force
 				// flag.
 				cmd.Parameters.Add("zadnji", NpgsqlDbType.TimestampTZ).Value = pon.zadnja_izmjena;
