@@ -477,7 +477,7 @@ namespace ELVIVEX
         #endregion
 
         private System.Windows.Forms.Label lblKupac;
-        internal ELVIVEX.Kontrole.elvivexAutoCompleteTextBox tbKupac;
+        private ELVIVEX.Kontrole.elvivexAutoCompleteTextBox tbKupac;
         private System.Windows.Forms.Label lblBrojPon;
         internal ELVIVEX.Kontrole.elvivexCheckBox cbAutomatskiBP;
         internal System.Windows.Forms.TextBox tbBrojPon;
@@ -493,7 +493,7 @@ namespace ELVIVEX
         internal ELVIVEX.Kontrole.elvivexAutoCompleteTextBox tbNacinIsporuke;
         private System.Windows.Forms.Label lblKomentar;
         internal System.Windows.Forms.TextBox tbKomentar;
-        internal System.Windows.Forms.Button btnOpcije;
+        private System.Windows.Forms.Button btnOpcije;
         private System.Windows.Forms.ContextMenuStrip cmsOpcije;
         private System.Windows.Forms.ToolStripMenuItem dodajStavkuToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem editirajStavkuToolStripMenuItem;

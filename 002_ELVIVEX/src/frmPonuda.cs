@@ -285,8 +285,7 @@ namespace ELVIVEX
 
         private void tbKupac_TextChanged(object sender, EventArgs e)
         {
-            string id = SQL.IdAdresar(tbKupac.Text);
-            id_kupac = id.Length > 0 ? (object)id : DBNull.Value;
+            id_kupac = BazenObjekata.VrijednostKontroleInteger(SQL.IdAdresar(tbKupac.Text));
             izmjena = true;
         }
 

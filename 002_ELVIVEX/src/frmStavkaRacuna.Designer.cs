@@ -81,7 +81,7 @@ namespace ELVIVEX
 
         #endregion
 
-        internal ELVIVEX.Kontrole.OdabirStavke odabirStavke;
+        private ELVIVEX.Kontrole.OdabirStavke odabirStavke;
         private System.Windows.Forms.Panel pnlGumbi;
         private System.Windows.Forms.Button btnSpremi;
         private System.Windows.Forms.Button btnOdustani;
