@@ -248,7 +248,7 @@ namespace ELVIVEX.Forme
         /// <summary>
         /// Otvara redak programom FunkcijaOtvori, s vrijednošću SQLIdPrimaryKey kao id.
         /// </summary>
-        protected virtual void OtvoriRedak(DataGridViewRow r)
+        private void OtvoriRedak(DataGridViewRow r)
         {
             DataRowView red = r == null ? null : r.DataBoundItem as DataRowView;
             if (red == null)
