@@ -314,8 +314,8 @@ namespace ELVIVEX
                     pgcom.CommandText = "SELECT * FROM " + "datoteke.zakaci_dokument(@datoteka,@kamo,@pk,@id2)";
                     pgcom.Parameters.Add("datoteka", NpgsqlDbType.Bigint).Value = pk;
                     pgcom.Parameters.Add("kamo", NpgsqlDbType.Varchar).Value = tip;
-                    pgcom.Parameters.Add("pk", NpgsqlDbType.Bigint).Value = pkzaspajanje[0];
-                    pgcom.Parameters.Add("id2", NpgsqlDbType.Integer).Value = id2;
+                    pgcom.Parameters.Add("pk", NpgsqlDbType.Bigint).Value = long.Parse(pkzaspajanje[0]);
+                    pgcom.Parameters.Add("id2", NpgsqlDbType.Integer).Value = id2 ?? (object)DBNull.Value;
                     pgcom.ExecuteNonQuery();
                     trans.Commit();
                     pgconn.Close();
@@ -629,12 +629,12 @@ namespace ELVIVEX
                     pgcom.CommandType = CommandType.Text;
                     pgcom.Parameters.Clear();
                     pgcom.CommandText = "SELECT * FROM " + "narudzbe.promijeni_podatke_zaprimljenog_materijala(@nar,@stavka,@naziv,@datum,@iddob,@idmat,@naziv_mat,@_kolicina,@valuta,@jc,@jc_vir,@iznos,@iznos_vir,@iznos_porez,@porez,@id_skladiste,@vrijeme)";
-                    pgcom.Parameters.Add("nar", NpgsqlDbType.Bigint).Value = nar;
-                    pgcom.Parameters.Add("stavka", NpgsqlDbType.Integer).Value = stavka;
+                    pgcom.Parameters.Add("nar", NpgsqlDbType.Bigint).Value = long.Parse(nar);
+                    pgcom.Parameters.Add("stavka", NpgsqlDbType.Integer).Value = int.Parse(stavka);
                     pgcom.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = naziv;
                     pgcom.Parameters.Add("datum", NpgsqlDbType.Date).Value = datum;
-                    pgcom.Parameters.Add("iddob", NpgsqlDbType.Integer).Value = iddob;
-                    pgcom.Parameters.Add("idmat", NpgsqlDbType.Integer).Value = idmat;
+                    pgcom.Parameters.Add("iddob", NpgsqlDbType.Integer).Value = int.Parse(iddob);
+                    pgcom.Parameters.Add("idmat", NpgsqlDbType.Integer).Value = int.Parse(idmat);
                     pgcom.Parameters.Add("naziv_mat", NpgsqlDbType.Varchar).Value = naziv_mat;
                     pgcom.Parameters.Add("_kolicina", NpgsqlDbType.Numeric).Value = kolicina;
                     pgcom.Parameters.Add("valuta", NpgsqlDbType.Varchar).Value = idValuta;
@@ -644,7 +644,7 @@ namespace ELVIVEX
                     pgcom.Parameters.Add("iznos_vir", NpgsqlDbType.Numeric).Value = iznosvir;
                     pgcom.Parameters.Add("iznos_porez", NpgsqlDbType.Numeric).Value = porez;
                     pgcom.Parameters.Add("porez", NpgsqlDbType.Smallint).Value = tip_poreza;
-                    pgcom.Parameters.Add("id_skladiste", NpgsqlDbType.Integer).Value = id_skladiste;
+                    pgcom.Parameters.Add("id_skladiste", NpgsqlDbType.Integer).Value = int.Parse(id_skladiste);
                     pgcom.Parameters.Add("vrijeme", NpgsqlDbType.TimestampTZ).Value = vrijeme;
                     pgconn.Open();
                     // The stored procedure has to return an int4 value, because the unboxing cast
@@ -761,8 +761,8 @@ namespace ELVIVEX
                 pgComUpdt.CommandText = "SELECT * FROM " + "narudzbe.zaprimi_materijal_na_skladiste(@naziv,@datum,@iddob,@idmat,@naziv_mat,@_kolicina,@valuta,@jc,@jc_vir,@iznos,@iznos_vir,@iznos_porez,@porez,@id_skladiste)";
                 pgComUpdt.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = naziv;
                 pgComUpdt.Parameters.Add("datum", NpgsqlDbType.Date).Value = datum;
-                pgComUpdt.Parameters.Add("iddob", NpgsqlDbType.Integer).Value = iddob;
-                pgComUpdt.Parameters.Add("idmat", NpgsqlDbType.Integer).Value = idmat;
+                pgComUpdt.Parameters.Add("iddob", NpgsqlDbType.Integer).Value = int.Parse(iddob);
+                pgComUpdt.Parameters.Add("idmat", NpgsqlDbType.Integer).Value = int.Parse(idmat);
                 pgComUpdt.Parameters.Add("naziv_mat", NpgsqlDbType.Varchar).Value = naziv_mat;
                 pgComUpdt.Parameters.Add("_kolicina", NpgsqlDbType.Numeric).Value = kolicina;
                 pgComUpdt.Parameters.Add("valuta", NpgsqlDbType.Varchar).Value = idValuta;
@@ -772,7 +772,7 @@ namespace ELVIVEX
                 pgComUpdt.Parameters.Add("iznos_vir", NpgsqlDbType.Numeric).Value = iznosvir;
                 pgComUpdt.Parameters.Add("iznos_porez", NpgsqlDbType.Numeric).Value = porez;
                 pgComUpdt.Parameters.Add("porez", NpgsqlDbType.Smallint).Value = tip_poreza;
-                pgComUpdt.Parameters.Add("id_skladiste", NpgsqlDbType.Integer).Value = id_skladiste;
+                pgComUpdt.Parameters.Add("id_skladiste", NpgsqlDbType.Integer).Value = int.Parse(id_skladiste);
                 pgConnUpdt.Open();
                 pgComUpdt.ExecuteNonQuery();
                 pgConnUpdt.Close();

@@ -643,7 +643,7 @@ namespace ELVIVEX
                     if (string.IsNullOrEmpty(posl))
                         com.Parameters["poslovnica"].Value = DBNull.Value;
                     else
-                        com.Parameters["poslovnica"].Value = posl;
+                        com.Parameters["poslovnica"].Value = long.Parse(posl);
                     // 1 is an ordinary invoice and 2 is a pro forma invoice, chosen by the form's
                     // radio button.
                     short tip = 1;
@@ -745,7 +745,7 @@ namespace ELVIVEX
 
                     com.Parameters.Add("idrn", NpgsqlDbType.Text).Value = idrn;
                     com.Parameters.Add("idracun", NpgsqlDbType.Text).Value = id;
-                    com.Parameters.Add("poslovnica", NpgsqlDbType.Bigint).Value = posl;
+                    com.Parameters.Add("poslovnica", NpgsqlDbType.Bigint).Value = long.Parse(posl);
                     // The form's last-change marker is passed so the procedure can refuse the
                     // change if the work order was modified in the meantime.
                     com.Parameters.Add("zadnji", NpgsqlDbType.Bytea).Value = rnas.zadnja_izmjena;

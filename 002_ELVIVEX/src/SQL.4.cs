@@ -104,7 +104,7 @@ namespace ELVIVEX
 					pgComUpdt.CommandType = CommandType.Text;
 					pgComUpdt.Parameters.Clear();
 					pgComUpdt.CommandText = "SELECT * FROM " + "spremi_postavke_djelatnika(@id,@broj_postavki,@nazivi_postavki,@vrijednosti_postavki)";
-					pgComUpdt.Parameters.Add("id", NpgsqlDbType.Integer).Value = id_korisnik;
+					pgComUpdt.Parameters.Add("id", NpgsqlDbType.Integer).Value = int.Parse(id_korisnik);
 
 					#region Update postavki
 					// Names and values are sent as two parallel arrays in row order, so index i of
@@ -682,7 +682,7 @@ namespace ELVIVEX
             }
             else
             {
-                com.Parameters.Add("tip", NpgsqlDbType.Integer).Value = tip;
+                com.Parameters.Add("tip", NpgsqlDbType.Integer).Value = int.Parse(tip);
             }
             DateTime tm = File.GetLastWriteTime(direktorij + dat_naziv);
             long sajzs = new FileInfo(direktorij + BazenObjekata.ChangeFromUniversalFS(ime)).Length;
@@ -725,7 +725,7 @@ namespace ELVIVEX
             com.CommandText = "SELECT * FROM " + "datoteke.update_loid_datoteke(@iddat,@loid,@sajz)";
             com.Parameters.Clear();
             com.Parameters.Add("vrijeme", NpgsqlDbType.TimestampTZ).Direction = ParameterDirection.Output;
-            com.Parameters.Add("iddat", NpgsqlDbType.Bigint).Value = id;
+            com.Parameters.Add("iddat", NpgsqlDbType.Bigint).Value = long.Parse(id);
             com.Parameters.Add("loid", NpgsqlDbType.Integer).Value = loid;
             com.Parameters.Add("sajz", NpgsqlDbType.Integer).Value = sajz;
             com.ExecuteNonQuery();

@@ -49,14 +49,14 @@ namespace ELVIVEX
 			DateTime vrij = File.GetLastWriteTime(direktorij + imePFS);
 			long velicina = new FileInfo(direktorij + imePFS).Length;
 			com.Parameters.Add("vrijeme",NpgsqlDbType.TimestampTZ).Value = vrij; 
-			// An empty x or y is sent as NULL, meaning no size limit. A non-empty value is passed
-			// on as a string for an integer parameter.
+			// An empty x or y is sent as NULL, meaning no size limit. A non-empty value is sent
+			// as the integer it holds.
 			if (x.Length > 0)
-				com.Parameters.Add("x",NpgsqlDbType.Integer).Value = x;
+				com.Parameters.Add("x",NpgsqlDbType.Integer).Value = int.Parse(x);
 			else
 				com.Parameters.Add("x",NpgsqlDbType.Integer).Value = DBNull.Value;
 			if (y.Length > 0)
-				com.Parameters.Add("y",NpgsqlDbType.Integer).Value = y;
+				com.Parameters.Add("y",NpgsqlDbType.Integer).Value = int.Parse(y);
 			else
 				com.Parameters.Add("y",NpgsqlDbType.Integer).Value = DBNull.Value;
 			com.ExecuteNonQuery();
@@ -303,7 +303,7 @@ namespace ELVIVEX
 				com.CommandType = CommandType.Text;
 				com.Parameters.Clear();
 				com.CommandText = "SELECT * FROM " + "datoteke.dohvati_info_datoteke(@id)";
-				com.Parameters.Add("id", NpgsqlDbType.Bigint).Value = id;
+				com.Parameters.Add("id", NpgsqlDbType.Bigint).Value = long.Parse(id);
 				NpgsqlDataAdapter da = new NpgsqlDataAdapter(com);
 				lock (podaciDS.Tables["datoteke"])
 				{

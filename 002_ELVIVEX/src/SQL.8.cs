@@ -53,7 +53,7 @@ namespace ELVIVEX
                     cmd.Parameters.Add("idracun", NpgsqlDbType.Bigint).Direction = ParameterDirection.InputOutput;
                     if (!string.IsNullOrEmpty(id))
                     {
-                        cmd.Parameters["idracun"].Value = id;
+                        cmd.Parameters["idracun"].Value = long.Parse(id);
                     }
                     else
                     {
@@ -66,7 +66,7 @@ namespace ELVIVEX
                     }
                     else
                     {
-                        cmd.Parameters["poslovnica"].Value = poslovnica;
+                        cmd.Parameters["poslovnica"].Value = int.Parse(poslovnica);
                     }
 
                     Int16 tipracr = 1;
@@ -79,14 +79,14 @@ namespace ELVIVEX
                     cmd.Parameters.Add("porez", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rac.tbPorez.Text);
                     cmd.Parameters.Add("iznos", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rac.tbSveUkIznos.Text);
                     cmd.Parameters.Add("cijena_slanja", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rac.tbSlanjeIznos.Text);
-                    cmd.Parameters.Add("datum", NpgsqlDbType.Date).Value = rac.dtpDatum.Value;
+                    cmd.Parameters.Add("datum", NpgsqlDbType.Date).Value = rac.dtpDatum.Value ?? (object)DBNull.Value;
                     cmd.Parameters.Add("prema_narudzbi", NpgsqlDbType.Boolean).Value = rac.cbNarudzba.Checked;
                     cmd.Parameters.Add("broj_nar", NpgsqlDbType.Varchar).Value = rac.tbNarudzba.Text;
-                    cmd.Parameters.Add("datum_nar", NpgsqlDbType.Date).Value = rac.dtpNarudzba.Value;
+                    cmd.Parameters.Add("datum_nar", NpgsqlDbType.Date).Value = rac.dtpNarudzba.Value ?? (object)DBNull.Value;
                     cmd.Parameters.Add("koristi_otp", NpgsqlDbType.Boolean).Value = rac.cbKoristiOtp.Checked;
                     cmd.Parameters.Add("aut_br_otp", NpgsqlDbType.Boolean).Value = rac.cbAutOtp.Checked;
                     cmd.Parameters.Add("broj_otp", NpgsqlDbType.Varchar).Value = rac.tbOtpremnica.Text;
-                    cmd.Parameters.Add("datum_otp", NpgsqlDbType.Date).Value = rac.dtpDatumOtp.Value;
+                    cmd.Parameters.Add("datum_otp", NpgsqlDbType.Date).Value = rac.dtpDatumOtp.Value ?? (object)DBNull.Value;
                     cmd.Parameters.Add("broj_stavki", NpgsqlDbType.Integer).Value = rac.dgvStavke.Rows.Count;
                     int?[] ids = new int?[rac.dgvStavke.Rows.Count];
                     for (int i = 0; i < ids.Length; i++)
@@ -214,8 +214,8 @@ namespace ELVIVEX
                     cmd.Parameters.Clear();
                     pgCon.Open();
                     cmd.CommandText = "SELECT * FROM " + "racuni.zatvori_izlazni_racun(@idracun,@poslovnica)";
-                    cmd.Parameters.Add("idracun", NpgsqlDbType.Bigint).Value = id;
-                    cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = poslovnica;
+                    cmd.Parameters.Add("idracun", NpgsqlDbType.Bigint).Value = long.Parse(id);
+                    cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = int.Parse(poslovnica);
                     cmd.ExecuteNonQuery();
                     pgCon.Close();
 
@@ -261,8 +261,8 @@ namespace ELVIVEX
                     NpgsqlCommand cmd = pgCon.CreateCommand();
                     cmd.CommandType = CommandType.Text;
                     cmd.CommandText = "SELECT * FROM " + "racuni.storniraj_izlazni_racun(@idracun,@poslovnica,@naziv,@datum,@razlog,@vrijeme)";
-                    cmd.Parameters.Add("idracun", NpgsqlDbType.Bigint).Value = id;
-                    cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = poslovnica;
+                    cmd.Parameters.Add("idracun", NpgsqlDbType.Bigint).Value = long.Parse(id);
+                    cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = int.Parse(poslovnica);
                     cmd.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = naziv;
                     cmd.Parameters.Add("datum", NpgsqlDbType.Date).Value = datum;
                     cmd.Parameters.Add("razlog", NpgsqlDbType.Text).Value = razlog;
@@ -317,8 +317,8 @@ namespace ELVIVEX
                 cmd.CommandType = CommandType.Text;
                 cmd.Parameters.Clear();
                 cmd.CommandText = "SELECT * FROM " + "racuni.dohvati_podatke_izlaznog_racuna_otpremnice(@rac,@poslovnica)";
-                cmd.Parameters.Add("rac", NpgsqlDbType.Bigint).Value = idracun;
-                cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = poslovnica;
+                cmd.Parameters.Add("rac", NpgsqlDbType.Bigint).Value = long.Parse(idracun);
+                cmd.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Value = int.Parse(poslovnica);
                 NpgsqlDataAdapter da = new NpgsqlDataAdapter(cmd);
                 da.Fill(podaci);
 

@@ -402,7 +402,7 @@ namespace ELVIVEX
                     // is reused by the extended-info query below. Clearing them between the two
                     // queries would leave that query without its argument.
                     comme.CommandText = "SELECT * FROM " + "postavke.dohvati_prava_djelatnika(@iddj)";
-                    comme.Parameters.Add("iddj", NpgsqlTypes.NpgsqlDbType.Integer).Value = id_korisnik;
+                    comme.Parameters.Add("iddj", NpgsqlTypes.NpgsqlDbType.Integer).Value = int.Parse(id_korisnik);
 
                     dr = comme.ExecuteReader();
 

@@ -695,15 +695,15 @@ namespace ELVIVEX
 					// the assigned id. For an existing order it carries the id being updated.
 					ncom.Parameters.Add("id", NpgsqlTypes.NpgsqlDbType.Bigint).Direction = ParameterDirection.InputOutput;
 					if (String.IsNullOrEmpty(sbrn)) ncom.Parameters["id"].Value = DBNull.Value;
-					else ncom.Parameters["id"].Value = sbrn;
+					else ncom.Parameters["id"].Value = long.Parse(sbrn);
 
 					// input ide null da dohvati auto-increment count
 					ncom.Parameters.Add("aut_nrn", NpgsqlTypes.NpgsqlDbType.Boolean).Value = rnas.cbAutNRN.Checked;
 					ncom.Parameters.Add("naziv", NpgsqlTypes.NpgsqlDbType.Varchar).Value = rnas.tbNazivRN.Text;
-					ncom.Parameters.Add("datum", NpgsqlTypes.NpgsqlDbType.Date).Value = rnas.dtpDatum.Value;
+					ncom.Parameters.Add("datum", NpgsqlTypes.NpgsqlDbType.Date).Value = rnas.dtpDatum.Value ?? (object)DBNull.Value;
 					ncom.Parameters.Add("aktivan", NpgsqlTypes.NpgsqlDbType.Boolean).Value = true;
 
-					if (rnas.cbRokIzNP.Checked) ncom.Parameters.Add("rok", NpgsqlTypes.NpgsqlDbType.Date).Value = rnas.dtpRokIzNP.Value;
+					if (rnas.cbRokIzNP.Checked) ncom.Parameters.Add("rok", NpgsqlTypes.NpgsqlDbType.Date).Value = rnas.dtpRokIzNP.Value ?? (object)DBNull.Value;
 					else ncom.Parameters.Add("rok", NpgsqlTypes.NpgsqlDbType.Date).Value = DBNull.Value;
 
 					ncom.Parameters.Add("idplaca", NpgsqlTypes.NpgsqlDbType.Integer).Value = rnas.tbTereti.VrijednostKontrole();
@@ -866,7 +866,7 @@ namespace ELVIVEX
 					ncom.CommandText = "SELECT * FROM " + "proizvodnja.otkazi_jednostavan_radni_nalog(@idrn,@zadnji)";
 
 					ncom.Parameters.Clear();
-					ncom.Parameters.Add("idrn", NpgsqlTypes.NpgsqlDbType.Bigint).Value = idrn;
+					ncom.Parameters.Add("idrn", NpgsqlTypes.NpgsqlDbType.Bigint).Value = long.Parse(idrn);
 					ncom.Parameters.Add("zadnji", NpgsqlTypes.NpgsqlDbType.TimestampTZ).Value = vrijeme;
 
 					ncom.Parameters.Add("updt", NpgsqlTypes.NpgsqlDbType.Integer).Direction = ParameterDirection.Output;

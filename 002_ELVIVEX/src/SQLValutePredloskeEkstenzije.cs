@@ -339,18 +339,18 @@ public static partial class SQL {
 				// the assigned key.
 				cmd.Parameters.Add("id", NpgsqlDbType.Bigint).Direction = ParameterDirection.InputOutput;
 				if (!String.IsNullOrEmpty(id))
-					cmd.Parameters["id"].Value = id;
+					cmd.Parameters["id"].Value = long.Parse(id);
 				else
 					cmd.Parameters["id"].Value = DBNull.Value;
 				cmd.Parameters.Add("aut_br", NpgsqlDbType.Boolean).Value = pon.cbAutomatskiBP.Checked;
 				cmd.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = pon.tbBrojPon.Text;
 				cmd.Parameters.Add("kupac", NpgsqlDbType.Integer).Value = pon.id_kupac;
-				cmd.Parameters.Add("datum", NpgsqlDbType.Date).Value = pon.dtpDatPon.Value;
+				cmd.Parameters.Add("datum", NpgsqlDbType.Date).Value = pon.dtpDatPon.Value ?? (object)DBNull.Value;
 				// The delivery deadline is sent as null unless its checkbox is ticked.
 				DateTime? isporuka = null;
 				if (pon.cbRokIsporuke.Checked)
 					isporuka = pon.dtpRokIsporuke.Value;
-				cmd.Parameters.Add("isporuka", NpgsqlDbType.Date).Value = isporuka;
+				cmd.Parameters.Add("isporuka", NpgsqlDbType.Date).Value = isporuka ?? (object)DBNull.Value;
 				cmd.Parameters.Add("broj_nar", NpgsqlDbType.Varchar).Value = pon.tbBrojNarudzbe.Text;
 				cmd.Parameters.Add("nacin_placanja", NpgsqlDbType.Integer).Value = (idnp.Length > 0) ? idnp : (object)DBNull.Value;
 				cmd.Parameters.Add("nacin_isporuke", NpgsqlDbType.Integer).Value = (idni.Length > 0) ? idni : (object)DBNull.Value;
@@ -477,7 +477,7 @@ public static partial class SQL {
 				// The function name is joined into the command text, so callers pass only fixed
 				// names such as "zatvori_ponudu" and "otkazi_ponudu".
 				cmd.CommandText = "SELECT * FROM " + "ponude." + funkcija + "(@id)";
-				cmd.Parameters.Add("id", NpgsqlDbType.Bigint).Value = id;
+				cmd.Parameters.Add("id", NpgsqlDbType.Bigint).Value = long.Parse(id);
 				cmd.ExecuteNonQuery();
 				conn.Close();
 				status.UspjesnoSpajanje();
@@ -511,7 +511,7 @@ public static partial class SQL {
             command.CommandType = CommandType.Text;
             command.Parameters.Clear();
             command.CommandText = "SELECT * FROM " + "ponude.dohvati_podatke_ponude(@id)";
-            command.Parameters.Add("id", NpgsqlDbType.Bigint).Value = id;
+            command.Parameters.Add("id", NpgsqlDbType.Bigint).Value = long.Parse(id);
             NpgsqlDataAdapter da = new NpgsqlDataAdapter(command);
 
             da.Fill(podaci);

@@ -523,7 +523,7 @@ namespace ELVIVEX.Components
 
                     // The timestamp read with the record lets the procedure detect a change by
                     // another user; it is null when nothing was loaded.
-                    com.Parameters.Add("last_change", NpgsqlDbType.TimestampTZ).Value = lastChange;
+                    com.Parameters.Add("last_change", NpgsqlDbType.TimestampTZ).Value = lastChange ?? (object)DBNull.Value;
                     com.Parameters.Add("force_write", NpgsqlDbType.Boolean).Value = force;
                     com.Parameters.Add("updt", NpgsqlDbType.Integer).Direction = ParameterDirection.Output;
                     if (BeforeWrite != null)
