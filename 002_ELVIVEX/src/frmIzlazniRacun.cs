@@ -421,8 +421,8 @@ namespace ELVIVEX {
                                    // id is read back from the database.
                                    if (string.IsNullOrEmpty(this.otpremnica_id)) {
                                         object otpremnica_id = SQL.LoadObjectFromDatabase("SELECT otpremnica_id from racuni.dohvati_podatke_izlaznog_racuna_otpremnice(@id,@pid)",
-                                                  new Npgsql.NpgsqlParameter("@id", NpgsqlTypes.NpgsqlDbType.Bigint) { Value = this.id_racun },
-                                                  new Npgsql.NpgsqlParameter("@pid", NpgsqlTypes.NpgsqlDbType.Integer) { Value = this.poslovnica_id });
+                                                  new Npgsql.NpgsqlParameter("@id", NpgsqlTypes.NpgsqlDbType.Bigint) { Value = long.Parse(this.id_racun) },
+                                                  new Npgsql.NpgsqlParameter("@pid", NpgsqlTypes.NpgsqlDbType.Integer) { Value = int.Parse(this.poslovnica_id) });
 
                                         if (otpremnica_id != null) this.otpremnica_id = otpremnica_id.ToString();
                                    }

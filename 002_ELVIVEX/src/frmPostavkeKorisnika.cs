@@ -51,7 +51,7 @@ namespace ELVIVEX
 
         private void frmPostavkeKorisnika_Load(object sender, EventArgs e)
         {
-            SQL.LoadDataFromQuery(@"SELECT * FROM postavke.dohvati_extended_info_user(@iddj)", postavke, new NpgsqlParameter[] { new NpgsqlParameter("@iddj", NpgsqlDbType.Double) { Value = SQL.idKorisnik } });
+            SQL.LoadDataFromQuery(@"SELECT * FROM postavke.dohvati_extended_info_user(@iddj)", postavke, new NpgsqlParameter[] { new NpgsqlParameter("@iddj", NpgsqlDbType.Integer) { Value = int.Parse(SQL.idKorisnik) } });
             // Setting names must be unique. A duplicate name makes this assignment throw before
             // the table reaches the control.
             postavke.PrimaryKey = new DataColumn[] { postavke.Columns["naziv_postavke"] };

@@ -191,9 +191,9 @@ namespace ELVIVEX
                     {
                         string idotp = string.Empty;
                         NpgsqlParameter parId = new NpgsqlParameter("@id", NpgsqlDbType.Bigint);
-                        parId.Value = idracun;
+                        parId.Value = long.Parse(idracun);
                         NpgsqlParameter parPid = new NpgsqlParameter("@pid", NpgsqlDbType.Integer);
-                        parPid.Value = poslovnica_id;
+                        parPid.Value = int.Parse(poslovnica_id);
                         object obj = SQL.LoadObjectFromDatabase("SELECT otpremnica_id from racuni.dohvati_podatke_izlaznog_racuna_otpremnice(@id,@pid)",
                             new NpgsqlParameter[] { parId, parPid });
                          if (obj != null)
