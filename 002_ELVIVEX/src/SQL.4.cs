@@ -317,7 +317,7 @@ namespace ELVIVEX
                     com.Parameters.Clear();
                     com.CommandText = "SELECT * FROM " + sqlUpit;
 
-                    com.Parameters.Add("id",tip).Value = id;
+                    com.Parameters.Add("id",tip).Value = tip == NpgsqlDbType.Varchar || tip == NpgsqlDbType.Text ? (object)id : long.Parse(id);
 
                     DataTable dt = BazenObjekata.NewDataTable();
 
@@ -620,7 +620,7 @@ namespace ELVIVEX
                     com.Parameters.Clear();
                     com.CommandText = "SELECT * FROM " + procedura;
 
-                    com.Parameters.Add("@id", tip).Value = id;
+                    com.Parameters.Add("@id", tip).Value = tip == NpgsqlDbType.Varchar || tip == NpgsqlDbType.Text ? (object)id : long.Parse(id);
 
                     DataTable dt = BazenObjekata.NewDataTable();
 

@@ -511,7 +511,7 @@ namespace ELVIVEX.Components
                     if (this.id == null)
                         com.Parameters["id"].Value = DBNull.Value;
                     else
-                        com.Parameters["id"].Value = this.id;
+                        com.Parameters["id"].Value = this.id is string && idType != NpgsqlDbType.Varchar && idType != NpgsqlDbType.Text ? (object)long.Parse((string)this.id) : this.id;
                     //novi api funkcije
                     foreach (SerializeDatabaseObject dbo in dbWriteObjects)
                     {
