@@ -707,7 +707,7 @@ namespace ELVIVEX
                     for (int i = 0; i < stope.Length; i++)
                         stope[i] = string.IsNullOrEmpty(rnas.dgvStavke.Rows[i].Cells["porezna_stopa"].Value.ToString()) ? (decimal?)null : BazenObjekata.ParseDecimal(rnas.dgvStavke.Rows[i].Cells["porezna_stopa"].Value.ToString());
                     com.Parameters.Add("stope", NpgsqlDbType.Array | NpgsqlDbType.Numeric).Value = stope;
-                    com.Parameters.Add("zadnji", NpgsqlDbType.Bytea).Value = DBNull.Value;
+                    com.Parameters.Add("zadnji", NpgsqlDbType.TimestampTZ).Value = DBNull.Value;
                     // forsaj is always false here, and the first call passes no last-change
                     // marker.
                     com.Parameters.Add("forsaj", NpgsqlDbType.Boolean).Value = false;
@@ -748,7 +748,7 @@ namespace ELVIVEX
                     com.Parameters.Add("poslovnica", NpgsqlDbType.Bigint).Value = long.Parse(posl);
                     // The form's last-change marker is passed so the procedure can refuse the
                     // change if the work order was modified in the meantime.
-                    com.Parameters.Add("zadnji", NpgsqlDbType.Bytea).Value = rnas.zadnja_izmjena;
+                    com.Parameters.Add("zadnji", NpgsqlDbType.TimestampTZ).Value = rnas.zadnja_izmjena;
                     com.Parameters.Add("stanje", NpgsqlDbType.Bigint).Direction = ParameterDirection.Output;
 
                     com.ExecuteNonQuery();

@@ -38,7 +38,7 @@ namespace ELVIVEX
         {
             // The supplier id has no bound control, so it is added here to fill @iddob in the
             // write command. Null or empty sends DBNull, meaning no primary supplier.
-            com.Parameters.Add("iddob", NpgsqlDbType.Double).Value = (string.IsNullOrEmpty(idprim)) ? (object)DBNull.Value : idprim ;
+            com.Parameters.Add("iddob", NpgsqlDbType.Integer).Value = (string.IsNullOrEmpty(idprim)) ? (object)DBNull.Value : int.Parse(idprim) ;
         }
 
         void dbObject_AfterBind(DataRow r, DataTable[] pom)
