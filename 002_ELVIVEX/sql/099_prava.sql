@@ -1,0 +1,8 @@
+-- Rights of the trial login, given last so they cover every object created before. It reads
+-- everything and writes only its own settings (save_end_prompt); functions are executable by
+-- everyone by default.
+GRANT USAGE ON SCHEMA postavke, vrijeme, izvjestaji, proizvodnja, skladiste, datoteke, raspored,
+    porez, financije TO "TEST_USER";
+GRANT SELECT ON ALL TABLES IN SCHEMA public, postavke, vrijeme, izvjestaji, proizvodnja,
+    skladiste, datoteke, raspored, porez, financije TO "TEST_USER";
+GRANT INSERT, UPDATE ON postavke.postavke_djelatnika TO "TEST_USER";
