@@ -71,6 +71,8 @@ namespace Tests
         {
             // 50: a field with more fields and fixed text joined to it.
             yield return new object[] { "Veza: {veza}", Pravilo("50", "racun", "broj", "/;godina", "{veza};znak;polje"), null, "Veza: 17/2025" };
+            // 50 with "datum" alone: the field's date in the format given with it.
+            yield return new object[] { "Dana: {d}", Pravilo("50", "racun", "dana", "dd.MM.yyyy", "{d};datum"), null, "Dana: 03.02.2025" };
             // 56: a column sum; "integer" rounds, without it the sum keeps its scale with group separators.
             yield return new object[] { "Ukupno: {z}", Pravilo("56", "stavke", "iznos", "integer", "{z}"), null, "Ukupno: 1256" };
             yield return new object[] { "Ukupno: {z}", Pravilo("56", "stavke", "iznos", "", "{z}"), null, "Ukupno: 1,255.50" };
@@ -91,7 +93,7 @@ namespace Tests
         public void PraviloPopunjavaOznakuUTekstu(string predlozak, object[] pravilo, object[] subObjects, string ocekivano)
         {
             TablicePodatakaZaIspis tablice = Tablice(
-                "racun", Podaci("broj,godina", new object[] { 17, 2025 }),
+                "racun", Podaci("broj,godina,dana", new object[] { 17, 2025, Datum }),
                 "stavke", Podaci("iznos", new object[] { 1000.00m }, new object[] { 255.50m }));
             DataSet podaci = new DataSet();
             DataTable placanja = podaci.Tables.Add("nacin_placanja");

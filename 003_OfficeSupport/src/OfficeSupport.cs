@@ -990,7 +990,7 @@ namespace OfficeSupport
                                         else if (vrsta == "znak")
                                             replaceStr += spoji[i_fre - 1];
                                         else if (vrsta == "datum")
-                                            if (spoji.Length > i_fre)
+                                            if (spoji.Length >= i_fre)
                                             {
                                                 if (replaceStr.Length > 0)
                                                 {
