@@ -114,23 +114,24 @@ namespace ELVIVEX
         // Mjesto toolbara programa prema postavci toolbar_place.
         private void PostaviToolbar(ToolBarLocation mjesto)
         {
-            if (mjesto == ToolBarLocation.None)
-            {
-                tsMain.Visible = false;
-                return;
-            }
             if (mjesto == ToolBarLocation.Top)
                 return;
             tscTop.TopToolStripPanel.Controls.Remove(tsMain);
-            tsMain.Dock = mjesto == ToolBarLocation.Bottom ? DockStyle.Bottom : mjesto == ToolBarLocation.Left ? DockStyle.Left : DockStyle.Right;
-            Controls.Add(tsMain);
-            // Odmah iznad MDI podrucja (indeks 0), ispod menija i statusne trake.
-            Controls.SetChildIndex(tsMain, 1);
+            if (mjesto != ToolBarLocation.None)
+            {
+                tsMain.Dock = mjesto == ToolBarLocation.Bottom ? DockStyle.Bottom : mjesto == ToolBarLocation.Left ? DockStyle.Left : DockStyle.Right;
+                Controls.Add(tsMain);
+                // Odmah iznad MDI podrucja (indeks 0), ispod menija i statusne trake.
+                Controls.SetChildIndex(tsMain, 1);
+            }
+            tscTop_TopToolStripPanel_SizeChanged(this, EventArgs.Empty);
         }
 
+        // tscTop je visok koliko i njegov gornji panel (toolbar programa i ekstenzija); prazan
+        // panel pod Monom zadrzava visinu praznog reda, pa se tada skuplja na 0.
         private void tscTop_TopToolStripPanel_SizeChanged(object sender, EventArgs e)
         {
-            tscTop.Height = tscTop.TopToolStripPanel.Height;
+            tscTop.Height = tscTop.TopToolStripPanel.Controls.Count > 0 ? tscTop.TopToolStripPanel.Height : 0;
         }
 
         // Nadogradnja programa (ClickOnce) i baze, ako su dostupne.
@@ -140,6 +141,13 @@ namespace ELVIVEX
             {
                 if (BazenObjekata.NovaVerzijaPrograma(false))
                     PrikaziBalon(10, Resource.nadogradnjaNaslov, Resource.novaVerzijaDostupna, ToolTipIcon.Info, new MethodInvoker(NadogradiProgram));
+            }
+            catch (Exception ex)
+            {
+                SQL.LogExceptions(ex);
+            }
+            try
+            {
                 if (SQL.DatabaseUpdatePossible() && SQL.CheckForDatabaseServerUpdate(this))
                 {
                     string poruka;
