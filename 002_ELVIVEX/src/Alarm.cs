@@ -124,6 +124,7 @@ using System.Threading;
 		internal void Start()
 		{
 			Thread nit = new Thread(new ParameterizedThreadStart(DoIt));
+			nit.IsBackground = true;
 			nit.Start();
 		}
 		
