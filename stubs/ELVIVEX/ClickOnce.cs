@@ -5,6 +5,8 @@
 using System;
 using System.ComponentModel;
 
+#pragma warning disable 67 // the events are only subscribed: nothing is ever downloaded here
+
 namespace System.Deployment.Application
 {
     public class InvalidDeploymentException : SystemException
