@@ -138,13 +138,9 @@ namespace ELVIVEX.Kontrole
             switch (nacinCrtanja)
             {
                 case GroupBoxDrawMode.Horizontal:
-                    using (LinearGradientBrush b = new LinearGradientBrush(r, defaultColor, sredina, LinearGradientMode.Horizontal))
-                    {
-                        g.FillRectangle(b, r);
-                    }
-                    break;
                 case GroupBoxDrawMode.Vertical:
-                    using (LinearGradientBrush b = new LinearGradientBrush(r, defaultColor, sredina, LinearGradientMode.Vertical))
+                    LinearGradientMode smjer = nacinCrtanja == GroupBoxDrawMode.Horizontal ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical;
+                    using (LinearGradientBrush b = new LinearGradientBrush(r, defaultColor, sredina, smjer))
                     {
                         g.FillRectangle(b, r);
                     }
