@@ -256,6 +256,31 @@ namespace ELVIVEX {
 			}
 		}
 
+		/// <summary>
+		/// The parameter that carries this object's value. Npgsql writes a value only as the CLR
+		/// type of the declared type: an id held as text goes as its number (an empty one as
+		/// null), a grid column's array as an array of the declared type, an id list declared as
+		/// oidvector as unsigned ids, and null as DBNull.
+		/// </summary>
+		internal NpgsqlParameter Parameter() {
+			NpgsqlDbType tip = this.dbType;
+			object v = this.dbValue;
+			string s = v as string;
+			if (v == null) {
+				v = DBNull.Value;
+			} else if (s != null && (tip == NpgsqlDbType.Integer || tip == NpgsqlDbType.Bigint || tip == NpgsqlDbType.Smallint)) {
+				v = s.Length == 0 ? DBNull.Value : (object)long.Parse(s);
+			} else if (v is int[] && tip == NpgsqlDbType.Oidvector) {
+				v = Array.ConvertAll((int[])v, i => (uint)i);
+			} else if (v is Array && !(v is byte[])) {
+				tip |= NpgsqlDbType.Array;
+			}
+			NpgsqlParameter npgsqlPar = new NpgsqlParameter(this.columnName, tip);
+			npgsqlPar.Direction = this.direction;
+			npgsqlPar.Value = v;
+			return npgsqlPar;
+		}
+
 		public void CleanUpObject() {
 			this._temp = null;
 		}

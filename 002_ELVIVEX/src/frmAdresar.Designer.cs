@@ -199,6 +199,7 @@ namespace ELVIVEX
             resources.ApplyResources(this.tbOznaka, "tbOznaka");
             this.tbOznaka.Name = "tbOznaka";
             this.tbOznaka.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbOznaka.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbOznaka.SQLReadObject = "oznaka_adr";
             this.tbOznaka.SQLWriteObject = "oznaka";
             // 
@@ -214,6 +215,7 @@ namespace ELVIVEX
             this.tbFax.FocusedColor = System.Drawing.Color.Yellow;
             this.tbFax.Name = "tbFax";
             this.tbFax.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbFax.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbFax.SQLReadObject = "fax_adr";
             this.tbFax.SQLWriteObject = "fax";
             // 
@@ -228,6 +230,7 @@ namespace ELVIVEX
             resources.ApplyResources(this.tbWebAdr, "tbWebAdr");
             this.tbWebAdr.Name = "tbWebAdr";
             this.tbWebAdr.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbWebAdr.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbWebAdr.SQLReadObject = "web_adr";
             this.tbWebAdr.SQLWriteObject = "web";
             // 
@@ -254,6 +257,7 @@ namespace ELVIVEX
             this.tbTelefon.FocusedColor = System.Drawing.Color.Yellow;
             this.tbTelefon.Name = "tbTelefon";
             this.tbTelefon.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbTelefon.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbTelefon.SQLReadObject = "telefoni_adr";
             this.tbTelefon.SQLWriteObject = "telefoni";
             // 
@@ -268,6 +272,7 @@ namespace ELVIVEX
             this.tbEmail.FocusedColor = System.Drawing.Color.Yellow;
             this.tbEmail.Name = "tbEmail";
             this.tbEmail.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbEmail.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbEmail.SQLReadObject = "email_adr";
             this.tbEmail.SQLWriteObject = "email";
             // 
@@ -277,6 +282,7 @@ namespace ELVIVEX
             this.tbKontakt.FocusedColor = System.Drawing.Color.Yellow;
             this.tbKontakt.Name = "tbKontakt";
             this.tbKontakt.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbKontakt.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbKontakt.SQLReadObject = "kontakt_adr";
             this.tbKontakt.SQLWriteObject = "kontakt";
             // 
@@ -296,6 +302,7 @@ namespace ELVIVEX
             // 
             resources.ApplyResources(this.pbIkona, "pbIkona");
             this.pbIkona.Name = "pbIkona";
+            this.pbIkona.SQLDbType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.pbIkona.SQLReadObject = "ikona_adr";
             this.pbIkona.SQLWriteObject = "ikona";
             this.pbIkona.TabStop = false;
@@ -332,6 +339,7 @@ namespace ELVIVEX
             this.tbNazivStv.FocusedColor = System.Drawing.Color.Yellow;
             this.tbNazivStv.Name = "tbNazivStv";
             this.tbNazivStv.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbNazivStv.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbNazivStv.SQLReadObject = "stvarni_naziv_adresara";
             this.tbNazivStv.SQLWriteObject = "_stvarni_naziv";
             // 
@@ -341,6 +349,7 @@ namespace ELVIVEX
             this.tbNaziv.FocusedColor = System.Drawing.Color.Yellow;
             this.tbNaziv.Name = "tbNaziv";
             this.tbNaziv.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbNaziv.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbNaziv.SQLReadObject = "naziv_adr";
             this.tbNaziv.SQLWriteObject = "naziv";
             this.tbNaziv.ValidateObject += new SerializeDatabaseObject.ObjectValidation(this.ValidateNaziv);
@@ -361,6 +370,7 @@ namespace ELVIVEX
             resources.ApplyResources(this.tbMatBr, "tbMatBr");
             this.tbMatBr.Name = "tbMatBr";
             this.tbMatBr.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbMatBr.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbMatBr.SQLReadObject = "mat_broj_adr";
             this.tbMatBr.SQLWriteObject = "matbroj";
             // 
@@ -376,6 +386,7 @@ namespace ELVIVEX
             this.tbAdresa.FocusedColor = System.Drawing.Color.Yellow;
             this.tbAdresa.Name = "tbAdresa";
             this.tbAdresa.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbAdresa.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbAdresa.SQLReadObject = "adresa_adr";
             this.tbAdresa.SQLWriteObject = "adresa";
             // 
@@ -411,6 +422,7 @@ namespace ELVIVEX
             this.cbAktivan.CheckedTS = true;
             this.cbAktivan.CheckState = System.Windows.Forms.CheckState.Checked;
             this.cbAktivan.Name = "cbAktivan";
+            this.cbAktivan.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbAktivan.SQLReadObject = "aktivan_row";
             this.cbAktivan.SQLWriteObject = "aktivan";
             this.cbAktivan.UseVisualStyleBackColor = true;
@@ -422,6 +434,7 @@ namespace ELVIVEX
             this.cbKupac.CheckedTS = true;
             this.cbKupac.CheckState = System.Windows.Forms.CheckState.Checked;
             this.cbKupac.Name = "cbKupac";
+            this.cbKupac.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbKupac.SQLReadObject = "kupac_adr";
             this.cbKupac.SQLWriteObject = "kupac";
             this.cbKupac.UseVisualStyleBackColor = true;
@@ -431,6 +444,7 @@ namespace ELVIVEX
             resources.ApplyResources(this.cbLokalna, "cbLokalna");
             this.cbLokalna.CheckedTS = false;
             this.cbLokalna.Name = "cbLokalna";
+            this.cbLokalna.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbLokalna.SQLReadObject = "lokalno_adr";
             this.cbLokalna.SQLWriteObject = "lokalno";
             this.cbLokalna.UseVisualStyleBackColor = true;
@@ -442,6 +456,7 @@ namespace ELVIVEX
             this.cbDobavljac.CheckedTS = true;
             this.cbDobavljac.CheckState = System.Windows.Forms.CheckState.Checked;
             this.cbDobavljac.Name = "cbDobavljac";
+            this.cbDobavljac.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbDobavljac.SQLReadObject = "dobavljac_adr";
             this.cbDobavljac.SQLWriteObject = "dobavljac";
             this.cbDobavljac.UseVisualStyleBackColor = true;
@@ -467,6 +482,7 @@ namespace ELVIVEX
             this.tbLokacija.bazaTipPodatka = "lokacija";
             this.tbLokacija.bazaUvjet = null;
             this.tbLokacija.Name = "tbLokacija";
+            this.tbLokacija.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.tbLokacija.SQLReadObject = "id_lokacija";
             this.tbLokacija.SQLWriteObject = "idlok";
             // 
@@ -495,7 +511,7 @@ namespace ELVIVEX
             this.tbOpis.FocusedColor = System.Drawing.Color.Yellow;
             this.tbOpis.Name = "tbOpis";
             this.tbOpis.NormalColor = System.Drawing.SystemColors.Window;
-            this.tbOpis.SQLDbType = NpgsqlTypes.NpgsqlDbType.Smallint;
+            this.tbOpis.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbOpis.SQLReadObject = "opis_adr";
             this.tbOpis.SQLWriteObject = "opis";
             // 

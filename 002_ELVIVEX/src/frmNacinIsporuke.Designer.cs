@@ -145,6 +145,7 @@ namespace ELVIVEX
             this.cbAktivan.CheckedTS = true;
             this.cbAktivan.CheckState = System.Windows.Forms.CheckState.Checked;
             this.cbAktivan.Name = "cbAktivan";
+            this.cbAktivan.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbAktivan.SQLWriteObject = "aktivan";
             this.cbAktivan.UseVisualStyleBackColor = true;
             // 
@@ -157,6 +158,7 @@ namespace ELVIVEX
             this.tbOpis.FocusedColor = System.Drawing.Color.Yellow;
             this.tbOpis.Name = "tbOpis";
             this.tbOpis.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbOpis.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbOpis.SQLReadObject = "opis_nis";
             this.tbOpis.SQLWriteObject = "opis";
             this.tbOpis.ValidateObject += new SerializeDatabaseObject.ObjectValidation(this.ValidateOpis);

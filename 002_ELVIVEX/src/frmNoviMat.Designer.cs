@@ -125,6 +125,7 @@ namespace ELVIVEX {
             this.tbSkladiste.bazaTipPodatka = "skladiste";
             this.tbSkladiste.bazaUvjet = null;
             this.tbSkladiste.Name = "tbSkladiste";
+            this.tbSkladiste.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.tbSkladiste.SQLReadObject = "id_skladiste";
             this.tbSkladiste.SQLWriteObject = "idskl";
             this.tbSkladiste.ValidateObject += new ELVIVEX.SerializeDatabaseObject.ObjectValidation(this.ValidateEntered);
@@ -139,6 +140,7 @@ namespace ELVIVEX {
             this.tbSvojstva.bazaTipPodatka = "svojstvo_materijala";
             this.tbSvojstva.bazaUvjet = null;
             this.tbSvojstva.Name = "tbSvojstva";
+            this.tbSvojstva.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.tbSvojstva.SQLReadObject = "id_svojstvo";
             this.tbSvojstva.SQLWriteObject = "idsvj";
             // 
@@ -152,6 +154,7 @@ namespace ELVIVEX {
             this.tbJM.bazaUvjet = null;
             resources.ApplyResources(this.tbJM, "tbJM");
             this.tbJM.Name = "tbJM";
+            this.tbJM.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.tbJM.SQLReadObject = "id_jm";
             this.tbJM.SQLWriteObject = "jm";
             this.tbJM.ValidateObject += new ELVIVEX.SerializeDatabaseObject.ObjectValidation(this.ValidateEntered);
@@ -162,6 +165,7 @@ namespace ELVIVEX {
             resources.ApplyResources(this.cbProdaja, "cbProdaja");
             this.cbProdaja.Name = "cbProdaja";
             this.cbProdaja.SaveWindowProperty = true;
+            this.cbProdaja.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbProdaja.SQLReadObject = "prodaja_mat";
             this.cbProdaja.SQLWriteObject = "prodaja";
             this.cbProdaja.UseVisualStyleBackColor = true;
@@ -173,6 +177,7 @@ namespace ELVIVEX {
             resources.ApplyResources(this.cbProizvodnja, "cbProizvodnja");
             this.cbProizvodnja.Name = "cbProizvodnja";
             this.cbProizvodnja.SaveWindowProperty = true;
+            this.cbProizvodnja.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbProizvodnja.SQLReadObject = "proizvodnja_mat";
             this.cbProizvodnja.SQLWriteObject = "proizvodnja";
             this.cbProizvodnja.UseVisualStyleBackColor = true;
@@ -184,6 +189,7 @@ namespace ELVIVEX {
             this.cbAktivan.CheckState = System.Windows.Forms.CheckState.Checked;
             resources.ApplyResources(this.cbAktivan, "cbAktivan");
             this.cbAktivan.Name = "cbAktivan";
+            this.cbAktivan.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbAktivan.SQLReadObject = "aktivan_row";
             this.cbAktivan.SQLWriteObject = "aktivan";
             this.cbAktivan.UseVisualStyleBackColor = true;
@@ -280,6 +286,7 @@ namespace ELVIVEX {
             // 
             resources.ApplyResources(this.pbIkona, "pbIkona");
             this.pbIkona.Name = "pbIkona";
+            this.pbIkona.SQLDbType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.pbIkona.SQLReadObject = "id_mala_slika";
             this.pbIkona.SQLWriteObject = "id_slika";
             this.pbIkona.TabStop = false;
@@ -307,6 +314,7 @@ namespace ELVIVEX {
             // 
             resources.ApplyResources(this.tbNaziv, "tbNaziv");
             this.tbNaziv.Name = "tbNaziv";
+            this.dbExtender.SetDbType(this.tbNaziv, NpgsqlTypes.NpgsqlDbType.Varchar);
             this.dbExtender.SetReadObject(this.tbNaziv, "naziv_mat");
             this.dbExtender.SetWriteObject(this.tbNaziv, "naziv");
             // 
@@ -319,6 +327,7 @@ namespace ELVIVEX {
             // 
             resources.ApplyResources(this.tbOznaka, "tbOznaka");
             this.tbOznaka.Name = "tbOznaka";
+            this.dbExtender.SetDbType(this.tbOznaka, NpgsqlTypes.NpgsqlDbType.Varchar);
             this.dbExtender.SetReadObject(this.tbOznaka, "oznaka_mat");
             this.dbExtender.SetWriteObject(this.tbOznaka, "oznaka");
             // 

@@ -136,10 +136,7 @@ namespace ELVIVEX
             this.tpObrOP.Controls.Add(this.gbTO);
             this.tpObrOP.Controls.Add(this.tbNaziv);
             this.tpObrOP.Controls.Add(this.label1);
-            this.error.SetError(this.tpObrOP, resources.GetString("tpObrOP.Error"));
             this.tpObrOP.Font = null;
-            this.error.SetIconAlignment(this.tpObrOP, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tpObrOP.IconAlignment"))));
-            this.error.SetIconPadding(this.tpObrOP, ((int)(resources.GetObject("tpObrOP.IconPadding"))));
             this.tpObrOP.Name = "tpObrOP";
             this.tpObrOP.UseVisualStyleBackColor = true;
             // 
@@ -157,6 +154,7 @@ namespace ELVIVEX
             this.error.SetIconAlignment(this.cbAktivna, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("cbAktivna.IconAlignment"))));
             this.error.SetIconPadding(this.cbAktivna, ((int)(resources.GetObject("cbAktivna.IconPadding"))));
             this.cbAktivna.Name = "cbAktivna";
+            this.cbAktivna.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbAktivna.SQLReadObject = "aktivan_row";
             this.cbAktivna.SQLWriteObject = "aktivna";
             this.cbAktivna.UseVisualStyleBackColor = true;
@@ -178,6 +176,7 @@ namespace ELVIVEX
             this.error.SetIconAlignment(this.tbJM, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tbJM.IconAlignment"))));
             this.error.SetIconPadding(this.tbJM, ((int)(resources.GetObject("tbJM.IconPadding"))));
             this.tbJM.Name = "tbJM";
+            this.tbJM.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.tbJM.SQLReadObject = "id_jm";
             this.tbJM.SQLWriteObject = "jm";
             this.tbJM.TabStop = false;
@@ -254,6 +253,7 @@ namespace ELVIVEX
             this.tbMinimalnaCijena.Name = "tbMinimalnaCijena";
             this.tbMinimalnaCijena.NormalColor = System.Drawing.SystemColors.Window;
             this.tbMinimalnaCijena.NumberType = ELVIVEX.NumberType.Money;
+            this.tbMinimalnaCijena.SQLDbType = NpgsqlTypes.NpgsqlDbType.Numeric;
             this.tbMinimalnaCijena.SQLReadObject = "minimalna_cijena_obrade";
             this.tbMinimalnaCijena.SQLWriteObject = "minimalna_cijena";
             // 
@@ -338,6 +338,7 @@ namespace ELVIVEX
             this.error.SetIconAlignment(this.tbNazivStvarni, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tbNazivStvarni.IconAlignment"))));
             this.error.SetIconPadding(this.tbNazivStvarni, ((int)(resources.GetObject("tbNazivStvarni.IconPadding"))));
             this.tbNazivStvarni.Name = "tbNazivStvarni";
+            this.dbExtender.SetDbType(this.tbNazivStvarni, NpgsqlTypes.NpgsqlDbType.Varchar);
             this.dbExtender.SetReadObject(this.tbNazivStvarni, "stvarni_naziv_obrade");
             this.dbExtender.SetWriteObject(this.tbNazivStvarni, "stvarni_naziv");
             // 
@@ -367,6 +368,7 @@ namespace ELVIVEX
             this.tbCijena.Name = "tbCijena";
             this.tbCijena.NormalColor = System.Drawing.SystemColors.Window;
             this.tbCijena.NumberType = ELVIVEX.NumberType.Money;
+            this.tbCijena.SQLDbType = NpgsqlTypes.NpgsqlDbType.Numeric;
             this.tbCijena.SQLReadObject = "cijena_sata_obr";
             this.tbCijena.SQLWriteObject = "cijena";
             this.tbCijena.ValidateObject += new SerializeDatabaseObject.ObjectValidation(this.ValidateCijenu);
@@ -414,6 +416,7 @@ namespace ELVIVEX
             this.error.SetIconAlignment(this.rbVan, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("rbVan.IconAlignment"))));
             this.error.SetIconPadding(this.rbVan, ((int)(resources.GetObject("rbVan.IconPadding"))));
             this.rbVan.Name = "rbVan";
+            this.rbVan.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.rbVan.SQLReadObject = "vanjska_obrada";
             this.rbVan.SQLWriteObject = "vanjska";
             this.rbVan.TabStop = true;
@@ -448,6 +451,7 @@ namespace ELVIVEX
             this.error.SetIconAlignment(this.tbNaziv, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tbNaziv.IconAlignment"))));
             this.error.SetIconPadding(this.tbNaziv, ((int)(resources.GetObject("tbNaziv.IconPadding"))));
             this.tbNaziv.Name = "tbNaziv";
+            this.dbExtender.SetDbType(this.tbNaziv, NpgsqlTypes.NpgsqlDbType.Varchar);
             this.dbExtender.SetReadObject(this.tbNaziv, "naziv_obr");
             this.dbExtender.SetWriteObject(this.tbNaziv, "naziv");
             // 

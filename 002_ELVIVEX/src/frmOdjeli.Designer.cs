@@ -143,6 +143,7 @@ namespace ELVIVEX
             this.error.SetIconAlignment(this.tbNaziv, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tbNaziv.IconAlignment"))));
             this.error.SetIconPadding(this.tbNaziv, ((int)(resources.GetObject("tbNaziv.IconPadding"))));
             this.tbNaziv.Name = "tbNaziv";
+            this.dbExtender.SetDbType(this.tbNaziv, NpgsqlTypes.NpgsqlDbType.Varchar);
             this.dbExtender.SetReadObject(this.tbNaziv, "naziv_odj");
             this.dbExtender.SetWriteObject(this.tbNaziv, "naziv");
             // 
@@ -302,10 +303,7 @@ namespace ELVIVEX
             this.tpOP.Controls.Add(this.tbNaziv);
             this.tpOP.Controls.Add(this.label3);
             this.tpOP.Controls.Add(this.tbOpis);
-            this.error.SetError(this.tpOP, resources.GetString("tpOP.Error"));
             this.tpOP.Font = null;
-            this.error.SetIconAlignment(this.tpOP, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tpOP.IconAlignment"))));
-            this.error.SetIconPadding(this.tpOP, ((int)(resources.GetObject("tpOP.IconPadding"))));
             this.tpOP.Name = "tpOP";
             this.tpOP.UseVisualStyleBackColor = true;
             // 
@@ -326,6 +324,7 @@ namespace ELVIVEX
             this.error.SetIconAlignment(this.tbVoditelj, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tbVoditelj.IconAlignment"))));
             this.error.SetIconPadding(this.tbVoditelj, ((int)(resources.GetObject("tbVoditelj.IconPadding"))));
             this.tbVoditelj.Name = "tbVoditelj";
+            this.tbVoditelj.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.tbVoditelj.SQLReadObject = "voditelj_odjela";
             this.tbVoditelj.SQLWriteObject = "voditelj";
             // 
@@ -343,6 +342,7 @@ namespace ELVIVEX
             this.error.SetIconAlignment(this.cbAktivan, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("cbAktivan.IconAlignment"))));
             this.error.SetIconPadding(this.cbAktivan, ((int)(resources.GetObject("cbAktivan.IconPadding"))));
             this.cbAktivan.Name = "cbAktivan";
+            this.cbAktivan.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbAktivan.SQLReadObject = "aktivan_row";
             this.cbAktivan.SQLWriteObject = "aktivan";
             this.cbAktivan.UseVisualStyleBackColor = true;
@@ -400,10 +400,7 @@ namespace ELVIVEX
             this.tpRadnici.Controls.Add(this.btnSavRad);
             this.tpRadnici.Controls.Add(this.label4);
             this.tpRadnici.Controls.Add(this.dgvRadnici);
-            this.error.SetError(this.tpRadnici, resources.GetString("tpRadnici.Error"));
             this.tpRadnici.Font = null;
-            this.error.SetIconAlignment(this.tpRadnici, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tpRadnici.IconAlignment"))));
-            this.error.SetIconPadding(this.tpRadnici, ((int)(resources.GetObject("tpRadnici.IconPadding"))));
             this.tpRadnici.Name = "tpRadnici";
             this.tpRadnici.UseVisualStyleBackColor = true;
             // 
@@ -542,10 +539,7 @@ namespace ELVIVEX
             resources.ApplyResources(this.splitContainer1.Panel1, "splitContainer1.Panel1");
             this.splitContainer1.Panel1.BackgroundImage = null;
             this.splitContainer1.Panel1.Controls.Add(this.dgvOdjeli);
-            this.error.SetError(this.splitContainer1.Panel1, resources.GetString("splitContainer1.Panel1.Error"));
             this.splitContainer1.Panel1.Font = null;
-            this.error.SetIconAlignment(this.splitContainer1.Panel1, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("splitContainer1.Panel1.IconAlignment"))));
-            this.error.SetIconPadding(this.splitContainer1.Panel1, ((int)(resources.GetObject("splitContainer1.Panel1.IconPadding"))));
             // 
             // splitContainer1.Panel2
             // 
@@ -554,10 +548,7 @@ namespace ELVIVEX
             resources.ApplyResources(this.splitContainer1.Panel2, "splitContainer1.Panel2");
             this.splitContainer1.Panel2.BackgroundImage = null;
             this.splitContainer1.Panel2.Controls.Add(this.tcOdjel);
-            this.error.SetError(this.splitContainer1.Panel2, resources.GetString("splitContainer1.Panel2.Error"));
             this.splitContainer1.Panel2.Font = null;
-            this.error.SetIconAlignment(this.splitContainer1.Panel2, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("splitContainer1.Panel2.IconAlignment"))));
-            this.error.SetIconPadding(this.splitContainer1.Panel2, ((int)(resources.GetObject("splitContainer1.Panel2.IconPadding"))));
             // 
             // frmOdjeli
             // 

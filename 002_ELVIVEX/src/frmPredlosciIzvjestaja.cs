@@ -277,6 +277,7 @@ namespace ELVIVEX
             this.tbDirektorij.Name = "tbDirektorij";
             this.dbExtender.SetReadObject(this.tbDirektorij, "direktorij");
             this.tbDirektorij.ReadOnly = true;
+            this.dbExtender.SetDbType(this.tbDirektorij, NpgsqlTypes.NpgsqlDbType.Varchar);
             this.dbExtender.SetWriteObject(this.tbDirektorij, "direktorij");
             // 
             // btnDirektorij
@@ -290,6 +291,7 @@ namespace ELVIVEX
             // 
             resources.ApplyResources(this.tbParametri, "tbParametri");
             this.tbParametri.Name = "tbParametri";
+            this.dbExtender.SetDbType(this.tbParametri, NpgsqlTypes.NpgsqlDbType.Varchar);
             this.dbExtender.SetReadObject(this.tbParametri, "parametri_izvjestaja");
             this.dbExtender.SetWriteObject(this.tbParametri, "parametri");
             // 
@@ -302,6 +304,7 @@ namespace ELVIVEX
             // 
             resources.ApplyResources(this.tbNaziv, "tbNaziv");
             this.tbNaziv.Name = "tbNaziv";
+            this.dbExtender.SetDbType(this.tbNaziv, NpgsqlTypes.NpgsqlDbType.Varchar);
             this.dbExtender.SetReadObject(this.tbNaziv, "naziv_izvjestaja");
             this.dbExtender.SetWriteObject(this.tbNaziv, "naziv");
             // 
@@ -369,6 +372,7 @@ namespace ELVIVEX
             resources.ApplyResources(this.cbFileBaza, "cbFileBaza");
             this.cbFileBaza.CheckedTS = false;
             this.cbFileBaza.Name = "cbFileBaza";
+            this.cbFileBaza.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbFileBaza.SQLReadObject = "save_to_database";
             this.cbFileBaza.SQLWriteObject = "save_baza";
             this.cbFileBaza.UseVisualStyleBackColor = true;
@@ -378,6 +382,7 @@ namespace ELVIVEX
             resources.ApplyResources(this.cbFileDisk, "cbFileDisk");
             this.cbFileDisk.CheckedTS = false;
             this.cbFileDisk.Name = "cbFileDisk";
+            this.cbFileDisk.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbFileDisk.SQLReadObject = "save_to_disk";
             this.cbFileDisk.SQLWriteObject = "save_disk";
             this.cbFileDisk.UseVisualStyleBackColor = true;
@@ -392,6 +397,7 @@ namespace ELVIVEX
             this.tbPraviloIspisa.bazaTipPodatka = "pravilo_ispisa";
             this.tbPraviloIspisa.bazaUvjet = null;
             this.tbPraviloIspisa.Name = "tbPraviloIspisa";
+            this.tbPraviloIspisa.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.tbPraviloIspisa.SQLReadObject = "pravilo_ispisa_id";
             this.tbPraviloIspisa.SQLWriteObject = "pravilo_ispisa";
             // 
@@ -405,7 +411,7 @@ namespace ELVIVEX
             this.tbJezik.bazaTipPodatka = "jezik";
             this.tbJezik.bazaUvjet = null;
             this.tbJezik.Name = "tbJezik";
-            this.tbJezik.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Timestamp;
+            this.tbJezik.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbJezik.SQLReadObject = "jezik_id";
             this.tbJezik.SQLWriteObject = "jezik";
             // 
@@ -439,6 +445,7 @@ namespace ELVIVEX
             // 
             resources.ApplyResources(this.fileSelection, "fileSelection");
             this.fileSelection.Name = "fileSelection";
+            this.fileSelection.SQLDbType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.fileSelection.SQLReadObject = "datoteka_id";
             this.fileSelection.SQLWriteObject = "datoteka";
             // 

@@ -592,10 +592,7 @@ namespace ELVIVEX
             tpOP.Controls.Add(lastChange);
             tpOP.Controls.Add(tbOpis);
             tpOP.Controls.Add(label8);
-            error.SetError(tpOP, resources.GetString("tpOP.Error"));
             tpOP.Font = null;
-            error.SetIconAlignment(tpOP, (ErrorIconAlignment)resources.GetObject("tpOP.IconAlignment"));
-            error.SetIconPadding(tpOP, (int)resources.GetObject("tpOP.IconPadding"));
             tpOP.Name = "tpOP";
             tpOP.UseVisualStyleBackColor = true;
             // 
@@ -645,6 +642,7 @@ namespace ELVIVEX
             error.SetIconAlignment(tbNazivProizvoda, (ErrorIconAlignment)resources.GetObject("tbNazivProizvoda.IconAlignment"));
             error.SetIconPadding(tbNazivProizvoda, (int)resources.GetObject("tbNazivProizvoda.IconPadding"));
             tbNazivProizvoda.Name = "tbNazivProizvoda";
+            dbExtender.SetDbType(tbNazivProizvoda, NpgsqlDbType.Varchar);
             dbExtender.SetReadObject(tbNazivProizvoda, "naziv_proizvoda");
             dbExtender.SetWriteObject(tbNazivProizvoda, "naziv");
             tbNazivProizvoda.TextChanged += new EventHandler(IzmjenaChanged);
@@ -743,7 +741,7 @@ namespace ELVIVEX
             error.SetIconAlignment(tbValuta, (ErrorIconAlignment)resources.GetObject("tbValuta.IconAlignment"));
             error.SetIconPadding(tbValuta, (int)resources.GetObject("tbValuta.IconPadding"));
             tbValuta.Name = "tbValuta";
-            tbValuta.SQLDbWriteType = NpgsqlDbType.Timestamp;
+            tbValuta.SQLDbWriteType = NpgsqlDbType.Integer;
             tbValuta.SQLReadObject = "id_valuta";
             tbValuta.SQLWriteObject = "val";
             tbValuta.ValidateObject += new SerializeDatabaseObject.ObjectValidation(ValidateValutu);
@@ -792,6 +790,7 @@ namespace ELVIVEX
             tbVirman.Name = "tbVirman";
             tbVirman.NormalColor = SystemColors.Window;
             tbVirman.NumberType = NumberType.Money;
+            tbVirman.SQLDbType = NpgsqlDbType.Numeric;
             tbVirman.SQLReadObject = "jed_cijena_vir";
             tbVirman.SQLWriteObject = "virman";
             tbVirman.TextChanged += new EventHandler(IzmjenaChanged);
@@ -847,6 +846,7 @@ namespace ELVIVEX
             tbCijena.Name = "tbCijena";
             tbCijena.NormalColor = SystemColors.Window;
             tbCijena.NumberType = NumberType.Money;
+            tbCijena.SQLDbType = NpgsqlDbType.Numeric;
             tbCijena.SQLReadObject = "jed_cijena";
             tbCijena.SQLWriteObject = "cijena";
             tbCijena.ValidateObject += new SerializeDatabaseObject.ObjectValidation(ValidateCijenu);
@@ -958,6 +958,7 @@ namespace ELVIVEX
             error.SetIconAlignment(cbAktivan, (ErrorIconAlignment)resources.GetObject("cbAktivan.IconAlignment"));
             error.SetIconPadding(cbAktivan, (int)resources.GetObject("cbAktivan.IconPadding"));
             cbAktivan.Name = "cbAktivan";
+            cbAktivan.SQLDbType = NpgsqlDbType.Boolean;
             cbAktivan.SQLReadObject = "aktivan_row";
             cbAktivan.SQLWriteObject = "aktivan";
             cbAktivan.UseVisualStyleBackColor = true;
@@ -1003,6 +1004,7 @@ namespace ELVIVEX
             error.SetIconAlignment(tbOpis, (ErrorIconAlignment)resources.GetObject("tbOpis.IconAlignment"));
             error.SetIconPadding(tbOpis, (int)resources.GetObject("tbOpis.IconPadding"));
             tbOpis.Name = "tbOpis";
+            dbExtender.SetDbType(tbOpis, NpgsqlDbType.Varchar);
             dbExtender.SetReadObject(tbOpis, "opis_proizvoda");
             dbExtender.SetWriteObject(tbOpis, "opis");
             tbOpis.TextChanged += new EventHandler(IzmjenaChanged);
@@ -1025,10 +1027,7 @@ namespace ELVIVEX
             resources.ApplyResources(tpPRC, "tpPRC");
             tpPRC.BackgroundImage = null;
             tpPRC.Controls.Add(prProizvod);
-            error.SetError(tpPRC, resources.GetString("tpPRC.Error"));
             tpPRC.Font = null;
-            error.SetIconAlignment(tpPRC, (ErrorIconAlignment)resources.GetObject("tpPRC.IconAlignment"));
-            error.SetIconPadding(tpPRC, (int)resources.GetObject("tpPRC.IconPadding"));
             tpPRC.Name = "tpPRC";
             tpPRC.UseVisualStyleBackColor = true;
             // 
@@ -1060,10 +1059,7 @@ namespace ELVIVEX
             tpPCOD.Controls.Add(btnNovCijDob);
             tpPCOD.Controls.Add(label17);
             tpPCOD.Controls.Add(tbMinNarPC);
-            error.SetError(tpPCOD, resources.GetString("tpPCOD.Error"));
             tpPCOD.Font = null;
-            error.SetIconAlignment(tpPCOD, (ErrorIconAlignment)resources.GetObject("tpPCOD.IconAlignment"));
-            error.SetIconPadding(tpPCOD, (int)resources.GetObject("tpPCOD.IconPadding"));
             tpPCOD.Name = "tpPCOD";
             tpPCOD.UseVisualStyleBackColor = true;
             // 

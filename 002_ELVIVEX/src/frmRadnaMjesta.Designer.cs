@@ -166,9 +166,11 @@ namespace ELVIVEX
     "e_obrade,@broj_obrada,@obrade,@novi_radnici,@broj_radnika,@radnici,@last_change," +
     "@force_write)";
             serializeDatabaseObject8.ColumnName = "naziv";
+            serializeDatabaseObject8.DbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             serializeDatabaseObject8.dbValue = "";
             serializeDatabaseObject8.FormControl = this.tbNaziv;
             serializeDatabaseObject9.ColumnName = "opis";
+            serializeDatabaseObject9.DbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             serializeDatabaseObject9.dbValue = "";
             serializeDatabaseObject9.FormControl = this.tbOpis;
             serializeDatabaseObject10.ColumnName = "svi_radnici";
@@ -638,10 +640,7 @@ namespace ELVIVEX
             this.tpOP.Controls.Add(this.tbNaziv);
             this.tpOP.Controls.Add(this.label3);
             this.tpOP.Controls.Add(this.tbOpis);
-            this.error.SetError(this.tpOP, resources.GetString("tpOP.Error"));
             this.tpOP.Font = null;
-            this.error.SetIconAlignment(this.tpOP, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tpOP.IconAlignment"))));
-            this.error.SetIconPadding(this.tpOP, ((int)(resources.GetObject("tpOP.IconPadding"))));
             this.tpOP.Name = "tpOP";
             this.tpOP.UseVisualStyleBackColor = true;
             // 
@@ -677,10 +676,7 @@ namespace ELVIVEX
             this.tpRadnici.Controls.Add(this.btnSavRad);
             this.tpRadnici.Controls.Add(this.label4);
             this.tpRadnici.Controls.Add(this.dgvRadnici);
-            this.error.SetError(this.tpRadnici, resources.GetString("tpRadnici.Error"));
             this.tpRadnici.Font = null;
-            this.error.SetIconAlignment(this.tpRadnici, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tpRadnici.IconAlignment"))));
-            this.error.SetIconPadding(this.tpRadnici, ((int)(resources.GetObject("tpRadnici.IconPadding"))));
             this.tpRadnici.Name = "tpRadnici";
             this.tpRadnici.UseVisualStyleBackColor = true;
             // 
@@ -702,10 +698,7 @@ namespace ELVIVEX
             this.tpObrade.Controls.Add(this.btnDodObr);
             this.tpObrade.Controls.Add(this.dgvObrade);
             this.tpObrade.Controls.Add(this.label6);
-            this.error.SetError(this.tpObrade, resources.GetString("tpObrade.Error"));
             this.tpObrade.Font = null;
-            this.error.SetIconAlignment(this.tpObrade, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tpObrade.IconAlignment"))));
-            this.error.SetIconPadding(this.tpObrade, ((int)(resources.GetObject("tpObrade.IconPadding"))));
             this.tpObrade.Name = "tpObrade";
             this.tpObrade.UseVisualStyleBackColor = true;
             // 
@@ -733,20 +726,14 @@ namespace ELVIVEX
             resources.ApplyResources(this.splitContainer1.Panel1, "splitContainer1.Panel1");
             this.splitContainer1.Panel1.BackgroundImage = null;
             this.splitContainer1.Panel1.Controls.Add(this.dgvRadnaMjesta);
-            this.error.SetError(this.splitContainer1.Panel1, resources.GetString("splitContainer1.Panel1.Error"));
             this.splitContainer1.Panel1.Font = null;
-            this.error.SetIconAlignment(this.splitContainer1.Panel1, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("splitContainer1.Panel1.IconAlignment"))));
-            this.error.SetIconPadding(this.splitContainer1.Panel1, ((int)(resources.GetObject("splitContainer1.Panel1.IconPadding"))));
             // 
             // splitContainer1.Panel2
             // 
             resources.ApplyResources(this.splitContainer1.Panel2, "splitContainer1.Panel2");
             this.splitContainer1.Panel2.BackgroundImage = null;
             this.splitContainer1.Panel2.Controls.Add(this.tcRadnaMjesta);
-            this.error.SetError(this.splitContainer1.Panel2, resources.GetString("splitContainer1.Panel2.Error"));
             this.splitContainer1.Panel2.Font = null;
-            this.error.SetIconAlignment(this.splitContainer1.Panel2, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("splitContainer1.Panel2.IconAlignment"))));
-            this.error.SetIconPadding(this.splitContainer1.Panel2, ((int)(resources.GetObject("splitContainer1.Panel2.IconPadding"))));
             // 
             // frmRadnaMjesta
             // 

@@ -151,6 +151,7 @@ namespace ELVIVEX
             this.tbGrupeSkl.bazaTipPodatka = "grupe_skladista";
             this.tbGrupeSkl.bazaUvjet = null;
             this.tbGrupeSkl.Name = "tbGrupeSkl";
+            this.tbGrupeSkl.SQLDbWriteType = NpgsqlTypes.NpgsqlDbType.Integer;
             this.tbGrupeSkl.SQLReadObject = "id_grupa_skladista";
             this.tbGrupeSkl.SQLWriteObject = "idgrp";
             // 
@@ -160,6 +161,7 @@ namespace ELVIVEX
             this.tbNaziv.FocusedColor = System.Drawing.Color.Yellow;
             this.tbNaziv.Name = "tbNaziv";
             this.tbNaziv.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbNaziv.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbNaziv.SQLReadObject = "naziv_skl";
             this.tbNaziv.SQLWriteObject = "naziv";
             this.tbNaziv.ValidateObject += new SerializeDatabaseObject.ObjectValidation(this.ValidateNaziv);
@@ -171,6 +173,7 @@ namespace ELVIVEX
             this.cbAktivan.CheckedTS = true;
             this.cbAktivan.CheckState = System.Windows.Forms.CheckState.Checked;
             this.cbAktivan.Name = "cbAktivan";
+            this.cbAktivan.SQLDbType = NpgsqlTypes.NpgsqlDbType.Boolean;
             this.cbAktivan.SQLReadObject = "aktivan_row";
             this.cbAktivan.SQLWriteObject = "aktivan";
             this.cbAktivan.UseVisualStyleBackColor = true;
@@ -197,6 +200,7 @@ namespace ELVIVEX
             this.tbOpis.FocusedColor = System.Drawing.Color.Yellow;
             this.tbOpis.Name = "tbOpis";
             this.tbOpis.NormalColor = System.Drawing.SystemColors.Window;
+            this.tbOpis.SQLDbType = NpgsqlTypes.NpgsqlDbType.Varchar;
             this.tbOpis.SQLReadObject = "opis_skl";
             this.tbOpis.SQLWriteObject = "opis";
             // 

@@ -515,10 +515,7 @@ namespace ELVIVEX.Components
                     //novi api funkcije
                     foreach (SerializeDatabaseObject dbo in dbWriteObjects)
                     {
-                        NpgsqlParameter npgsqlPar = new NpgsqlParameter(dbo.ColumnName, dbo.DbType);
-                        npgsqlPar.Direction = dbo.Direction;
-                        npgsqlPar.Value = dbo.dbValue;
-                        com.Parameters.Add(npgsqlPar);
+                        com.Parameters.Add(dbo.Parameter());
                     }
 
                     // The timestamp read with the record lets the procedure detect a change by
@@ -626,10 +623,7 @@ namespace ELVIVEX.Components
                     //novi api funkcije
                     foreach (SerializeDatabaseObject dbo in dbWriteObjects)
                     {
-                        NpgsqlParameter npgsqlPar = new NpgsqlParameter(dbo.ColumnName, dbo.DbType);
-                        npgsqlPar.Direction = dbo.Direction;
-                        npgsqlPar.Value = dbo.dbValue;
-                        com.Parameters.Add(npgsqlPar);
+                        com.Parameters.Add(dbo.Parameter());
                     }
                     if (BeforeWrite != null)
                     {
@@ -683,10 +677,7 @@ namespace ELVIVEX.Components
             //novi api funkcije
             foreach (SerializeDatabaseObject dbo in dbWriteObjects)
             {
-                NpgsqlParameter npgsqlPar = new NpgsqlParameter(dbo.ColumnName, dbo.DbType);
-                npgsqlPar.Direction = dbo.Direction;
-                npgsqlPar.Value = dbo.dbValue;
-                com.Parameters.Add(npgsqlPar);
+                com.Parameters.Add(dbo.Parameter());
             }
             if (BeforeWrite != null)
             {
