@@ -88,8 +88,9 @@ SELECT vrijeme.prati_tablu('public.radnici', 'radnici');
 CREATE FUNCTION public.dohvati_radnici(t timestamptz) RETURNS SETOF public.radnici
 LANGUAGE sql STABLE AS $$ SELECT * FROM public.radnici WHERE vrijemezp > t $$;
 
--- Departments (frmOdjeli); voditelj_odjela is an id of radnici.
-CREATE TABLE public.odjeli (
+-- Departments (frmOdjeli): logical table odjeli, real table odjel_radnika (the form's delete
+-- target); voditelj_odjela is an id of radnici.
+CREATE TABLE public.odjel_radnika (
     id_odjel serial PRIMARY KEY,
     naziv_odj varchar NOT NULL,
     opis_odj varchar,
@@ -98,9 +99,9 @@ CREATE TABLE public.odjeli (
     idautor integer,
     vrijemezp timestamptz NOT NULL DEFAULT now()
 );
-SELECT vrijeme.prati_tablu('public.odjeli', 'odjeli');
-CREATE FUNCTION public.dohvati_odjeli(t timestamptz) RETURNS SETOF public.odjeli
-LANGUAGE sql STABLE AS $$ SELECT * FROM public.odjeli WHERE vrijemezp > t $$;
+SELECT vrijeme.prati_tablu('public.odjel_radnika', 'odjeli');
+CREATE FUNCTION public.dohvati_odjeli(t timestamptz) RETURNS SETOF public.odjel_radnika
+LANGUAGE sql STABLE AS $$ SELECT * FROM public.odjel_radnika WHERE vrijemezp > t $$;
 
 CREATE TABLE public.radna_mjesta (
     id_radno_mjesto serial PRIMARY KEY,
