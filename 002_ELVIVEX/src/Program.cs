@@ -18,6 +18,9 @@ namespace ELVIVEX
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An exception in a window message goes to the log and the program goes on; Mono
+            // would end the program where Environment.UserInteractive is false.
+            Application.ThreadException += (o, e) => SQL.LogExceptions(e.Exception);
 
             // Set first so the download and trial dialogs already use the user's culture.
             Thread.CurrentThread.CurrentUICulture = SQL.userUICulture;

@@ -340,6 +340,10 @@ namespace ELVIVEX.Forme
                         //garantirati da svi samo na ovom threadu pristupaju promjenljivoj
                         BazenObjekata.ProvjeraInvoke(this, new MethodInvoker(delegate
                         {
+                            // A row that a rebind of the grid (MemoryTableObjects) took away in
+                            // the meantime is left to the selection event that the rebind raised.
+                            if (r != null && r.DataGridView == null)
+                                return;
                             if (SelectionChanged != null)
                             {
                                 SelectionChanged(r);
