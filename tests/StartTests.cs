@@ -14,22 +14,11 @@ namespace Tests
     // (002_ELVIVEX/sql, baza.sh) on the server named by the setting ELVIVEX_PG_SERVER.
     public class StartTests
     {
-        static string direktorij = string.Empty;
-
-        // Program.Main, trial path: settings directory, server address from the service, login.
-        static bool TrialLogin(string lozinka, ref DateTime vrijeme_servera)
-        {
-            string verzija = string.Empty, jezik = string.Empty;
-            Postavke.ProcitajPostavke(ref direktorij, ref verzija);
-            SQL.InitSQL(direktorij, new ELVIVEX.hr.elvivex.Service().AdresaPostgreSQLServera());
-            return SQL.TryLogin(ELVIVEX.Prijevodi.Resource.test_user, lozinka, ref vrijeme_servera, ref jezik);
-        }
-
         [Fact]
         public void TrialLoginReachesTheDatabase()
         {
             DateTime vrijeme_servera = DateTime.MinValue;
-            Assert.True(TrialLogin("test_password", ref vrijeme_servera));
+            Assert.True(Sesija.TrialLogin("test_password", ref vrijeme_servera));
             Assert.True(SQL.useWrite);
             Assert.InRange(vrijeme_servera, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
         }
@@ -38,7 +27,7 @@ namespace Tests
         public void WrongPasswordIsRefused()
         {
             DateTime vrijeme_servera = DateTime.MinValue;
-            Assert.False(TrialLogin("wrong_password", ref vrijeme_servera));
+            Assert.False(Sesija.TrialLogin("wrong_password", ref vrijeme_servera));
             Assert.False(SQL.useWrite);
             Assert.Equal(DateTime.MinValue, vrijeme_servera);
         }
@@ -55,28 +44,11 @@ namespace Tests
             }
         }
 
-        static IEnumerable<ToolStripMenuItem> Stavke(ToolStripItemCollection items)
-        {
-            foreach (ToolStripMenuItem mi in items.OfType<ToolStripMenuItem>())
-            {
-                yield return mi;
-                foreach (ToolStripMenuItem dijete in Stavke(mi.DropDownItems))
-                    yield return dijete;
-            }
-        }
-
-        static void Cekaj(Func<bool> uvjet)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!uvjet() && sw.Elapsed < TimeSpan.FromSeconds(30))
-                Application.DoEvents();
-        }
-
         [Fact]
         public void MainWindowShowsTheMenuItemsTheRightsAllow()
         {
             DateTime vrijeme_servera = DateTime.Now;
-            Assert.True(TrialLogin("test_password", ref vrijeme_servera));
+            Assert.True(Sesija.TrialLogin("test_password", ref vrijeme_servera));
             SQL.pravaPristupa = new PravaBez("administracija");
             // A fresh cache each run, as Program.Main clears it when the saved version differs.
             SQLiteCache.ClearCache();
@@ -90,14 +62,14 @@ namespace Tests
             {
                 main.Show();
                 MenuStrip msMain = main.MainMenuStrip;
-                Cekaj(() => msMain.Enabled);
+                Sesija.Cekaj(() => msMain.Enabled);
                 Assert.True(msMain.Enabled);
                 Assert.True(cekanje.IsDisposed);
 
                 // Items in a closed dropdown report Visible false; Available is the set visibility.
                 DataTable linkovi = SQL.podaciDS.Tables["interni_linkovi"];
                 int provjereno = 0;
-                foreach (ToolStripMenuItem mi in Stavke(msMain.Items))
+                foreach (ToolStripMenuItem mi in Sesija.Stavke(msMain.Items))
                 {
                     DataRow row = linkovi.Rows.Find(mi.Name);
                     string funkcija = row == null ? string.Empty : row["funkcija_link"].ToString();
@@ -108,8 +80,8 @@ namespace Tests
                 }
                 Assert.Equal(33, provjereno);
                 // The right taken away hides the administration items, the others stay.
-                Assert.True(Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPonuda").Available);
-                Assert.False(Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPostavkeKorisnika").Available);
+                Assert.True(Sesija.Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPonuda").Available);
+                Assert.False(Sesija.Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPostavkeKorisnika").Available);
             }
             finally
             {
