@@ -74,7 +74,7 @@ namespace ELVIVEX
                     cmd.Parameters.Add("tip", NpgsqlDbType.Smallint).Value = tipracr;
                     cmd.Parameters.Add("aut_brr", NpgsqlDbType.Boolean).Value = rac.cbRacun.Checked;
                     cmd.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = rac.tbRacun.Text;
-                    cmd.Parameters.Add("kupac", NpgsqlDbType.Integer).Value = (rac.id_kupac.Length > 0) ? (object)rac.id_kupac : DBNull.Value;
+                    cmd.Parameters.Add("kupac", NpgsqlDbType.Integer).Value = (rac.id_kupac.Length > 0) ? (object)int.Parse(rac.id_kupac) : DBNull.Value;
                     cmd.Parameters.Add("rabat", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rac.tbRabat.Text);
                     cmd.Parameters.Add("porez", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rac.tbPorez.Text);
                     cmd.Parameters.Add("iznos", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rac.tbSveUkIznos.Text);

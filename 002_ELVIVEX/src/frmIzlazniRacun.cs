@@ -258,8 +258,8 @@ namespace ELVIVEX {
                     return;
                }
 
-               // A local copy is passed by ref so a failed or repeated save cannot change
-               // this.id_racun. Only the new-invoice path in SpremiSve passes the field itself.
+               // A local copy is passed by ref so a failed save, which empties it, cannot change
+               // this.id_racun.
                string id_racun = this.id_racun;
 
                // SpremiRacun results: > 0 means saved, 0 means someone else changed the invoice
@@ -297,6 +297,10 @@ namespace ELVIVEX {
                     BazenObjekata.MessageBoxShow(this, Resource.greskaPromjenaParmetara, Resource.parametriNaslov, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                }
+
+               // A new invoice keeps the key it was saved under, so closing it and a repeated
+               // close use that invoice instead of inserting another.
+               if (spremljeno) this.id_racun = id_racun;
 
                // Only a successful save leads to ZatvoriRacun; the && stops the close if the save
                // failed.

@@ -288,7 +288,7 @@ namespace ELVIVEX
 						{
 							tbKupac.Text = naziv_adresar;
 							tbRacun.Text = drv["naziv_racuna"].ToString();
-							tbStorno.Text = ELVIVEX.Prijevodi.Resource.stornoImeRacun.Replace("%1", tbRacun.Text);
+							tbStorno.Text = ELVIVEX.Prijevodi.Resource.stornoImeRacun.Replace("{0}", tbRacun.Text);
 							Text += " - " + drv["naziv_racuna"].ToString();
 							dtpRacun.Value = (DateTime)drv["datum_racuna"];
 							bool zatvoren = (bool)drv["zatvoren_racun"];
