@@ -430,8 +430,10 @@ namespace ELVIVEX
 					sqlCommand.CommandText = kveri;
 					if (pgParams != null)
 					{
+						// A copy: Npgsql 4.1 adds a parameter to one command only, and the search
+						// forms send the same ones with every search.
 						for (int i = 0; i < pgParams.Length; i++)
-							sqlCommand.Parameters.Add(pgParams[i]);
+							sqlCommand.Parameters.Add(pgParams[i].Clone());
 					}
 					Npgsql.NpgsqlDataAdapter adap = new Npgsql.NpgsqlDataAdapter(sqlCommand);
 					adap.Fill(table);
