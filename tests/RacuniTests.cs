@@ -12,16 +12,9 @@ namespace Tests
     // the main menu of a trial session, and the rules of racuni.* and postavke.zatvori_poslovnu_godinu.
     public class RacuniTests
     {
-        static T K<T>(object o, string ime) where T : class
+        static T K<T>(Form f, string ime) where T : class
         {
-            for (Type tip = o.GetType(); tip != null; tip = tip.BaseType)
-            {
-                var polje = tip.GetField(ime, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public
-                    | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly);
-                if (polje != null)
-                    return (T)polje.GetValue(o);
-            }
-            throw new ArgumentException(ime);
+            return Sesija.Kontrola<T>(f, ime);
         }
 
         // A customer of its own, in the address book the form reads.
@@ -198,7 +191,7 @@ namespace Tests
                 Assert.True(s.Visible);
                 Assert.False(f.dgvStavke.Enabled);
                 ELVIVEX.Kontrole.OdabirStavke o = K<ELVIVEX.Kontrole.OdabirStavke>(s, "odabirStavke");
-                K<RadioButton>(o, "rbNijeDefinirano").Checked = true;
+                ((RadioButton)o.Controls["rbNijeDefinirano"]).Checked = true;
                 o.tbSifraStavke.Text = "S-1";
                 o.tbNazivStavke.Text = "Servis";
                 o.tbKolicina.Text = "2";
