@@ -119,6 +119,11 @@ namespace Tests
                 Assert.Equal(BazenObjekata.FormatNovac(130.50m), f.tbUkIznos.Text);
                 Assert.Equal(BazenObjekata.FormatNovac(32.62m), f.tbPorez.Text);
                 Assert.Equal(BazenObjekata.FormatNovac(163.12m), f.tbSveUkIznos.Text);
+                f.cbNarudzba.Checked = true;
+                f.tbNarudzba.Text = "N-17";
+                f.cbKoristiOtp.Checked = true;
+                f.tbSlanjeIznos.Text = "10";
+                Assert.Equal(BazenObjekata.FormatNovac(173.12m), f.tbSveUkIznos.Text);
                 f.cbPrintRac.Checked = false;
 
                 Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
@@ -126,9 +131,11 @@ namespace Tests
                 Sesija.Cekaj(() => f.IsDisposed);
                 Assert.Equal(Resource.dodajRacun, pitanje());
                 long id = (long)Sesija.Procitaj("SELECT id_racun FROM racuni.izlazni_racuni WHERE id_kupac = @p0", idKupca);
-                Assert.Equal(163.12m, Polje(id, "iznos_racuna"));
+                Assert.Equal(173.12m, Polje(id, "iznos_racuna"));
                 Assert.Equal(32.62m, Polje(id, "iznos_poreza_def"));
                 Assert.Matches(@"^\d+/" + DateTime.Today.Year + "$", (string)Polje(id, "naziv_racuna"));
+                string otpremnica = (string)Sesija.Procitaj("SELECT naziv_otpremnice FROM racuni.otpremnice o JOIN racuni.izlazni_racuni r ON r.otpremnica_id = o.id_otpremnica WHERE r.id_racun = @p0", id);
+                Assert.Matches(@"^\d+/" + DateTime.Today.Year + "$", otpremnica);
 
                 g = Otvori(id);
                 Assert.Equal(kupac, g.tbKupac.Text);
@@ -136,7 +143,9 @@ namespace Tests
                 Assert.Equal(3m, g.dgvStavke.Rows[1].Cells["stvarna_kolicina"].Value);
                 Assert.Equal(BazenObjekata.FormatNovac(130.50m), g.tbUkIznos.Text);
                 Assert.Equal(BazenObjekata.FormatNovac(32.62m), g.tbPorez.Text);
-                Assert.Equal(BazenObjekata.FormatNovac(163.12m), g.tbSveUkIznos.Text);
+                Assert.Equal(BazenObjekata.FormatNovac(173.12m), g.tbSveUkIznos.Text);
+                Assert.Equal("N-17", g.tbNarudzba.Text);
+                Assert.Equal(otpremnica, g.tbOtpremnica.Text);
                 Assert.True(K<Button>(g, "btnSave").Enabled);
             }
             finally
