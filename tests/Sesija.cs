@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ELVIVEX;
 using Npgsql;
@@ -15,6 +16,53 @@ namespace Tests
     static class Sesija
     {
         static string direktorij = string.Empty;
+        static Form nosac;
+
+        // Runs a test's body on the one window thread of the run, which pumps messages all the
+        // time as Program.Main's does: the program's other threads Invoke onto the thread that
+        // made a window, and xunit may run each test on another thread.
+        internal static void UI(Action tijelo)
+        {
+            if (nosac == null)
+            {
+                ManualResetEvent spremno = new ManualResetEvent(false);
+                Thread nit = new Thread(() =>
+                {
+                    nosac = new Form();
+                    IntPtr h = nosac.Handle;
+                    spremno.Set();
+                    Application.Run();
+                });
+                nit.IsBackground = true;
+                nit.SetApartmentState(ApartmentState.STA);
+                nit.Start();
+                spremno.WaitOne();
+                // The windows go before the process does: Mono's finalizer of an undisposed
+                // window fails once the display connection is closed.
+                AppDomain.CurrentDomain.ProcessExit += delegate
+                {
+                    nosac.Invoke((MethodInvoker)delegate
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                            f.Dispose();
+                    });
+                };
+            }
+            Exception greska = null;
+            nosac.Invoke((MethodInvoker)delegate
+            {
+                try
+                {
+                    tijelo();
+                }
+                catch (Exception e)
+                {
+                    greska = e;
+                }
+            });
+            if (greska != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(greska).Throw();
+        }
         static frmMain glavni;
         static System.Data.DataSet podaci;
 
@@ -89,7 +137,7 @@ namespace Tests
 
         // A message box that no test answers (an error the program shows) is closed after 10 s,
         // so that a run fails instead of waiting for ever.
-        static Timer straza;
+        static System.Windows.Forms.Timer straza;
         static void Straza()
         {
             if (straza != null)
@@ -97,7 +145,7 @@ namespace Tests
             // As Program.Main: an exception in a window message is logged.
             Application.ThreadException += (o, e) => SQL.LogExceptions(e.Exception);
             Dictionary<Form, Stopwatch> otvoreni = new Dictionary<Form, Stopwatch>();
-            straza = new Timer { Interval = 1000 };
+            straza = new System.Windows.Forms.Timer { Interval = 1000 };
             straza.Tick += delegate
             {
                 foreach (Form mb in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
@@ -124,9 +172,11 @@ namespace Tests
             T forma = null;
             Cekaj(() => (forma = m.MdiChildren.OfType<T>().LastOrDefault(f => f.Visible)) != null);
             Assert.NotNull(forma);
-            // A standard form reads its first record on another thread; saving waits for it too.
+            // A standard form refreshes its table and reads the selected record on other threads
+            // after it opens; a user starts typing when that is done.
             var ucitano = forma.GetType().BaseType.GetField("podaciUcitani", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            Cekaj(() => ucitano == null || (bool)ucitano.GetValue(forma));
+            Stopwatch sw = Stopwatch.StartNew();
+            Cekaj(() => sw.Elapsed > TimeSpan.FromSeconds(2) && (ucitano == null || (bool)ucitano.GetValue(forma)));
             return forma;
         }
 
@@ -143,23 +193,36 @@ namespace Tests
             throw new ArgumentException(ime);
         }
 
-        // Answers the next message box with the given button; returns its text when shown.
+        // Answers the next message box; returns its text once shown.
         internal static Func<string> Odgovori(DialogResult odgovor)
         {
-            string tekst = null;
-            Timer t = new Timer { Interval = 200 };
+            List<string> tekstovi = OdgovoriRedom(odgovor);
+            return () => tekstovi.FirstOrDefault();
+        }
+
+        // Answers the next message boxes, one answer each, in order; the list gets their texts.
+        internal static List<string> OdgovoriRedom(params DialogResult[] odgovori)
+        {
+            List<string> tekstovi = new List<string>();
+            Stopwatch sw = Stopwatch.StartNew();
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
             t.Tick += delegate
             {
-                Form mb = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (mb == null)
+                Form mb = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                // Unused after 30 s, it answers no later test's box.
+                if (mb == null && sw.Elapsed > TimeSpan.FromSeconds(30))
+                    t.Stop();
+                if (mb == null || mb.DialogResult != DialogResult.None)
                     return;
-                t.Stop();
-                tekst = (string)mb.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic
-                    | System.Reflection.BindingFlags.Instance).GetValue(mb);
-                mb.DialogResult = odgovor;
+                tekstovi.Add((string)mb.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic
+                    | System.Reflection.BindingFlags.Instance).GetValue(mb));
+                mb.DialogResult = odgovori[tekstovi.Count - 1];
+                if (tekstovi.Count == odgovori.Length)
+                    t.Stop();
+                sw.Restart();
             };
             t.Start();
-            return () => tekst;
+            return tekstovi;
         }
 
         // A value read by the trial login, as the program reads it.

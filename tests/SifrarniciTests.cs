@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -50,30 +51,33 @@ namespace Tests
         [InlineData("tsmiNacinPlacanja", "nacin_placanja", "opis_npl")]
         public void AMethodIsSavedListedAndLoadedAgain(string stavka, string tablica, string kolona)
         {
-            Form f = Sesija.Otvori<Form>(stavka);
-            try
+            Sesija.UI(() =>
             {
-                string opis = Novi("Metoda");
-                K<Button>(f, "btnNova").PerformClick();
-                K<TextBox>(f, "tbOpis").Text = opis;
-                K<CheckBox>(f, "cbAktivan").Checked = false;
-                DataRow r = Spremi(f, tablica, kolona, opis);
-                Assert.False((bool)r["aktivan_row"]);
-                Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public." + tablica + " WHERE " + kolona + " = @p0 AND NOT aktivan_row", opis));
+                Form f = Sesija.Otvori<Form>(stavka);
+                try
+                {
+                    string opis = Novi("Metoda");
+                    K<Button>(f, "btnNova").PerformClick();
+                    K<TextBox>(f, "tbOpis").Text = opis;
+                    K<CheckBox>(f, "cbAktivan").Checked = false;
+                    DataRow r = Spremi(f, tablica, kolona, opis);
+                    Assert.False((bool)r["aktivan_row"]);
+                    Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public." + tablica + " WHERE " + kolona + " = @p0 AND NOT aktivan_row", opis));
 
-                // Selecting it again loads it into the editor.
-                K<Button>(f, "btnNova").PerformClick();
-                K<TextBox>(f, "tbOpis").Text = string.Empty;
-                DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
-                dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(x => opis.Equals(x.Cells[kolona].Value)).Cells[kolona];
-                Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
-                Assert.Equal(opis, K<TextBox>(f, "tbOpis").Text);
-                Assert.False(K<CheckBox>(f, "cbAktivan").Checked);
-            }
-            finally
-            {
-                Sesija.Zatvori(f);
-            }
+                    // Selecting it again loads it into the editor.
+                    K<Button>(f, "btnNova").PerformClick();
+                    K<TextBox>(f, "tbOpis").Text = string.Empty;
+                    DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
+                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(x => opis.Equals(x.Cells[kolona].Value)).Cells[kolona];
+                    Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
+                    Assert.Equal(opis, K<TextBox>(f, "tbOpis").Text);
+                    Assert.False(K<CheckBox>(f, "cbAktivan").Checked);
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
         }
 
         // Each form checks its own field before anything is written.
@@ -85,51 +89,59 @@ namespace Tests
         [InlineData("tsmiSkladista", "tbNaziv", "skladiste.skladista", "naziv_skl")]
         public void ATooShortNameIsRefused(string stavka, string polje, string tablica, string kolona)
         {
-            Form f = Sesija.Otvori<Form>(stavka);
-            try
+            Sesija.UI(() =>
             {
-                K<Button>(f, "btnNova").PerformClick();
-                TextBox tb = K<TextBox>(f, polje);
-                tb.Text = "ab";
-                K<Button>(f, "btnSave").PerformClick();
-                string poruka = K<ErrorProvider>(f, "error").GetError(tb);
-                Assert.Contains(poruka, new[] { Resource.prekratakOpis, Resource.prekratakNaziv });
-                Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM " + tablica + " WHERE " + kolona + " = 'ab'"));
-            }
-            finally
-            {
-                Sesija.Zatvori(f);
-            }
+                Form f = Sesija.Otvori<Form>(stavka);
+                try
+                {
+                    K<Button>(f, "btnNova").PerformClick();
+                    TextBox tb = K<TextBox>(f, polje);
+                    tb.Text = "ab";
+                    K<Button>(f, "btnSave").PerformClick();
+                    string poruka = K<ErrorProvider>(f, "error").GetError(tb);
+                    Assert.Contains(poruka, new[] { Resource.prekratakOpis, Resource.prekratakNaziv });
+                    Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM " + tablica + " WHERE " + kolona + " = 'ab'"));
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
         }
 
         // Another user's change in the meantime: the program asks, and Yes writes over it.
         [Fact]
         public void AChangeMadeMeanwhileIsWrittenOverOnlyWhenConfirmed()
         {
-            Form f = Sesija.Otvori<frmNacinPlacanja>("tsmiNacinPlacanja");
-            try
+            Sesija.UI(() =>
             {
-                string opis = Novi("Virman");
-                K<Button>(f, "btnNova").PerformClick();
-                K<TextBox>(f, "tbOpis").Text = opis;
-                int id = (int)Spremi(f, "nacin_placanja", "opis_npl", opis)["id_nacin_placanja"];
-                Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
+                Form f = Sesija.Otvori<frmNacinPlacanja>("tsmiNacinPlacanja");
+                try
+                {
+                    string opis = Novi("Virman");
+                    K<Button>(f, "btnNova").PerformClick();
+                    K<TextBox>(f, "tbOpis").Text = opis;
+                    int id = (int)Spremi(f, "nacin_placanja", "opis_npl", opis)["id_nacin_placanja"];
+                    DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
+                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(x => opis.Equals(x.Cells["opis_npl"].Value)).Cells["opis_npl"];
+                    Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
 
-                Sesija.KaoPostgres("UPDATE public.nacin_placanja SET opis_npl = opis_npl || ' drugi' WHERE id_nacin_placanja = @p0", id);
-                K<TextBox>(f, "tbOpis").Text = opis + " moj";
-                Func<string> prvo = Sesija.Odgovori(DialogResult.Yes);
-                K<Button>(f, "btnSave").PerformClick();
-                Sesija.Cekaj(() => prvo() != null);
-                Func<string> drugo = Sesija.Odgovori(DialogResult.Yes);
-                Sesija.Cekaj(() => drugo() != null);
-                Assert.Equal(Resource.izmjenaOdDrugog, drugo());
-                Sesija.Cekaj(() => (string)Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja WHERE id_nacin_placanja = @p0", id) == opis + " moj");
-                Assert.Equal(opis + " moj", Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja WHERE id_nacin_placanja = @p0", id));
-            }
-            finally
-            {
-                Sesija.Zatvori(f);
-            }
+                    // The other user writes between this user's read and save, before change
+                    // tracking tells this client (the tracking triggers are left out).
+                    Sesija.KaoPostgres("SET session_replication_role = replica; UPDATE public.nacin_placanja SET opis_npl = opis_npl || ' drugi', vrijemezp = now() WHERE id_nacin_placanja = @p0", id);
+                    K<TextBox>(f, "tbOpis").Text = opis + " moj";
+                    List<string> pitanja = Sesija.OdgovoriRedom(DialogResult.Yes, DialogResult.Yes);
+                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Cekaj(() => pitanja.Count == 2);
+                    Assert.Equal(Resource.izmjenaOdDrugog, pitanja.Last());
+                    Sesija.Cekaj(() => (string)Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja WHERE id_nacin_placanja = @p0", id) == opis + " moj");
+                    Assert.Equal(opis + " moj", Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja WHERE id_nacin_placanja = @p0", id));
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
         }
 
         // The write functions' rule: a change read before the row's last write is refused
@@ -137,139 +149,165 @@ namespace Tests
         [Fact]
         public void AStaleWriteIsRefusedUnlessForced()
         {
-            Sesija.Glavni();
-            string upit = "SELECT updt FROM public.spremi_nacin_dostave(@p0, @p1, true, @p2, @p3)";
-            int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_nacin_dostave(NULL, @p0, true, NULL, false)", Novi("Staro"));
-            DateTime procitano = (DateTime)Sesija.Procitaj("SELECT vrijemezp FROM public.nacin_dostave WHERE id_nacin_dostave = @p0", id);
-            Func<DateTime, object> vrijeme = t => new NpgsqlParameter("p2", NpgsqlDbType.TimestampTz) { Value = t };
-            Assert.Equal(1, Sesija.Procitaj(upit, id, "prvo", vrijeme(procitano), false));
-            Assert.Equal(0, Sesija.Procitaj(upit, id, "drugo", vrijeme(procitano), false));
-            Assert.Equal("prvo", Sesija.Procitaj("SELECT opis_nds FROM public.nacin_dostave WHERE id_nacin_dostave = @p0", id));
-            Assert.Equal(1, Sesija.Procitaj(upit, id, "drugo", vrijeme(procitano), true));
+            Sesija.UI(() =>
+            {
+                Sesija.Glavni();
+                string upit = "SELECT updt FROM public.spremi_nacin_dostave(@p0, @p1, true, @p2, @p3)";
+                int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_nacin_dostave(NULL, @p0, true, NULL, false)", Novi("Staro"));
+                DateTime procitano = (DateTime)Sesija.Procitaj("SELECT vrijemezp FROM public.nacin_dostave WHERE id_nacin_dostave = @p0", id);
+                Func<DateTime, object> vrijeme = t => new NpgsqlParameter("p2", NpgsqlDbType.TimestampTz) { Value = t };
+                Assert.Equal(1, Sesija.Procitaj(upit, id, "prvo", vrijeme(procitano), false));
+                Assert.Equal(0, Sesija.Procitaj(upit, id, "drugo", vrijeme(procitano), false));
+                Assert.Equal("prvo", Sesija.Procitaj("SELECT opis_nds FROM public.nacin_dostave WHERE id_nacin_dostave = @p0", id));
+                Assert.Equal(1, Sesija.Procitaj(upit, id, "drugo", vrijeme(procitano), true));
+            });
         }
 
         [Fact]
         public void ADepartmentIsSavedWithItsHeadAndWorkers()
         {
-            string radnik = Redak("public.radnici", "naziv_rdn", "Radnik");
-            frmOdjeli f = Sesija.Otvori<frmOdjeli>("tsmiOdjeli");
-            try
+            Sesija.UI(() =>
             {
-                MemoryTableObjects.RefreshTable("radnici", RefreshTableType.Whenever);
-                Sesija.Cekaj(() => SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"].Select().Any(r => radnik.Equals(r["naziv_rdn"])));
-                string naziv = Novi("Odjel");
-                K<Button>(f, "btnNova").PerformClick();
-                K<TextBox>(f, "tbNaziv").Text = naziv;
-                K<TextBox>(f, "tbOpis").Text = "Montaža";
-                f.tbVoditelj.Text = radnik;
-                f.tbRadnik.Text = radnik;
-                K<Button>(f, "btnSavRad").PerformClick();
-                DataRow r = Spremi(f, "odjeli", "naziv_odj", naziv);
+                string radnik = Redak("public.radnici", "naziv_rdn", "Radnik");
+                frmOdjeli f = Sesija.Otvori<frmOdjeli>("tsmiOdjeli");
+                try
+                {
+                    MemoryTableObjects.RefreshTable("radnici", RefreshTableType.Whenever);
+                    Sesija.Cekaj(() => SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"].Select().Any(r => radnik.Equals(r["naziv_rdn"])));
+                    string naziv = Novi("Odjel");
+                    K<Button>(f, "btnNova").PerformClick();
+                    K<TextBox>(f, "tbNaziv").Text = naziv;
+                    K<TextBox>(f, "tbOpis").Text = "Montaža";
+                    f.tbVoditelj.Text = radnik;
+                    TabControl tc = K<TabControl>(f, "tcOdjel");
+                    tc.SelectedTab = K<TabPage>(f, "tpRadnici");
+                    f.tbRadnik.Text = radnik;
+                    K<Button>(f, "btnSavRad").PerformClick();
+                    tc.SelectedTab = K<TabPage>(f, "tpOP");
+                    DataRow r = Spremi(f, "odjeli", "naziv_odj", naziv);
 
-                object idRadnika = SQL.podaciDS.Tables["radnici"].Select().Single(x => radnik.Equals(x["naziv_rdn"]))["id_radnik"];
-                Assert.Equal(idRadnika, r["voditelj_odjela"]);
-                Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.pripadnost_odjelu WHERE id_odjel = @p0 AND id_radnik = @p1", r["id_odjel"], idRadnika));
-            }
-            finally
-            {
-                Sesija.Zatvori(f);
-            }
+                    object idRadnika = SQL.podaciDS.Tables["radnici"].Select().Single(x => radnik.Equals(x["naziv_rdn"]))["id_radnik"];
+                    Assert.Equal(idRadnika, r["voditelj_odjela"]);
+                    Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.pripadnost_odjelu WHERE id_odjel = @p0 AND id_radnik = @p1", r["id_odjel"], idRadnika));
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
         }
 
         [Fact]
         public void AWorkPlaceIsSavedWithItsOperationsAndWorkers()
         {
-            string radnik = Redak("public.radnici", "naziv_rdn", "Radnik");
-            string obrada = Redak("public.obrade", "naziv_obr", "Obrada");
-            frmRadnaMjesta f = Sesija.Otvori<frmRadnaMjesta>("tsmiRadnaMjesta");
-            try
+            Sesija.UI(() =>
             {
-                MemoryTableObjects.RefreshTable("radnici", RefreshTableType.Whenever);
-                MemoryTableObjects.RefreshTable("obrade", RefreshTableType.Whenever);
-                Sesija.Cekaj(() => SQL.podaciDS.Tables["obrade"] != null && SQL.podaciDS.Tables["obrade"].Select().Any(r => obrada.Equals(r["naziv_obr"]))
-                    && SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"].Select().Any(r => radnik.Equals(r["naziv_rdn"])));
-                string naziv = Novi("Mjesto");
-                K<Button>(f, "btnNova").PerformClick();
-                K<TextBox>(f, "tbNaziv").Text = naziv;
-                K<CheckBox>(f, "cbSveObrade").Checked = true;
-                K<TextBox>(f, "tbRadnik").Text = radnik;
-                K<Button>(f, "btnSavRad").PerformClick();
-                K<TextBox>(f, "tbObrada").Text = obrada;
-                K<Button>(f, "btnDodObr").PerformClick();
-                DataRow r = Spremi(f, "radna_mjesta", "naziv_rmj", naziv);
+                string radnik = Redak("public.radnici", "naziv_rdn", "Radnik");
+                string obrada = Redak("public.obrade", "naziv_obr", "Obrada");
+                frmRadnaMjesta f = Sesija.Otvori<frmRadnaMjesta>("tsmiRadnaMjesta");
+                try
+                {
+                    MemoryTableObjects.RefreshTable("radnici", RefreshTableType.Whenever);
+                    MemoryTableObjects.RefreshTable("obrade", RefreshTableType.Whenever);
+                    Sesija.Cekaj(() => SQL.podaciDS.Tables["obrade"] != null && SQL.podaciDS.Tables["obrade"].Select().Any(r => obrada.Equals(r["naziv_obr"]))
+                        && SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"].Select().Any(r => radnik.Equals(r["naziv_rdn"])));
+                    string naziv = Novi("Mjesto");
+                    K<Button>(f, "btnNova").PerformClick();
+                    K<TextBox>(f, "tbNaziv").Text = naziv;
+                    K<CheckBox>(f, "cbSveObrade").Checked = true;
+                    TabControl tc = K<TabControl>(f, "tcRadnaMjesta");
+                    tc.SelectedTab = K<TabPage>(f, "tpRadnici");
+                    K<TextBox>(f, "tbRadnik").Text = radnik;
+                    K<Button>(f, "btnSavRad").PerformClick();
+                    tc.SelectedTab = K<TabPage>(f, "tpObrade");
+                    K<TextBox>(f, "tbObrada").Text = obrada;
+                    K<Button>(f, "btnDodObr").PerformClick();
+                    tc.SelectedTab = K<TabPage>(f, "tpOP");
+                    DataRow r = Spremi(f, "radna_mjesta", "naziv_rmj", naziv);
 
-                Assert.True((bool)r["dozvoljene_sve_obrade"]);
-                Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.pripadnost_radnika_radnom_mjestu p JOIN public.radnici r USING (id_radnik) WHERE p.id_radno_mjesto = @p0 AND r.naziv_rdn = @p1", r["id_radno_mjesto"], radnik));
-                Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.pripadnost_obrada_radnom_mjestu p JOIN public.obrade o USING (id_obrada) WHERE p.id_radno_mjesto = @p0 AND o.naziv_obr = @p1", r["id_radno_mjesto"], obrada));
-            }
-            finally
-            {
-                Sesija.Zatvori(f);
-            }
+                    Assert.True((bool)r["dozvoljene_sve_obrade"]);
+                    Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.pripadnost_radnika_radnom_mjestu p JOIN public.radnici r USING (id_radnik) WHERE p.id_radno_mjesto = @p0 AND r.naziv_rdn = @p1", r["id_radno_mjesto"], radnik));
+                    Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.pripadnost_obrada_radnom_mjestu p JOIN public.obrade o USING (id_obrada) WHERE p.id_radno_mjesto = @p0 AND o.naziv_obr = @p1", r["id_radno_mjesto"], obrada));
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
         }
 
         [Fact]
         public void AWarehouseIsSavedInItsGroup()
         {
-            string grupa = Redak("skladiste.grupe_skladista", "naziv_gsk", "Grupa");
-            Form f = Sesija.Otvori<frmSkladista>("tsmiSkladista");
-            try
+            Sesija.UI(() =>
             {
-                MemoryTableObjects.RefreshTable("grupe_skladista", RefreshTableType.Whenever);
-                Sesija.Cekaj(() => SQL.podaciDS.Tables["grupe_skladista"] != null && SQL.podaciDS.Tables["grupe_skladista"].Select().Any(r => grupa.Equals(r["naziv_gsk"])));
-                string naziv = Novi("Skladište");
-                K<Button>(f, "btnNova").PerformClick();
-                K<TextBox>(f, "tbNaziv").Text = naziv;
-                K<TextBox>(f, "tbGrupeSkl").Text = grupa;
-                DataRow r = Spremi(f, "skladista", "naziv_skl", naziv);
-                Assert.Equal(grupa, Sesija.Procitaj("SELECT naziv_gsk FROM skladiste.grupe_skladista WHERE id_grupa_skladista = @p0", r["id_grupa_skladista"]));
-            }
-            finally
-            {
-                Sesija.Zatvori(f);
-            }
+                string grupa = Redak("skladiste.grupe_skladista", "naziv_gsk", "Grupa");
+                Form f = Sesija.Otvori<frmSkladista>("tsmiSkladista");
+                try
+                {
+                    MemoryTableObjects.RefreshTable("grupe_skladista", RefreshTableType.Whenever);
+                    Sesija.Cekaj(() => SQL.podaciDS.Tables["grupe_skladista"] != null && SQL.podaciDS.Tables["grupe_skladista"].Select().Any(r => grupa.Equals(r["naziv_gsk"])));
+                    string naziv = Novi("Skladište");
+                    K<Button>(f, "btnNova").PerformClick();
+                    K<TextBox>(f, "tbNaziv").Text = naziv;
+                    K<TextBox>(f, "tbGrupeSkl").Text = grupa;
+                    DataRow r = Spremi(f, "skladista", "naziv_skl", naziv);
+                    Assert.Equal(grupa, Sesija.Procitaj("SELECT naziv_gsk FROM skladiste.grupe_skladista WHERE id_grupa_skladista = @p0", r["id_grupa_skladista"]));
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
         }
 
-        static bool ImaBrisanje(Form f)
+        // The form's menu, which an MDI child merges into the main window's.
+        static ToolStripMenuItem Brisanje(Form f)
         {
-            return Sesija.Stavke(f.MainMenuStrip.Items).Any(mi => mi.Text == Resource.deleteMS);
+            return Sesija.Stavke(f.MainMenuStrip.Items).Concat(Sesija.Stavke(Sesija.Glavni().MainMenuStrip.Items))
+                .FirstOrDefault(mi => mi.Text == Resource.deleteMS);
         }
 
         // J22: only a super user gets Delete; it asks, deletes the row and the list drops it.
         [Fact]
         public void OnlyASuperUserDeletesARow()
         {
-            Form f = Sesija.Otvori<frmNacinDostave>("tsmiNacinDostave");
-            bool trial = ImaBrisanje(f);
-            Sesija.Zatvori(f);
-            Assert.False(trial);
-
-            string opis = Novi("Brisanje");
-            int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_nacin_dostave(NULL, @p0, true, NULL, false)", opis);
-            DateTime vrijeme = DateTime.Now;
-            Sesija.KaoPostgres("INSERT INTO postavke.prava_djelatnika SELECT id_djelatnik, 'super_user' FROM public.djelatnici WHERE korisnicko_ime = 'TEST_USER'; GRANT super_user TO \"TEST_USER\"");
-            try
+            Sesija.UI(() =>
             {
-                Assert.True(Sesija.TrialLogin("test_password", ref vrijeme));
-                Assert.True(SQL.SuperUser);
-                f = Sesija.Otvori<frmNacinDostave>("tsmiNacinDostave");
-                DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
-                Sesija.Cekaj(() => dgv.Rows.Cast<DataGridViewRow>().Any(r => opis.Equals(r.Cells["opis_nds"].Value)));
-                dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => opis.Equals(r.Cells["opis_nds"].Value)).Cells["opis_nds"];
-                Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
-
-                Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                Sesija.Stavke(f.MainMenuStrip.Items).Single(mi => mi.Text == Resource.deleteMS).PerformClick();
-                Assert.Equal(Resource.areYouSureDelete, pitanje());
-                Assert.DoesNotContain(dgv.Rows.Cast<DataGridViewRow>(), r => opis.Equals(r.Cells["opis_nds"].Value));
-                Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.nacin_dostave WHERE id_nacin_dostave = @p0", id));
+                Form f = Sesija.Otvori<frmNacinDostave>("tsmiNacinDostave");
+                bool trial = Brisanje(f) != null;
                 Sesija.Zatvori(f);
-            }
-            finally
-            {
-                Sesija.KaoPostgres("DELETE FROM postavke.prava_djelatnika WHERE naziv_prava = 'super_user'; REVOKE super_user FROM \"TEST_USER\"");
-                Assert.True(Sesija.TrialLogin("test_password", ref vrijeme));
-            }
+                Assert.False(trial);
+
+                string opis = Novi("Brisanje");
+                int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_nacin_dostave(NULL, @p0, true, NULL, false)", opis);
+                // A super user of this data: the right, the database role, and the user's data read
+                // again as the start reads it.
+                Sesija.KaoPostgres("INSERT INTO postavke.prava_djelatnika SELECT id_djelatnik, 'super_user' FROM public.djelatnici WHERE korisnicko_ime = 'TEST_USER'; GRANT super_user TO \"TEST_USER\"");
+                try
+                {
+                    Assert.True(SQL.DohvatiOsnovnePodatkeDjelatnika());
+                    f = Sesija.Otvori<frmNacinDostave>("tsmiNacinDostave");
+                    Assert.True(SQL.SuperUser);
+                    DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
+                    Sesija.Cekaj(() => dgv.Rows.Cast<DataGridViewRow>().Any(r => opis.Equals(r.Cells["opis_nds"].Value)));
+                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => opis.Equals(r.Cells["opis_nds"].Value)).Cells["opis_nds"];
+                    Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
+
+                    Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
+                    Brisanje(f).PerformClick();
+                    Assert.Equal(Resource.areYouSureDelete, pitanje());
+                    Assert.DoesNotContain(dgv.Rows.Cast<DataGridViewRow>(), r => opis.Equals(r.Cells["opis_nds"].Value));
+                    Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.nacin_dostave WHERE id_nacin_dostave = @p0", id));
+                    Sesija.Zatvori(f);
+                }
+                finally
+                {
+                    // The program never takes the right back within a session (SQL.superUser).
+                    Sesija.KaoPostgres("DELETE FROM postavke.prava_djelatnika WHERE naziv_prava = 'super_user'; REVOKE super_user FROM \"TEST_USER\"");
+                    typeof(SQL).GetField("superUser", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+                }
+            });
         }
     }
 }

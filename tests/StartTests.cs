@@ -47,48 +47,51 @@ namespace Tests
         [Fact]
         public void MainWindowShowsTheMenuItemsTheRightsAllow()
         {
-            DateTime vrijeme_servera = DateTime.Now;
-            Assert.True(Sesija.TrialLogin("test_password", ref vrijeme_servera));
-            SQL.pravaPristupa = new PravaBez("administracija");
-            // A fresh cache each run, as Program.Main clears it when the saved version differs.
-            SQLiteCache.ClearCache();
-            SQLiteCache.InitCache(vrijeme_servera);
-
-            frmWait waitForm = new frmWait();
-            waitForm.Show();
-            frmWait cekanje = waitForm;
-            frmMain main = new frmMain(ref waitForm);
-            try
+            Sesija.UI(() =>
             {
-                main.Show();
-                MenuStrip msMain = main.MainMenuStrip;
-                Sesija.Cekaj(() => msMain.Enabled);
-                Assert.True(msMain.Enabled);
-                Assert.True(cekanje.IsDisposed);
+                DateTime vrijeme_servera = DateTime.Now;
+                Assert.True(Sesija.TrialLogin("test_password", ref vrijeme_servera));
+                SQL.pravaPristupa = new PravaBez("administracija");
+                // A fresh cache each run, as Program.Main clears it when the saved version differs.
+                SQLiteCache.ClearCache();
+                SQLiteCache.InitCache(vrijeme_servera);
 
-                // Items in a closed dropdown report Visible false; Available is the set visibility.
-                DataTable linkovi = SQL.podaciDS.Tables["interni_linkovi"];
-                int provjereno = 0;
-                foreach (ToolStripMenuItem mi in Sesija.Stavke(msMain.Items))
+                frmWait waitForm = new frmWait();
+                waitForm.Show();
+                frmWait cekanje = waitForm;
+                frmMain main = new frmMain(ref waitForm);
+                try
                 {
-                    DataRow row = linkovi.Rows.Find(mi.Name);
-                    string funkcija = row == null ? string.Empty : row["funkcija_link"].ToString();
-                    if (funkcija.Length == 0)
-                        continue;
-                    Assert.True(LinkoviPrograma.ProvjeriPotrebnaPrava(funkcija) == mi.Available, mi.Name);
-                    provjereno++;
+                    main.Show();
+                    MenuStrip msMain = main.MainMenuStrip;
+                    Sesija.Cekaj(() => msMain.Enabled);
+                    Assert.True(msMain.Enabled);
+                    Assert.True(cekanje.IsDisposed);
+
+                    // Items in a closed dropdown report Visible false; Available is the set visibility.
+                    DataTable linkovi = SQL.podaciDS.Tables["interni_linkovi"];
+                    int provjereno = 0;
+                    foreach (ToolStripMenuItem mi in Sesija.Stavke(msMain.Items))
+                    {
+                        DataRow row = linkovi.Rows.Find(mi.Name);
+                        string funkcija = row == null ? string.Empty : row["funkcija_link"].ToString();
+                        if (funkcija.Length == 0)
+                            continue;
+                        Assert.True(LinkoviPrograma.ProvjeriPotrebnaPrava(funkcija) == mi.Available, mi.Name);
+                        provjereno++;
+                    }
+                    Assert.Equal(33, provjereno);
+                    // The right taken away hides the administration items, the others stay.
+                    Assert.True(Sesija.Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPonuda").Available);
+                    Assert.False(Sesija.Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPostavkeKorisnika").Available);
                 }
-                Assert.Equal(33, provjereno);
-                // The right taken away hides the administration items, the others stay.
-                Assert.True(Sesija.Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPonuda").Available);
-                Assert.False(Sesija.Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPostavkeKorisnika").Available);
-            }
-            finally
-            {
-                SQL.postavkePrograma.askEnd = false;
-                main.Close();
-                main.Dispose();
-            }
+                finally
+                {
+                    SQL.postavkePrograma.askEnd = false;
+                    main.Close();
+                    main.Dispose();
+                }
+            });
         }
     }
 }
