@@ -75,9 +75,10 @@ namespace Tests
             return SQL.TryLogin(ELVIVEX.Prijevodi.Resource.test_user, lozinka, ref vrijeme_servera, ref jezik);
         }
 
-        // Lets the window messages run until the condition holds (30 s at most). The program
+        // Lets the window messages run until the condition holds (30 s at most; false if it never
+        // did). The program
         // fills its tables on other threads, so a list may change while the condition reads it.
-        internal static void Cekaj(Func<bool> uvjet)
+        internal static bool Cekaj(Func<bool> uvjet)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (sw.Elapsed < TimeSpan.FromSeconds(30))
@@ -85,13 +86,18 @@ namespace Tests
                 try
                 {
                     if (uvjet())
-                        return;
+                        return true;
                 }
                 catch (InvalidOperationException)
                 {
                 }
+                catch (NullReferenceException)
+                {
+                    // a grid row whose list item went meanwhile
+                }
                 Application.DoEvents();
             }
+            return false;
         }
 
         // Closes a form without its question about unsaved changes.
@@ -174,10 +180,31 @@ namespace Tests
             Assert.NotNull(forma);
             // A standard form refreshes its table and reads the selected record on other threads
             // after it opens; a user starts typing when that is done.
-            var ucitano = forma.GetType().BaseType.GetField("podaciUcitani", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             Stopwatch sw = Stopwatch.StartNew();
-            Cekaj(() => sw.Elapsed > TimeSpan.FromSeconds(2) && (ucitano == null || (bool)ucitano.GetValue(forma)));
+            Cekaj(() => sw.Elapsed > TimeSpan.FromSeconds(2));
+            Ucitano(forma);
             return forma;
+        }
+
+        // Waits until change tracking has taken in the last change of a logical table (the
+        // program's time for it equals the server's) and the lists have had time to show it: after
+        // that no refresh of the table is pending that would reselect a list's row.
+        internal static void Ustaljeno(string tablica)
+        {
+            Cekaj(() =>
+            {
+                System.Data.DataRow r = SQL.zadnjiUpdate.Rows.Find(tablica);
+                return r != null && ((DateTime)r["vrijeme"]).Equals(Procitaj("SELECT vrijeme FROM vrijeme.promjene_tabla WHERE tabla = @p0", tablica));
+            });
+            Stopwatch sw = Stopwatch.StartNew();
+            Cekaj(() => sw.Elapsed > TimeSpan.FromSeconds(1));
+        }
+
+        // Waits until a standard form has read the record it shows (it reads on another thread).
+        internal static void Ucitano(Form forma)
+        {
+            var ucitano = forma.GetType().BaseType.GetField("podaciUcitani", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Cekaj(() => ucitano == null || (bool)ucitano.GetValue(forma));
         }
 
         // A control or component of a form, by its designer name.

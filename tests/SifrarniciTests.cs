@@ -33,16 +33,34 @@ namespace Tests
             return novi;
         }
 
-        // Save with its question answered Yes, then the list shows the row.
+        // The list's row that shows the value, once it does.
+        static DataGridViewRow URedu(Form f, string kolona, string vrijednost)
+        {
+            DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
+            DataGridViewRow red = null;
+            Sesija.Cekaj(() => (red = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => vrijednost.Equals(r.Cells[kolona].Value))) != null);
+            return red;
+        }
+
+        // Selects the row in the list as a user clicks it, and waits until the form has read it.
+        static void Odaberi(Form f, string kolona, string vrijednost)
+        {
+            ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData.CurrentCell = URedu(f, kolona, vrijednost).Cells[kolona];
+            Sesija.Ucitano(f);
+        }
+
+        // Save with its question answered Yes: the in-memory table gets the row (change tracking)
+        // and the list shows it.
         static DataRow Spremi(Form f, string tablica, string kolona, string vrijednost)
         {
             Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
             K<Button>(f, "btnSave").PerformClick();
-            DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
-            Sesija.Cekaj(() => dgv.Rows.Cast<DataGridViewRow>().Any(r => vrijednost.Equals(r.Cells[kolona].Value)));
+            Func<DataRow> red = () => SQL.podaciDS.Tables[tablica].Select().SingleOrDefault(r => vrijednost.Equals(r[kolona]));
+            Assert.True(Sesija.Cekaj(() => red() != null), "in memory");
             Assert.NotNull(pitanje());
-            Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => vrijednost.Equals(r.Cells[kolona].Value));
-            return SQL.podaciDS.Tables[tablica].Select().Single(r => vrijednost.Equals(r[kolona]));
+            Assert.True(URedu(f, kolona, vrijednost) != null, "in the list");
+            Sesija.Ustaljeno(tablica);
+            return red();
         }
 
         [Theory]
@@ -67,9 +85,7 @@ namespace Tests
                     // Selecting it again loads it into the editor.
                     K<Button>(f, "btnNova").PerformClick();
                     K<TextBox>(f, "tbOpis").Text = string.Empty;
-                    DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
-                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(x => opis.Equals(x.Cells[kolona].Value)).Cells[kolona];
-                    Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
+                    Odaberi(f, kolona, opis);
                     Assert.Equal(opis, K<TextBox>(f, "tbOpis").Text);
                     Assert.False(K<CheckBox>(f, "cbAktivan").Checked);
                 }
@@ -109,9 +125,10 @@ namespace Tests
             });
         }
 
-        // Another user's change in the meantime: the program asks, and Yes writes over it.
+        // Another user's change in the meantime: the program asks whether to write over it, and
+        // No keeps it.
         [Fact]
-        public void AChangeMadeMeanwhileIsWrittenOverOnlyWhenConfirmed()
+        public void AChangeMadeMeanwhileIsAskedAboutAndKeptOnNo()
         {
             Sesija.UI(() =>
             {
@@ -122,20 +139,17 @@ namespace Tests
                     K<Button>(f, "btnNova").PerformClick();
                     K<TextBox>(f, "tbOpis").Text = opis;
                     int id = (int)Spremi(f, "nacin_placanja", "opis_npl", opis)["id_nacin_placanja"];
-                    DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
-                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(x => opis.Equals(x.Cells["opis_npl"].Value)).Cells["opis_npl"];
-                    Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
+                    Odaberi(f, "opis_npl", opis);
 
                     // The other user writes between this user's read and save, before change
                     // tracking tells this client (the tracking triggers are left out).
                     Sesija.KaoPostgres("SET session_replication_role = replica; UPDATE public.nacin_placanja SET opis_npl = opis_npl || ' drugi', vrijemezp = now() WHERE id_nacin_placanja = @p0", id);
                     K<TextBox>(f, "tbOpis").Text = opis + " moj";
-                    List<string> pitanja = Sesija.OdgovoriRedom(DialogResult.Yes, DialogResult.Yes);
+                    List<string> pitanja = Sesija.OdgovoriRedom(DialogResult.Yes, DialogResult.No);
                     K<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => pitanja.Count == 2);
-                    Assert.Equal(Resource.izmjenaOdDrugog, pitanja.Last());
-                    Sesija.Cekaj(() => (string)Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja WHERE id_nacin_placanja = @p0", id) == opis + " moj");
-                    Assert.Equal(opis + " moj", Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja WHERE id_nacin_placanja = @p0", id));
+                    Assert.Equal(new[] { Resource.izmjenaOdDrugog }, pitanja.Skip(1));
+                    Assert.Equal(opis + " drugi", Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja WHERE id_nacin_placanja = @p0", id));
                 }
                 finally
                 {
@@ -173,7 +187,7 @@ namespace Tests
                 try
                 {
                     MemoryTableObjects.RefreshTable("radnici", RefreshTableType.Whenever);
-                    Sesija.Cekaj(() => SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"].Select().Any(r => radnik.Equals(r["naziv_rdn"])));
+                    Sesija.Cekaj(() => SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"].Select().Any(r => radnik.Equals(r["naziv_rdn"])));
                     string naziv = Novi("Odjel");
                     K<Button>(f, "btnNova").PerformClick();
                     K<TextBox>(f, "tbNaziv").Text = naziv;
@@ -289,15 +303,12 @@ namespace Tests
                     Assert.True(SQL.DohvatiOsnovnePodatkeDjelatnika());
                     f = Sesija.Otvori<frmNacinDostave>("tsmiNacinDostave");
                     Assert.True(SQL.SuperUser);
-                    DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
-                    Sesija.Cekaj(() => dgv.Rows.Cast<DataGridViewRow>().Any(r => opis.Equals(r.Cells["opis_nds"].Value)));
-                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().First(r => opis.Equals(r.Cells["opis_nds"].Value)).Cells["opis_nds"];
-                    Sesija.Cekaj(() => K<TextBox>(f, "tbOpis").Text == opis);
+                    Odaberi(f, "opis_nds", opis);
 
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
                     Brisanje(f).PerformClick();
                     Assert.Equal(Resource.areYouSureDelete, pitanje());
-                    Assert.DoesNotContain(dgv.Rows.Cast<DataGridViewRow>(), r => opis.Equals(r.Cells["opis_nds"].Value));
+                    Assert.DoesNotContain(((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData.Rows.Cast<DataGridViewRow>(), r => opis.Equals(r.Cells["opis_nds"].Value));
                     Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.nacin_dostave WHERE id_nacin_dostave = @p0", id));
                     Sesija.Zatvori(f);
                 }
