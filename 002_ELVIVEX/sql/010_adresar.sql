@@ -53,3 +53,63 @@ BEGIN
     END IF;
 END
 $$;
+
+-- Pictures (an entry's logo; elvivexPictureBox, SQL.RegistrirajSliku, SQL.LoadImage): a file is
+-- registered by its name under the data directory with its time; when the server keeps files
+-- (drzi_datoteke_u_bazi) the program uploads a newer file into a large object and hands its oid
+-- to update_loid_datoteke. A picture is a file with its largest size.
+CREATE TABLE datoteke.datoteke (
+    id_datoteka bigserial PRIMARY KEY,
+    naziv_dat varchar NOT NULL UNIQUE,
+    id_tip_dat integer,
+    lo_id integer,
+    velicina bigint,
+    vrijemezp timestamptz NOT NULL
+);
+CREATE TABLE datoteke.slike (
+    id_slika serial PRIMARY KEY,
+    id_datoteka bigint NOT NULL UNIQUE REFERENCES datoteke.datoteke ON DELETE CASCADE,
+    sirina_slk integer,
+    visina_slk integer
+);
+
+CREATE FUNCTION datoteke.dohvati_info_slike(id integer) RETURNS TABLE (id_slika integer,
+    id_datoteka bigint, naziv_slk varchar, vrijemezp timestamptz, lo_id integer, velicina bigint,
+    sirina_slk integer, visina_slk integer)
+LANGUAGE sql STABLE AS $$
+    SELECT s.id_slika, d.id_datoteka, d.naziv_dat, d.vrijemezp, d.lo_id, d.velicina, s.sirina_slk, s.visina_slk
+    FROM datoteke.slike s JOIN datoteke.datoteke d USING (id_datoteka) WHERE s.id_slika = id;
+$$;
+
+-- potreban_upload: the server has no content, or the file is newer than the server's copy.
+CREATE FUNCTION datoteke.registriraj_sliku(naziv varchar, vrijeme timestamptz, x integer, y integer,
+    OUT idslk integer, OUT iddat bigint, OUT potreban_upload boolean, OUT lo_id integer)
+LANGUAGE plpgsql SECURITY DEFINER AS $$
+DECLARE
+    d datoteke.datoteke;
+BEGIN
+    SELECT * INTO d FROM datoteke.datoteke WHERE naziv_dat = naziv;
+    IF NOT FOUND THEN
+        INSERT INTO datoteke.datoteke (naziv_dat, vrijemezp) VALUES (naziv, vrijeme) RETURNING * INTO d;
+    END IF;
+    iddat := d.id_datoteka;
+    lo_id := d.lo_id;
+    potreban_upload := d.lo_id IS NULL OR vrijeme > d.vrijemezp;
+    SELECT s.id_slika INTO idslk FROM datoteke.slike s WHERE s.id_datoteka = iddat;
+    IF idslk IS NULL THEN
+        INSERT INTO datoteke.slike (id_datoteka, sirina_slk, visina_slk) VALUES (iddat, x, y)
+            RETURNING id_slika INTO idslk;
+    END IF;
+END
+$$;
+
+-- The uploaded content; vrijeme is the server's copy's time, which the program gives its file.
+CREATE FUNCTION datoteke.update_loid_datoteke(iddat bigint, loid integer, sajz integer,
+    OUT vrijeme timestamptz)
+LANGUAGE plpgsql SECURITY DEFINER AS $$
+BEGIN
+    vrijeme := date_trunc('second', now());
+    UPDATE datoteke.datoteke SET lo_id = loid, velicina = sajz, vrijemezp = vrijeme
+        WHERE id_datoteka = iddat;
+END
+$$;

@@ -90,7 +90,7 @@ namespace ELVIVEX
 			}
 			else if (id == "grupe_adresara")
 			{
-				PopraviGrupe(id, "naziv_adr");
+				PopraviGrupe(id, "naziv_gad");
 				alarm.AlarmGrupeAdresara();
 			}
 			else if (id == "lokacije")
