@@ -55,7 +55,12 @@ namespace Tests
             string lokacija = Novi("Mjesto"), grupa = Novi("Grupa"), naziv = Novi("Kupac");
             int idLok = Sifra("lokacije", "naziv_lok", lokacija);
             int idGrp = Sifra("grupe_adresara", "naziv_gad", grupa);
+            // A logo is a picture under the data directory.
+            string logo = Novi("logo").Replace(' ', '_') + ".png";
+            using (System.Drawing.Bitmap slika = new System.Drawing.Bitmap(8, 8))
+                slika.Save(SQL.direktorij + logo, System.Drawing.Imaging.ImageFormat.Png);
             frmAdresar f = Sesija.Otvori<frmAdresar>("tsmiAdresar");
+            f.pbIkona.UcitajSliku(logo);
             f.tbNaziv.Text = naziv;
             f.tbMatBr.Text = "12345";
             f.cbDobavljac.Checked = false;
@@ -71,6 +76,10 @@ namespace Tests
 
             int id = (int)Sesija.Procitaj("SELECT id_adresar FROM public.adresar WHERE naziv_adr = @p0 AND mat_broj_adr = '12345' AND kupac_adr AND NOT dobavljac_adr AND id_lokacija = @p1", naziv, idLok);
             Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.pripadnost_adresara WHERE id_adresar = @p0 AND id_grupa_adr = @p1", id, idGrp));
+            Assert.Equal(logo, Sesija.Procitaj("SELECT d.naziv_dat FROM public.adresar a JOIN datoteke.slike s ON s.id_slika = a.ikona_adr"
+                + " JOIN datoteke.datoteke d USING (id_datoteka) WHERE a.id_adresar = @p0 AND d.lo_id IS NOT NULL", id));
+            // Without the local copy the logo comes from the server.
+            System.IO.File.Delete(SQL.direktorij + logo);
 
             // Opened again as the list opens it: the program unos_adresar with its id.
             LinkoviPrograma.OtvoriLink("unos_adresar", Sesija.Glavni(), id.ToString());
@@ -79,12 +88,14 @@ namespace Tests
             {
                 Assert.Equal(lokacija, f.tbLokacija.Text);
                 Assert.False(f.cbDobavljac.Checked);
+                Assert.NotNull(f.pbIkona.Image);
                 Sesija.Cekaj(() => f.dgvGrupe.Rows.Count == 1);
                 Assert.Equal(grupa, f.dgvGrupe.Rows[0].Cells["naziv_grupe"].Value);
             }
             finally
             {
                 Sesija.Zatvori(f);
+                System.IO.File.Delete(SQL.direktorij + logo);
             }
         }
 
