@@ -27,6 +27,7 @@ namespace ELVIVEX
             this.tsmiPopisObrada = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiObrada = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPopisRadnika = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiRadnik = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOdjeli = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiRadnaMjesta = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSkladista = new System.Windows.Forms.ToolStripMenuItem();
@@ -88,7 +89,7 @@ namespace ELVIVEX
             // 
             // tsmiSifrarnici
             // 
-            this.tsmiSifrarnici.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPopisAdresara, this.tsmiAdresar, this.tsmiMaterijal, this.tsmiProizvod, this.tsmiPopisObrada, this.tsmiObrada, this.tsmiPopisRadnika, this.tsmiOdjeli, this.tsmiRadnaMjesta, this.tsmiSkladista, this.tsmiNacinDostave, this.tsmiNacinIsporuke, this.tsmiNacinPlacanja });
+            this.tsmiSifrarnici.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPopisAdresara, this.tsmiAdresar, this.tsmiMaterijal, this.tsmiProizvod, this.tsmiPopisObrada, this.tsmiObrada, this.tsmiPopisRadnika, this.tsmiRadnik, this.tsmiOdjeli, this.tsmiRadnaMjesta, this.tsmiSkladista, this.tsmiNacinDostave, this.tsmiNacinIsporuke, this.tsmiNacinPlacanja });
             this.tsmiSifrarnici.Name = "tsmiSifrarnici";
             this.tsmiSifrarnici.Text = "Code lists";
             this.tsmiPopisAdresara.Name = "tsmiPopisAdresara";
@@ -105,6 +106,8 @@ namespace ELVIVEX
             this.tsmiObrada.Text = ELVIVEX.Prijevodi.Resource.naslovObrade;
             this.tsmiPopisRadnika.Name = "tsmiPopisRadnika";
             this.tsmiPopisRadnika.Text = "Workers";
+            this.tsmiRadnik.Name = "tsmiRadnik";
+            this.tsmiRadnik.Text = ELVIVEX.Prijevodi.Resource.naslovRadnik;
             this.tsmiOdjeli.Name = "tsmiOdjeli";
             this.tsmiOdjeli.Text = ELVIVEX.Prijevodi.Resource.naslovOdjel;
             this.tsmiRadnaMjesta.Name = "tsmiRadnaMjesta";
@@ -297,6 +300,7 @@ namespace ELVIVEX
         private System.Windows.Forms.ToolStripMenuItem tsmiPopisObrada;
         private System.Windows.Forms.ToolStripMenuItem tsmiObrada;
         private System.Windows.Forms.ToolStripMenuItem tsmiPopisRadnika;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRadnik;
         private System.Windows.Forms.ToolStripMenuItem tsmiOdjeli;
         private System.Windows.Forms.ToolStripMenuItem tsmiRadnaMjesta;
         private System.Windows.Forms.ToolStripMenuItem tsmiSkladista;
