@@ -458,7 +458,7 @@ namespace ELVIVEX
                             postavkePrograma.cijeneProizvoda = (DataLocation)int.Parse(dr[2].ToString());
                         else if (dr[1] as string == "focused_ac")
                             postavkePrograma.focusedAC = BazenObjekata.Boja(dr[2].ToString());
-                        else if (dr[1] as string == "supplier_prices")
+                        else if (dr[1] as string == "suppliers_prices")
                             postavkePrograma.cijeneDobavljaca = (DataLocation)int.Parse(dr[2].ToString());
                         else if (dr[1] as string == "notification_type")
                             postavkePrograma.notificationType = (NotificationType)int.Parse(dr[2].ToString(), System.Globalization.CultureInfo.InvariantCulture);
