@@ -205,7 +205,8 @@ namespace Tests
             }
             finally
             {
-                f.Close();
+                if (!f.IsDisposed)
+                    f.Close();
                 Sesija.KaoPostgres("DELETE FROM postavke.postavke_djelatnika");
                 SQL.DohvatiOsnovnePodatkeDjelatnika();
                 SQL.postavkePrograma.askEnd = false;
@@ -240,9 +241,11 @@ namespace Tests
             }
             finally
             {
-                f.Close();
+                if (!f.IsDisposed)
+                    f.Close();
                 Sesija.KaoPostgres("UPDATE postavke.postavke_servera SET vrijednost = CASE naziv_postavke WHEN 'lokalni_jezik' THEN 'hr' ELSE '0' END "
-                    + "WHERE naziv_postavke IN ('lokalni_jezik', 'koristi_gotovinu')");
+                    + "WHERE naziv_postavke IN ('lokalni_jezik', 'koristi_gotovinu'); DELETE FROM postavke.postavke_servera WHERE naziv_postavke IN "
+                    + "('osnovni_nacin_placanja', 'osnovni_nacin_dostave', 'osnovni_nacin_isporuke', 'nacin_vodjenja_skladista', 'automatska_prijava_nepoznatih_gresaka')");
                 SQL.DohvatiOsnovnePodatkeServera();
             }
         }
