@@ -35,12 +35,13 @@ namespace Tests
             return novi;
         }
 
-        // The worker form that is open, once its record (if any) has loaded.
+        // The worker form that is open, once its record has loaded.
         static frmRadnik Radnik(string naziv)
         {
             frmRadnik f = null;
+            FieldInfo ucitano = typeof(ELVIVEX.Forme.elvivexStandardForm).GetField("podaciUcitani", BindingFlags.NonPublic | BindingFlags.Instance);
             Sesija.Cekaj(() => (f = Sesija.Glavni().MdiChildren.OfType<frmRadnik>().LastOrDefault(x => x.Visible)) != null
-                && K<TextBox>(f, "tbNaziv").Text == naziv);
+                && K<TextBox>(f, "tbNaziv").Text == naziv && (bool)ucitano.GetValue(f));
             Assert.NotNull(f);
             return f;
         }
@@ -62,109 +63,124 @@ namespace Tests
         [Fact]
         public void WorkersAreFoundByNameAndDepartmentAndOpened()
         {
-            string ana = NoviRadnik("Ana"), ivo = NoviRadnik("Ivo");
-            string odjel = Novi("Odjel");
-            Sesija.KaoPostgres("INSERT INTO public.odjel_radnika (naziv_odj) VALUES (@p0); INSERT INTO public.pripadnost_odjelu "
-                + "SELECT o.id_odjel, r.id_radnik FROM public.odjel_radnika o, public.radnici r WHERE o.naziv_odj = @p0 AND r.naziv_rdn = @p1", odjel, ana);
-            frmPopisRadnika f = Sesija.Otvori<frmPopisRadnika>("tsmiPopisRadnika");
-            try
+            Sesija.UI(() =>
             {
-                DataGridView dgv = f.CTRdgvData;
-                Sesija.Cekaj(() => Imena(dgv).Contains(ivo));
-                K<TextBox>(f, "tbNaziv").Text = ana;
-                Sesija.Cekaj(() => Imena(dgv).SequenceEqual(new[] { ana }));
-                Assert.Equal(new[] { ana }, Imena(dgv));
+                string ana = NoviRadnik("Ana"), ivo = NoviRadnik("Ivo");
+                string odjel = Novi("Odjel");
+                Sesija.KaoPostgres("INSERT INTO public.odjel_radnika (naziv_odj) VALUES (@p0); INSERT INTO public.pripadnost_odjelu "
+                    + "SELECT o.id_odjel, r.id_radnik FROM public.odjel_radnika o, public.radnici r WHERE o.naziv_odj = @p0 AND r.naziv_rdn = @p1", odjel, ana);
+                frmPopisRadnika f = Sesija.Otvori<frmPopisRadnika>("tsmiPopisRadnika");
+                try
+                {
+                    DataGridView dgv = f.CTRdgvData;
+                    Sesija.Cekaj(() => Imena(dgv).Contains(ivo));
+                    K<TextBox>(f, "tbNaziv").Text = ana;
+                    Sesija.Cekaj(() => Imena(dgv).SequenceEqual(new[] { ana }));
+                    Assert.Equal(new[] { ana }, Imena(dgv));
 
-                K<TextBox>(f, "tbNaziv").Text = string.Empty;
-                MemoryTableObjects.RefreshTable("odjeli", RefreshTableType.Whenever);
-                ComboBox cb = K<ComboBox>(f, "cbOdjeli");
-                Sesija.Cekaj(() => cb.Items.Cast<DataRowView>().Any(r => odjel.Equals(r["naziv_odj"])));
-                K<CheckBox>(f, "cbPO").Checked = true;
-                cb.SelectedValue = Sesija.Procitaj("SELECT id_odjel FROM public.odjel_radnika WHERE naziv_odj = @p0", odjel);
-                Sesija.Cekaj(() => Imena(dgv).SequenceEqual(new[] { ana }));
-                Assert.Equal(new[] { ana }, Imena(dgv));
+                    K<TextBox>(f, "tbNaziv").Text = string.Empty;
+                    MemoryTableObjects.RefreshTable("odjeli", RefreshTableType.Whenever);
+                    ComboBox cb = K<ComboBox>(f, "cbOdjeli");
+                    Sesija.Cekaj(() => cb.Items.Cast<DataRowView>().Any(r => odjel.Equals(r["naziv_odj"])));
+                    K<CheckBox>(f, "cbPO").Checked = true;
+                    cb.SelectedValue = Sesija.Procitaj("SELECT id_odjel FROM public.odjel_radnika WHERE naziv_odj = @p0", odjel);
+                    Sesija.Cekaj(() => Imena(dgv).SequenceEqual(new[] { ana }));
+                    Assert.Equal(new[] { ana }, Imena(dgv));
 
-                // A double click opens the worker through unos_radnika.
-                typeof(ELVIVEX.Forme.elvivexStandardSearch).GetMethod("dgvData_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(f, new object[] { dgv, new DataGridViewCellEventArgs(1, 0) });
-                Sesija.Zatvori(Radnik(ana));
-            }
-            finally
-            {
-                f.Close();
-            }
+                    // A double click opens the worker through unos_radnika.
+                    typeof(ELVIVEX.Forme.elvivexStandardSearch).GetMethod("dgvData_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(f, new object[] { dgv, new DataGridViewCellEventArgs(1, 0) });
+                    Sesija.Zatvori(Radnik(ana));
+                }
+                finally
+                {
+                    f.Close();
+                }
+            });
         }
 
         [Fact]
         public void AWorkerIsSavedAndReadBack()
         {
-            string naziv = Novi("Radnik");
-            frmRadnik f = Sesija.Otvori<frmRadnik>("tsmiRadnik");
-            K<TextBox>(f, "tbNaziv").Text = naziv;
-            K<TextBox>(f, "tbOpis").Text = "Bravar";
-            K<CheckBox>(f, "cbDozvolaRada").Checked = false;
-            Assert.Equal(Resource.dodajRadnik, Spremi(f));
-            object id = Sesija.Procitaj("SELECT id_radnik FROM public.radnici WHERE naziv_rdn = @p0 AND opis_rdn = 'Bravar' AND NOT dozvola_rada", naziv);
-            Assert.NotNull(id);
+            Sesija.UI(() =>
+            {
+                string naziv = Novi("Radnik");
+                frmRadnik f = Sesija.Otvori<frmRadnik>("tsmiRadnik");
+                K<TextBox>(f, "tbNaziv").Text = naziv;
+                K<TextBox>(f, "tbOpis").Text = "Bravar";
+                K<CheckBox>(f, "cbDozvolaRada").Checked = false;
+                Assert.Equal(Resource.dodajRadnik, Spremi(f));
+                object id = Sesija.Procitaj("SELECT id_radnik FROM public.radnici WHERE naziv_rdn = @p0 AND opis_rdn = 'Bravar' AND NOT dozvola_rada", naziv);
+                Assert.NotNull(id);
 
-            LinkoviPrograma.OtvoriLink("unos_radnika", Sesija.Glavni(), id.ToString());
-            f = Radnik(naziv);
-            Assert.Equal("Bravar", K<TextBox>(f, "tbOpis").Text);
-            Assert.False(K<CheckBox>(f, "cbDozvolaRada").Checked);
-            K<TextBox>(f, "tbOpis").Text = "Varilac";
-            Assert.Equal(Resource.updateRadnik, Spremi(f));
-            Assert.Equal("Varilac", Sesija.Procitaj("SELECT opis_rdn FROM public.radnici WHERE id_radnik = @p0", id));
+                LinkoviPrograma.OtvoriLink("unos_radnika", Sesija.Glavni(), id.ToString());
+                f = Radnik(naziv);
+                Assert.Equal("Bravar", K<TextBox>(f, "tbOpis").Text);
+                Assert.False(K<CheckBox>(f, "cbDozvolaRada").Checked);
+                K<TextBox>(f, "tbOpis").Text = "Varilac";
+                Assert.Equal(Resource.updateRadnik, Spremi(f));
+                Assert.Equal("Varilac", Sesija.Procitaj("SELECT opis_rdn FROM public.radnici WHERE id_radnik = @p0", id));
+            });
         }
 
         [Fact]
         public void ATooShortWorkerNameIsRefused()
         {
-            frmRadnik f = Sesija.Otvori<frmRadnik>("tsmiRadnik");
-            try
+            Sesija.UI(() =>
             {
-                TextBox tb = K<TextBox>(f, "tbNaziv");
-                tb.Text = "ab";
-                K<Button>(f, "btnSave").PerformClick();
-                Assert.Equal(Resource.prekratakNaziv, K<ErrorProvider>(f, "error").GetError(tb));
-                Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.radnici WHERE naziv_rdn = 'ab'"));
-            }
-            finally
-            {
-                Sesija.Zatvori(f);
-            }
+                frmRadnik f = Sesija.Otvori<frmRadnik>("tsmiRadnik");
+                try
+                {
+                    TextBox tb = K<TextBox>(f, "tbNaziv");
+                    tb.Text = "ab";
+                    K<Button>(f, "btnSave").PerformClick();
+                    Assert.Equal(Resource.prekratakNaziv, K<ErrorProvider>(f, "error").GetError(tb));
+                    Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.radnici WHERE naziv_rdn = 'ab'"));
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
         }
 
         // The typed name goes into the query as text: a quote finds the worker.
         [Fact]
         public void ANameWithAQuoteIsSearchedAsText()
         {
-            string naziv = NoviRadnik("O'Brien");
-            frmPopisRadnika f = Sesija.Otvori<frmPopisRadnika>("tsmiPopisRadnika");
-            try
+            Sesija.UI(() =>
             {
-                K<TextBox>(f, "tbNaziv").Text = naziv;
-                Sesija.Cekaj(() => Imena(f.CTRdgvData).SequenceEqual(new[] { naziv }));
-                Assert.Equal(new[] { naziv }, Imena(f.CTRdgvData));
-            }
-            finally
-            {
-                f.Close();
-            }
+                string naziv = NoviRadnik("O'Brien");
+                frmPopisRadnika f = Sesija.Otvori<frmPopisRadnika>("tsmiPopisRadnika");
+                try
+                {
+                    K<TextBox>(f, "tbNaziv").Text = naziv;
+                    Sesija.Cekaj(() => Imena(f.CTRdgvData).SequenceEqual(new[] { naziv }));
+                    Assert.Equal(new[] { naziv }, Imena(f.CTRdgvData));
+                }
+                finally
+                {
+                    f.Close();
+                }
+            });
         }
 
         // The rule on last change: a write read before the row's last change answers 0 unless forced.
         [Fact]
         public void AStaleWorkerWriteIsRefusedUnlessForced()
         {
-            Sesija.Glavni();
-            string upit = "SELECT updt FROM public.spremi_radnik(@p0, @p1, NULL, true, true, @p2, @p3)";
-            int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_radnik(NULL, @p0, NULL, true, true, NULL, false)", Novi("Staro"));
-            DateTime procitano = (DateTime)Sesija.Procitaj("SELECT vrijemezp FROM public.radnici WHERE id_radnik = @p0", id);
-            Func<DateTime, object> vrijeme = t => new NpgsqlParameter("p2", NpgsqlDbType.TimestampTz) { Value = t };
-            Assert.Equal(1, Sesija.Procitaj(upit, id, "prvo", vrijeme(procitano), false));
-            Assert.Equal(0, Sesija.Procitaj(upit, id, "drugo", vrijeme(procitano), false));
-            Assert.Equal("prvo", Sesija.Procitaj("SELECT naziv_rdn FROM public.radnici WHERE id_radnik = @p0", id));
-            Assert.Equal(1, Sesija.Procitaj(upit, id, "drugo", vrijeme(procitano), true));
+            Sesija.UI(() =>
+            {
+                Sesija.Glavni();
+                string upit = "SELECT updt FROM public.spremi_radnik(@p0, @p1, NULL, true, true, @p2, @p3)";
+                int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_radnik(NULL, @p0, NULL, true, true, NULL, false)", Novi("Staro"));
+                DateTime procitano = (DateTime)Sesija.Procitaj("SELECT vrijemezp FROM public.radnici WHERE id_radnik = @p0", id);
+                Func<DateTime, object> vrijeme = t => new NpgsqlParameter("p2", NpgsqlDbType.TimestampTz) { Value = t };
+                Assert.Equal(1, Sesija.Procitaj(upit, id, "prvo", vrijeme(procitano), false));
+                Assert.Equal(0, Sesija.Procitaj(upit, id, "drugo", vrijeme(procitano), false));
+                Assert.Equal("prvo", Sesija.Procitaj("SELECT naziv_rdn FROM public.radnici WHERE id_radnik = @p0", id));
+                Assert.Equal(1, Sesija.Procitaj(upit, id, "drugo", vrijeme(procitano), true));
+            });
         }
 
         static PostavkeDjelatnika Postavke(out frmPostavkeKorisnika f)
@@ -179,38 +195,41 @@ namespace Tests
         [Fact]
         public void UserSettingsAreSavedAndTakeEffect()
         {
-            frmPostavkeKorisnika f;
-            PostavkeDjelatnika p = Postavke(out f);
-            try
+            Sesija.UI(() =>
             {
-                Assert.False(K<Button>(f, "btnSave").Enabled);
-                p.rbTBLS.Checked = true;
-                p.rbSPMem.Checked = true;
-                p.cbPotNovi.Checked = false;
-                Assert.Equal(1, SQL.SpremiPostavkePrograma(K<DataTable>(f, "postavke")));
-                Assert.True(SQL.DohvatiOsnovnePodatkeDjelatnika());
-                Assert.Equal(ToolBarLocation.Left, SQL.postavkePrograma.programsToolBar);
-                Assert.Equal(DataLocation.Memory, SQL.postavkePrograma.cijeneDobavljaca);
-                Assert.False(SQL.postavkePrograma.potNew);
-                f.Close();
-
-                p = Postavke(out f);
-                Assert.True(p.rbTBLS.Checked && p.rbSPMem.Checked && !p.cbPotNovi.Checked);
-                K<RadioButton>(p, "rbTBDS").Checked = true;
-                Assert.Equal(1, SQL.SpremiPostavkePrograma(K<DataTable>(f, "postavke")));
-                f.Close();
-                p = Postavke(out f);
-                Assert.True(K<RadioButton>(p, "rbTBDS").Checked);
-                Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM postavke.postavke_djelatnika WHERE naziv_postavke = 'toolbar_place'"));
-            }
-            finally
-            {
-                if (!f.IsDisposed)
+                frmPostavkeKorisnika f;
+                PostavkeDjelatnika p = Postavke(out f);
+                try
+                {
+                    Assert.False(K<Button>(f, "btnSave").Enabled);
+                    p.rbTBLS.Checked = true;
+                    p.rbSPMem.Checked = true;
+                    p.cbPotNovi.Checked = false;
+                    Assert.Equal(1, SQL.SpremiPostavkePrograma(K<DataTable>(f, "postavke")));
+                    Assert.True(SQL.DohvatiOsnovnePodatkeDjelatnika());
+                    Assert.Equal(ToolBarLocation.Left, SQL.postavkePrograma.programsToolBar);
+                    Assert.Equal(DataLocation.Memory, SQL.postavkePrograma.cijeneDobavljaca);
+                    Assert.False(SQL.postavkePrograma.potNew);
                     f.Close();
-                Sesija.KaoPostgres("DELETE FROM postavke.postavke_djelatnika");
-                SQL.DohvatiOsnovnePodatkeDjelatnika();
-                SQL.postavkePrograma.askEnd = false;
-            }
+
+                    p = Postavke(out f);
+                    Assert.True(p.rbTBLS.Checked && p.rbSPMem.Checked && !p.cbPotNovi.Checked);
+                    K<RadioButton>(p, "rbTBDS").Checked = true;
+                    Assert.Equal(1, SQL.SpremiPostavkePrograma(K<DataTable>(f, "postavke")));
+                    f.Close();
+                    p = Postavke(out f);
+                    Assert.True(K<RadioButton>(p, "rbTBDS").Checked);
+                    Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM postavke.postavke_djelatnika WHERE naziv_postavke = 'toolbar_place'"));
+                }
+                finally
+                {
+                    if (!f.IsDisposed)
+                        f.Close();
+                    Sesija.KaoPostgres("DELETE FROM postavke.postavke_djelatnika");
+                    SQL.DohvatiOsnovnePodatkeDjelatnika();
+                    SQL.postavkePrograma.askEnd = false;
+                }
+            });
         }
 
         // The same for the server: a language and a flag are read back; an unknown payment
@@ -218,36 +237,39 @@ namespace Tests
         [Fact]
         public void ServerSettingsAreSavedAndReadBack()
         {
-            frmPostavkeServera f = Sesija.Otvori<frmPostavkeServera>("tsmiPostavkeServera");
-            try
+            Sesija.UI(() =>
             {
-                Assert.False(K<Button>(f, "btnSave").Enabled);
-                List<IServerConfiguration> konf = K<List<IServerConfiguration>>(f, "configurations");
-                ServerConfiguration s = (ServerConfiguration)konf.Single();
-                s.tbJezik.Text = "English";
-                s.tbNacinPlac.Text = Novi("Nema");
-                K<CheckBox>(s, "cbGotovina").Checked = true;
-                K<RadioButton>(s, "rbFIFO").Checked = true;
-                Assert.Equal(1, SQL.SpremiPostavkeServera(konf));
-                Assert.Equal("en", SQL.LokalniJezik);
-                Assert.True(SQL.KoristiPoljaGotovine);
-                Assert.Equal(string.Empty, Sesija.Procitaj("SELECT vrijednost FROM postavke.postavke_servera WHERE naziv_postavke = 'osnovni_nacin_placanja'"));
-                f.Close();
-
-                f = Sesija.Otvori<frmPostavkeServera>("tsmiPostavkeServera");
-                s = (ServerConfiguration)K<List<IServerConfiguration>>(f, "configurations").Single();
-                Assert.Equal("English", s.tbJezik.Text);
-                Assert.True(K<CheckBox>(s, "cbGotovina").Checked && K<RadioButton>(s, "rbFIFO").Checked);
-            }
-            finally
-            {
-                if (!f.IsDisposed)
+                frmPostavkeServera f = Sesija.Otvori<frmPostavkeServera>("tsmiPostavkeServera");
+                try
+                {
+                    Assert.False(K<Button>(f, "btnSave").Enabled);
+                    List<IServerConfiguration> konf = K<List<IServerConfiguration>>(f, "configurations");
+                    ServerConfiguration s = (ServerConfiguration)konf.Single();
+                    s.tbJezik.Text = "English";
+                    s.tbNacinPlac.Text = Novi("Nema");
+                    K<CheckBox>(s, "cbGotovina").Checked = true;
+                    K<RadioButton>(s, "rbFIFO").Checked = true;
+                    Assert.Equal(1, SQL.SpremiPostavkeServera(konf));
+                    Assert.Equal("en", SQL.LokalniJezik);
+                    Assert.True(SQL.KoristiPoljaGotovine);
+                    Assert.Equal(string.Empty, Sesija.Procitaj("SELECT vrijednost FROM postavke.postavke_servera WHERE naziv_postavke = 'osnovni_nacin_placanja'"));
                     f.Close();
-                Sesija.KaoPostgres("UPDATE postavke.postavke_servera SET vrijednost = CASE naziv_postavke WHEN 'lokalni_jezik' THEN 'hr' ELSE '0' END "
-                    + "WHERE naziv_postavke IN ('lokalni_jezik', 'koristi_gotovinu'); DELETE FROM postavke.postavke_servera WHERE naziv_postavke IN "
-                    + "('osnovni_nacin_placanja', 'osnovni_nacin_dostave', 'osnovni_nacin_isporuke', 'nacin_vodjenja_skladista', 'automatska_prijava_nepoznatih_gresaka')");
-                SQL.DohvatiOsnovnePodatkeServera();
-            }
+
+                    f = Sesija.Otvori<frmPostavkeServera>("tsmiPostavkeServera");
+                    s = (ServerConfiguration)K<List<IServerConfiguration>>(f, "configurations").Single();
+                    Assert.Equal("English", s.tbJezik.Text);
+                    Assert.True(K<CheckBox>(s, "cbGotovina").Checked && K<RadioButton>(s, "rbFIFO").Checked);
+                }
+                finally
+                {
+                    if (!f.IsDisposed)
+                        f.Close();
+                    Sesija.KaoPostgres("UPDATE postavke.postavke_servera SET vrijednost = CASE naziv_postavke WHEN 'lokalni_jezik' THEN 'hr' ELSE '0' END "
+                        + "WHERE naziv_postavke IN ('lokalni_jezik', 'koristi_gotovinu'); DELETE FROM postavke.postavke_servera WHERE naziv_postavke IN "
+                        + "('osnovni_nacin_placanja', 'osnovni_nacin_dostave', 'osnovni_nacin_isporuke', 'nacin_vodjenja_skladista', 'automatska_prijava_nepoznatih_gresaka')");
+                    SQL.DohvatiOsnovnePodatkeServera();
+                }
+            });
         }
     }
 }
