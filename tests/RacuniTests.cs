@@ -101,86 +101,92 @@ namespace Tests
         [Fact]
         public void AnInvoiceWithTwoItemsIsSavedAndReadBackWithItsTotals()
         {
-            int idKupca;
-            string kupac = Kupac(out idKupca);
-            string stopa = SQL.JedinstvenaPoreznaStopa;
-            SQL.JedinstvenaPoreznaStopa = "25";
-            frmIzlazniRacun f = Sesija.Otvori<frmIzlazniRacun>("tsmiIzlazniRacun");
-            frmIzlazniRacun g = null;
-            try
+            Sesija.UI(() =>
             {
-                f.tbKupac.Text = kupac;
-                Assert.Equal("4711", f.tbMatBroj.Text);
-                Stavka(f, "T-1", "Prvo", "2", "12.50");
-                Stavka(f, "T-2", "Drugo", "3", "40");
-                f.tbRabat.Text = "10";
-                Assert.Equal(2, f.dgvStavke.Rows.Count);
-                // 145.00 less 10 % is 130.50; 25 % tax on it is 32.62 (32.625 rounded).
-                Assert.Equal(BazenObjekata.FormatNovac(130.50m), f.tbUkIznos.Text);
-                Assert.Equal(BazenObjekata.FormatNovac(32.62m), f.tbPorez.Text);
-                Assert.Equal(BazenObjekata.FormatNovac(163.12m), f.tbSveUkIznos.Text);
-                f.cbNarudzba.Checked = true;
-                f.tbNarudzba.Text = "N-17";
-                f.cbKoristiOtp.Checked = true;
-                f.tbSlanjeIznos.Text = "10";
-                Assert.Equal(BazenObjekata.FormatNovac(173.12m), f.tbSveUkIznos.Text);
-                f.cbPrintRac.Checked = false;
+                int idKupca;
+                string kupac = Kupac(out idKupca);
+                string stopa = SQL.JedinstvenaPoreznaStopa;
+                SQL.JedinstvenaPoreznaStopa = "25";
+                frmIzlazniRacun f = Sesija.Otvori<frmIzlazniRacun>("tsmiIzlazniRacun");
+                frmIzlazniRacun g = null;
+                try
+                {
+                    f.tbKupac.Text = kupac;
+                    Assert.Equal("4711", f.tbMatBroj.Text);
+                    Stavka(f, "T-1", "Prvo", "2", "12.50");
+                    Stavka(f, "T-2", "Drugo", "3", "40");
+                    f.tbRabat.Text = "10";
+                    Assert.Equal(2, f.dgvStavke.Rows.Count);
+                    // 145.00 less 10 % is 130.50; 25 % tax on it is 32.62 (32.625 rounded).
+                    Assert.Equal(BazenObjekata.FormatNovac(130.50m), f.tbUkIznos.Text);
+                    Assert.Equal(BazenObjekata.FormatNovac(32.62m), f.tbPorez.Text);
+                    Assert.Equal(BazenObjekata.FormatNovac(163.12m), f.tbSveUkIznos.Text);
+                    f.cbNarudzba.Checked = true;
+                    f.tbNarudzba.Text = "N-17";
+                    f.cbKoristiOtp.Checked = true;
+                    f.tbSlanjeIznos.Text = "10";
+                    Assert.Equal(BazenObjekata.FormatNovac(173.12m), f.tbSveUkIznos.Text);
+                    f.cbPrintRac.Checked = false;
 
-                Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                K<Button>(f, "btnSave").PerformClick();
-                Sesija.Cekaj(() => f.IsDisposed);
-                Assert.Equal(Resource.dodajRacun, pitanje());
-                long id = (long)Sesija.Procitaj("SELECT id_racun FROM racuni.izlazni_racuni WHERE id_kupac = @p0", idKupca);
-                Assert.Equal(173.12m, Polje(id, "iznos_racuna"));
-                Assert.Equal(32.62m, Polje(id, "iznos_poreza_def"));
-                Assert.Matches(@"^\d+/" + DateTime.Today.Year + "$", (string)Polje(id, "naziv_racuna"));
-                string otpremnica = (string)Sesija.Procitaj("SELECT naziv_otpremnice FROM racuni.otpremnice o JOIN racuni.izlazni_racuni r ON r.otpremnica_id = o.id_otpremnica WHERE r.id_racun = @p0", id);
-                Assert.Matches(@"^\d+/" + DateTime.Today.Year + "$", otpremnica);
+                    Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
+                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Cekaj(() => f.IsDisposed);
+                    Assert.Equal(Resource.dodajRacun, pitanje());
+                    long id = (long)Sesija.Procitaj("SELECT id_racun FROM racuni.izlazni_racuni WHERE id_kupac = @p0", idKupca);
+                    Assert.Equal(173.12m, Polje(id, "iznos_racuna"));
+                    Assert.Equal(32.62m, Polje(id, "iznos_poreza_def"));
+                    Assert.Matches(@"^\d+/" + DateTime.Today.Year + "$", (string)Polje(id, "naziv_racuna"));
+                    string otpremnica = (string)Sesija.Procitaj("SELECT naziv_otpremnice FROM racuni.otpremnice o JOIN racuni.izlazni_racuni r ON r.otpremnica_id = o.id_otpremnica WHERE r.id_racun = @p0", id);
+                    Assert.Matches(@"^\d+/" + DateTime.Today.Year + "$", otpremnica);
 
-                g = Otvori(id);
-                Assert.Equal(kupac, g.tbKupac.Text);
-                Assert.Equal(new[] { "Prvo", "Drugo" }, g.dgvStavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["naziv_stavke"].Value));
-                Assert.Equal(3m, g.dgvStavke.Rows[1].Cells["stvarna_kolicina"].Value);
-                Assert.Equal(BazenObjekata.FormatNovac(130.50m), g.tbUkIznos.Text);
-                Assert.Equal(BazenObjekata.FormatNovac(32.62m), g.tbPorez.Text);
-                Assert.Equal(BazenObjekata.FormatNovac(173.12m), g.tbSveUkIznos.Text);
-                Assert.Equal("N-17", g.tbNarudzba.Text);
-                Assert.Equal(otpremnica, g.tbOtpremnica.Text);
-                Assert.True(K<Button>(g, "btnSave").Enabled);
-            }
-            finally
-            {
-                SQL.JedinstvenaPoreznaStopa = stopa;
-                Zatvori(f);
-                if (g != null)
-                    Zatvori(g);
-            }
+                    g = Otvori(id);
+                    Assert.Equal(kupac, g.tbKupac.Text);
+                    Assert.Equal(new[] { "Prvo", "Drugo" }, g.dgvStavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["naziv_stavke"].Value));
+                    Assert.Equal(3m, g.dgvStavke.Rows[1].Cells["stvarna_kolicina"].Value);
+                    Assert.Equal(BazenObjekata.FormatNovac(130.50m), g.tbUkIznos.Text);
+                    Assert.Equal(BazenObjekata.FormatNovac(32.62m), g.tbPorez.Text);
+                    Assert.Equal(BazenObjekata.FormatNovac(173.12m), g.tbSveUkIznos.Text);
+                    Assert.Equal("N-17", g.tbNarudzba.Text);
+                    Assert.Equal(otpremnica, g.tbOtpremnica.Text);
+                    Assert.True(K<Button>(g, "btnSave").Enabled);
+                }
+                finally
+                {
+                    SQL.JedinstvenaPoreznaStopa = stopa;
+                    Zatvori(f);
+                    if (g != null)
+                        Zatvori(g);
+                }
+            });
         }
 
         [Fact]
         public void AnInvoiceWithoutAKnownCustomerIsRefusedWhenTheServerAllowsNone()
         {
-            Sesija.Glavni();
-            bool dozvola = SQL.DozvolaIzradeRacunaKrajnjimKupcima;
-            SQL.DozvolaIzradeRacunaKrajnjimKupcima = false;
-            frmIzlazniRacun f = Sesija.Otvori<frmIzlazniRacun>("tsmiIzlazniRacun");
-            try
+            Sesija.UI(() =>
             {
-                string nitko = "Nitko " + Guid.NewGuid().ToString("N").Substring(0, 6);
-                f.tbKupac.Text = nitko;
-                Stavka(f, "T-1", nitko, "1", "10");
-                Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                K<Button>(f, "btnSave").PerformClick();
-                Sesija.Cekaj(() => poruka() != null);
-                Assert.Equal(Resource.kupNijePrep, poruka());
-                Assert.False(f.IsDisposed);
-                Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM racuni.stavke_izlaznih_racuna WHERE naziv_stavke = @p0", nitko));
-            }
-            finally
-            {
-                SQL.DozvolaIzradeRacunaKrajnjimKupcima = dozvola;
-                Zatvori(f);
-            }
+                Sesija.Glavni();
+                bool dozvola = SQL.DozvolaIzradeRacunaKrajnjimKupcima;
+                SQL.DozvolaIzradeRacunaKrajnjimKupcima = false;
+                frmIzlazniRacun f = Sesija.Otvori<frmIzlazniRacun>("tsmiIzlazniRacun");
+                try
+                {
+                    string nitko = "Nitko " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    f.tbKupac.Text = nitko;
+                    Stavka(f, "T-1", nitko, "1", "10");
+                    Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Cekaj(() => poruka() != null);
+                    Assert.Equal(Resource.kupNijePrep, poruka());
+                    Assert.False(f.IsDisposed);
+                    Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM racuni.stavke_izlaznih_racuna WHERE naziv_stavke = @p0", nitko));
+                }
+                finally
+                {
+                    SQL.DozvolaIzradeRacunaKrajnjimKupcima = dozvola;
+                    Zatvori(f);
+                }
+            });
         }
 
         // J24: the item window adds an item, edits the selected one, and refuses a quantity that
@@ -188,58 +194,61 @@ namespace Tests
         [Fact]
         public void TheItemWindowAddsAndEditsAnItem()
         {
-            Sesija.Glavni();
-            string stopa = SQL.JedinstvenaPoreznaStopa;
-            SQL.JedinstvenaPoreznaStopa = string.Empty;
-            frmIzlazniRacun f = Sesija.Otvori<frmIzlazniRacun>("tsmiIzlazniRacun");
-            try
+            Sesija.UI(() =>
             {
-                Stavka(f, "T-1", "Prvo", "1", "100");
-                K<ToolStripMenuItem>(f, "addnewdetaildTSMI").PerformClick();
-                frmStavkaRacuna s = K<frmStavkaRacuna>(f, "frm_stavka");
-                Assert.True(s.Visible);
-                Assert.False(f.dgvStavke.Enabled);
-                ELVIVEX.Kontrole.OdabirStavke o = K<ELVIVEX.Kontrole.OdabirStavke>(s, "odabirStavke");
-                ((RadioButton)o.Controls["rbNijeDefinirano"]).Checked = true;
-                o.tbSifraStavke.Text = "S-1";
-                o.tbNazivStavke.Text = "Servis";
-                o.tbKolicina.Text = "2";
-                o.tbPoreznaStopa.Text = "13";
-                o.tbCijena.Text = "25";
-                K<Button>(s, "btnSpremi").PerformClick();
-                Assert.False(s.Visible);
-                Assert.Equal(2, f.dgvStavke.Rows.Count);
-                DataGridViewRow r = f.dgvStavke.Rows[1];
-                Assert.Equal(10, r.Cells["tip_stavke"].Value);
-                Assert.Equal(50m, r.Cells["iznos_stavke"].Value);
-                Assert.Equal(13m, r.Cells["porezna_stopa"].Value);
-                Assert.Equal(BazenObjekata.FormatNovac(6.50m), f.tbPorez.Text);
+                Sesija.Glavni();
+                string stopa = SQL.JedinstvenaPoreznaStopa;
+                SQL.JedinstvenaPoreznaStopa = string.Empty;
+                frmIzlazniRacun f = Sesija.Otvori<frmIzlazniRacun>("tsmiIzlazniRacun");
+                try
+                {
+                    Stavka(f, "T-1", "Prvo", "1", "100");
+                    K<ToolStripMenuItem>(f, "addnewdetaildTSMI").PerformClick();
+                    frmStavkaRacuna s = K<frmStavkaRacuna>(f, "frm_stavka");
+                    Assert.True(s.Visible);
+                    Assert.False(f.dgvStavke.Enabled);
+                    ELVIVEX.Kontrole.OdabirStavke o = K<ELVIVEX.Kontrole.OdabirStavke>(s, "odabirStavke");
+                    ((RadioButton)o.Controls["rbNijeDefinirano"]).Checked = true;
+                    o.tbSifraStavke.Text = "S-1";
+                    o.tbNazivStavke.Text = "Servis";
+                    o.tbKolicina.Text = "2";
+                    o.tbPoreznaStopa.Text = "13";
+                    o.tbCijena.Text = "25";
+                    K<Button>(s, "btnSpremi").PerformClick();
+                    Assert.False(s.Visible);
+                    Assert.Equal(2, f.dgvStavke.Rows.Count);
+                    DataGridViewRow r = f.dgvStavke.Rows[1];
+                    Assert.Equal(10, r.Cells["tip_stavke"].Value);
+                    Assert.Equal(50m, r.Cells["iznos_stavke"].Value);
+                    Assert.Equal(13m, r.Cells["porezna_stopa"].Value);
+                    Assert.Equal(BazenObjekata.FormatNovac(6.50m), f.tbPorez.Text);
 
-                f.dgvStavke.ClearSelection();
-                r.Selected = true;
-                K<ToolStripMenuItem>(f, "editItemToolStripMenuItem").PerformClick();
-                Assert.Equal("Servis", o.tbNazivStavke.Text);
-                o.tbKolicina.Text = "abc";
-                Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                K<Button>(s, "btnSpremi").PerformClick();
-                Sesija.Cekaj(() => poruka() != null);
-                Assert.Equal(Resource.kolNijeDobra, poruka());
-                Assert.Equal(50m, r.Cells["iznos_stavke"].Value);
+                    f.dgvStavke.ClearSelection();
+                    r.Selected = true;
+                    K<ToolStripMenuItem>(f, "editItemToolStripMenuItem").PerformClick();
+                    Assert.Equal("Servis", o.tbNazivStavke.Text);
+                    o.tbKolicina.Text = "abc";
+                    Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                    K<Button>(s, "btnSpremi").PerformClick();
+                    Sesija.Cekaj(() => poruka() != null);
+                    Assert.Equal(Resource.kolNijeDobra, poruka());
+                    Assert.Equal(50m, r.Cells["iznos_stavke"].Value);
 
-                o.tbKolicina.Text = "4";
-                o.tbCijena.Text = "25";
-                K<Button>(s, "btnSpremi").PerformClick();
-                Assert.Equal(2, f.dgvStavke.Rows.Count);
-                Assert.Equal(4m, f.dgvStavke.Rows[1].Cells["stvarna_kolicina"].Value);
-                Assert.Equal(100m, f.dgvStavke.Rows[1].Cells["iznos_stavke"].Value);
-                Assert.Equal(BazenObjekata.FormatNovac(200m), f.tbUkIznos.Text);
-                Assert.True(f.dgvStavke.Enabled);
-            }
-            finally
-            {
-                SQL.JedinstvenaPoreznaStopa = stopa;
-                Zatvori(f);
-            }
+                    o.tbKolicina.Text = "4";
+                    o.tbCijena.Text = "25";
+                    K<Button>(s, "btnSpremi").PerformClick();
+                    Assert.Equal(2, f.dgvStavke.Rows.Count);
+                    Assert.Equal(4m, f.dgvStavke.Rows[1].Cells["stvarna_kolicina"].Value);
+                    Assert.Equal(100m, f.dgvStavke.Rows[1].Cells["iznos_stavke"].Value);
+                    Assert.Equal(BazenObjekata.FormatNovac(200m), f.tbUkIznos.Text);
+                    Assert.True(f.dgvStavke.Enabled);
+                }
+                finally
+                {
+                    SQL.JedinstvenaPoreznaStopa = stopa;
+                    Zatvori(f);
+                }
+            });
         }
 
         // J25 from the invoice: a new invoice is saved once and locked; from the search: an open
@@ -247,83 +256,89 @@ namespace Tests
         [Fact]
         public void AnInvoiceIsClosedFromItsMenuAndFromTheSearch()
         {
-            int idKupca;
-            string kupac = Kupac(out idKupca);
-            frmIzlazniRacun f = Sesija.Otvori<frmIzlazniRacun>("tsmiIzlazniRacun");
-            try
+            Sesija.UI(() =>
             {
-                f.tbKupac.Text = kupac;
-                Stavka(f, "T-1", "Prvo", "1", "10");
-                Stavka(f, "T-2", "Drugo", "1", "20");
-                f.cbPrintRac.Checked = false;
-                K<ToolStripMenuItem>(f, "zatvoriToolStripMenuItem").PerformClick();
-                Sesija.Cekaj(() => f.IsDisposed);
-                Assert.True(f.IsDisposed);
-                Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM racuni.izlazni_racuni WHERE id_kupac = @p0 AND zatvoren_racun", idKupca));
-                Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM racuni.izlazni_racuni WHERE id_kupac = @p0", idKupca));
-            }
-            finally
-            {
-                Zatvori(f);
-            }
+                int idKupca;
+                string kupac = Kupac(out idKupca);
+                frmIzlazniRacun f = Sesija.Otvori<frmIzlazniRacun>("tsmiIzlazniRacun");
+                try
+                {
+                    f.tbKupac.Text = kupac;
+                    Stavka(f, "T-1", "Prvo", "1", "10");
+                    Stavka(f, "T-2", "Drugo", "1", "20");
+                    f.cbPrintRac.Checked = false;
+                    K<ToolStripMenuItem>(f, "zatvoriToolStripMenuItem").PerformClick();
+                    Sesija.Cekaj(() => f.IsDisposed);
+                    Assert.True(f.IsDisposed);
+                    Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM racuni.izlazni_racuni WHERE id_kupac = @p0 AND zatvoren_racun", idKupca));
+                    Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM racuni.izlazni_racuni WHERE id_kupac = @p0", idKupca));
+                }
+                finally
+                {
+                    Zatvori(f);
+                }
 
-            long id = Racun(idKupca, 40m, DateTime.Today);
-            frmPretragaIzlaznihRacuna p = Trazi(kupac);
-            try
-            {
-                DataGridView dgv = Rezultat(p, 2);
-                DataGridViewRow r = Odaberi(dgv, id);
-                K<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").PerformClick();
-                Assert.Equal(true, Polje(id, "zatvoren_racun"));
-                Assert.Equal(Resource.zatvorenRacun, r.Cells["stanje"].Value);
-            }
-            finally
-            {
-                Zatvori(p);
-            }
+                long id = Racun(idKupca, 40m, DateTime.Today);
+                frmPretragaIzlaznihRacuna p = Trazi(kupac);
+                try
+                {
+                    DataGridView dgv = Rezultat(p, 2);
+                    DataGridViewRow r = Odaberi(dgv, id);
+                    K<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").PerformClick();
+                    Assert.Equal(true, Polje(id, "zatvoren_racun"));
+                    Assert.Equal(Resource.zatvorenRacun, r.Cells["stanje"].Value);
+                }
+                finally
+                {
+                    Zatvori(p);
+                }
+            });
         }
 
         [Fact]
         public void TheSearchFiltersInvoicesAndOpensOne()
         {
-            int idKupca;
-            string kupac = Kupac(out idKupca);
-            long prvi = Racun(idKupca, 10m, DateTime.Today.AddDays(-3));
-            long predracun = Racun(idKupca, 20m, DateTime.Today, 2);
-            Sesija.Procitaj("SELECT racuni.zatvori_izlazni_racun(@p0, 1)", prvi);
-            frmPretragaIzlaznihRacuna p = Trazi(kupac);
-            frmIzlazniRacun f = null;
-            try
+            Sesija.UI(() =>
             {
-                p.cbPredracun.Checked = true;
-                DataGridView dgv = Rezultat(p, 2);
-                Assert.Equal(30m, dgv.Rows.Cast<DataGridViewRow>().Sum(r => (decimal)r.Cells["iznos_racuna"].Value));
+                int idKupca;
+                string kupac = Kupac(out idKupca);
+                long prvi = Racun(idKupca, 10m, DateTime.Today.AddDays(-3));
+                long predracun = Racun(idKupca, 20m, DateTime.Today, 2);
+                Sesija.Procitaj("SELECT racuni.zatvori_izlazni_racun(@p0, 1)", prvi);
+                frmPretragaIzlaznihRacuna p = Trazi(kupac);
+                frmIzlazniRacun f = null;
+                try
+                {
+                    p.cbPredracun.Checked = true;
+                    DataGridView dgv = Rezultat(p, 2);
+                    Assert.Equal(30m, dgv.Rows.Cast<DataGridViewRow>().Sum(r => (decimal)r.Cells["iznos_racuna"].Value));
 
-                p.cbZatvoren.Checked = false;
-                Assert.Equal(predracun, Rezultat(p, 1).Rows[0].Cells["id_racun"].Value);
-                p.cbZatvoren.Checked = true;
-                p.cbPredracun.Checked = false;
-                Assert.Equal(prvi, Rezultat(p, 1).Rows[0].Cells["id_racun"].Value);
-                p.cbPredracun.Checked = true;
-                p.cbPrije.Checked = true;
-                K<ELVIVEX.Kontrole.elvivexDate>(p, "dtpPrije").Value = DateTime.Today.AddDays(-1);
-                Assert.Equal(prvi, Rezultat(p, 1).Rows[0].Cells["id_racun"].Value);
-                p.cbPrije.Checked = false;
-                K<TextBox>(p, "tbNaziv").Text = (string)Polje(predracun, "naziv_racuna");
-                dgv = Rezultat(p, 1);
+                    p.cbZatvoren.Checked = false;
+                    Assert.Equal(predracun, Rezultat(p, 1).Rows[0].Cells["id_racun"].Value);
+                    p.cbZatvoren.Checked = true;
+                    p.cbPredracun.Checked = false;
+                    Assert.Equal(prvi, Rezultat(p, 1).Rows[0].Cells["id_racun"].Value);
+                    p.cbPredracun.Checked = true;
+                    p.cbPrije.Checked = true;
+                    K<ELVIVEX.Kontrole.elvivexDate>(p, "dtpPrije").Value = DateTime.Today.AddDays(-1);
+                    Assert.Equal(prvi, Rezultat(p, 1).Rows[0].Cells["id_racun"].Value);
+                    p.cbPrije.Checked = false;
+                    K<TextBox>(p, "tbNaziv").Text = (string)Polje(predracun, "naziv_racuna");
+                    dgv = Rezultat(p, 1);
 
-                Odaberi(dgv, predracun);
-                K<ToolStripMenuItem>(p, "otvoriToolStripMenuItem").PerformClick();
-                f = Otvori(predracun);
-                Assert.True(f.rbPredracun.Checked);
-                Assert.Equal(kupac, f.tbKupac.Text);
-            }
-            finally
-            {
-                Zatvori(p);
-                if (f != null)
-                    Zatvori(f);
-            }
+                    Odaberi(dgv, predracun);
+                    K<ToolStripMenuItem>(p, "otvoriToolStripMenuItem").PerformClick();
+                    f = Otvori(predracun);
+                    Assert.True(f.rbPredracun.Checked);
+                    Assert.Equal(kupac, f.tbKupac.Text);
+                }
+                finally
+                {
+                    Zatvori(p);
+                    if (f != null)
+                        Zatvori(f);
+                }
+            });
         }
 
         // J28: the storno dialog from the search; the search then shows the invoice cancelled, and
@@ -331,54 +346,57 @@ namespace Tests
         [Fact]
         public void AnInvoiceIsCancelledFromTheSearch()
         {
-            int idKupca;
-            string kupac = Kupac(out idKupca);
-            long id = Racun(idKupca, 50m, DateTime.Today);
-            string broj = (string)Polje(id, "naziv_racuna");
-            frmPretragaIzlaznihRacuna p = Trazi(kupac);
-            frmIzlazniRacun f = null;
-            try
+            Sesija.UI(() =>
             {
-                DataGridView dgv = Rezultat(p, 1);
-                DataGridViewRow r = Odaberi(dgv, id);
-                string naziv = null;
-                Timer t = new Timer { Interval = 200 };
-                t.Tick += delegate
+                int idKupca;
+                string kupac = Kupac(out idKupca);
+                long id = Racun(idKupca, 50m, DateTime.Today);
+                string broj = (string)Polje(id, "naziv_racuna");
+                frmPretragaIzlaznihRacuna p = Trazi(kupac);
+                frmIzlazniRacun f = null;
+                try
                 {
-                    frmStorniranjeRacuna d = Application.OpenForms.OfType<frmStorniranjeRacuna>().FirstOrDefault();
-                    if (d == null || !K<Button>(d, "btnStorniraj").Enabled)
-                        return;
-                    t.Stop();
-                    naziv = d.tbStorno.Text;
-                    K<TextBox>(d, "tbRazlog").Text = "Kriva cijena";
-                    K<Button>(d, "btnStorniraj").PerformClick();
-                };
-                t.Start();
-                K<ToolStripMenuItem>(p, "cancelInvoiceToolStripMenuItem").PerformClick();
-                Assert.Equal(Resource.stornoImeRacun.Replace("{0}", broj), naziv);
-                Assert.Equal(true, Polje(id, "storniran_racun"));
-                Sesija.Cekaj(() => Resource.statusRacunaStorniran.Equals(r.Cells["stanje"].Value));
-                Assert.Equal(true, r.Cells["storniran"].Value);
+                    DataGridView dgv = Rezultat(p, 1);
+                    DataGridViewRow r = Odaberi(dgv, id);
+                    string naziv = null;
+                    Timer t = new Timer { Interval = 200 };
+                    t.Tick += delegate
+                    {
+                        frmStorniranjeRacuna d = Application.OpenForms.OfType<frmStorniranjeRacuna>().FirstOrDefault();
+                        if (d == null || !K<Button>(d, "btnStorniraj").Enabled)
+                            return;
+                        t.Stop();
+                        naziv = d.tbStorno.Text;
+                        K<TextBox>(d, "tbRazlog").Text = "Kriva cijena";
+                        K<Button>(d, "btnStorniraj").PerformClick();
+                    };
+                    t.Start();
+                    K<ToolStripMenuItem>(p, "cancelInvoiceToolStripMenuItem").PerformClick();
+                    Assert.Equal(Resource.stornoImeRacun.Replace("{0}", broj), naziv);
+                    Assert.Equal(true, Polje(id, "storniran_racun"));
+                    Sesija.Cekaj(() => Resource.statusRacunaStorniran.Equals(r.Cells["stanje"].Value));
+                    Assert.Equal(true, r.Cells["storniran"].Value);
 
-                K<RadioButton>(p, "rbStNe").Checked = true;
-                long storno = (long)Rezultat(p, 1).Rows[0].Cells["id_racun"].Value;
-                Assert.Equal(-50m, Polje(storno, "iznos_racuna"));
-                Assert.Equal(id, Polje(storno, "id_storniranog_racuna"));
-                Assert.Equal("Kriva cijena", Polje(storno, "razlog_storna"));
+                    K<RadioButton>(p, "rbStNe").Checked = true;
+                    long storno = (long)Rezultat(p, 1).Rows[0].Cells["id_racun"].Value;
+                    Assert.Equal(-50m, Polje(storno, "iznos_racuna"));
+                    Assert.Equal(id, Polje(storno, "id_storniranog_racuna"));
+                    Assert.Equal("Kriva cijena", Polje(storno, "razlog_storna"));
 
-                f = Otvori(storno);
-                Assert.True(f.rbStorno.Checked);
-                Assert.False(K<Button>(f, "btnSave").Enabled);
-                Assert.Equal(-1m, f.dgvStavke.Rows[0].Cells["stvarna_kolicina"].Value);
-                f.SpremiSve(false);
-                Assert.False(f.IsDisposed);
-            }
-            finally
-            {
-                Zatvori(p);
-                if (f != null)
-                    Zatvori(f);
-            }
+                    f = Otvori(storno);
+                    Assert.True(f.rbStorno.Checked);
+                    Assert.False(K<Button>(f, "btnSave").Enabled);
+                    Assert.Equal(-1m, f.dgvStavke.Rows[0].Cells["stvarna_kolicina"].Value);
+                    f.SpremiSve(false);
+                    Assert.False(f.IsDisposed);
+                }
+                finally
+                {
+                    Zatvori(p);
+                    if (f != null)
+                        Zatvori(f);
+                }
+            });
         }
 
         // A change made meanwhile: the program asks, No leaves the invoice as it is, Yes writes
@@ -386,34 +404,37 @@ namespace Tests
         [Fact]
         public void AnInvoiceChangedMeanwhileIsWrittenOverOnlyWhenConfirmed()
         {
-            int idKupca;
-            Kupac(out idKupca);
-            long id = Racun(idKupca, 10m, DateTime.Today);
-            bool pitaj = SQL.postavkePrograma.potUpdt;
-            SQL.postavkePrograma.potUpdt = false;
-            frmIzlazniRacun f = Otvori(id);
-            try
+            Sesija.UI(() =>
             {
-                Sesija.KaoPostgres("UPDATE racuni.izlazni_racuni SET broj_narudzbe = 'drugi', vrijemezp = now() WHERE id_racun = @p0", id);
-                f.tbRabat.Text = "50";
-                f.cbPrintRac.Checked = false;
-                Func<string> ne = Sesija.Odgovori(DialogResult.No);
-                K<Button>(f, "btnSave").PerformClick();
-                Sesija.Cekaj(() => ne() != null);
-                Assert.Equal(Resource.izmjenaOdDrugog, ne());
-                Assert.Equal(0m, Polje(id, "rabat_posto"));
+                int idKupca;
+                Kupac(out idKupca);
+                long id = Racun(idKupca, 10m, DateTime.Today);
+                bool pitaj = SQL.postavkePrograma.potUpdt;
+                SQL.postavkePrograma.potUpdt = false;
+                frmIzlazniRacun f = Otvori(id);
+                try
+                {
+                    Sesija.KaoPostgres("UPDATE racuni.izlazni_racuni SET broj_narudzbe = 'drugi', vrijemezp = now() WHERE id_racun = @p0", id);
+                    f.tbRabat.Text = "50";
+                    f.cbPrintRac.Checked = false;
+                    Func<string> ne = Sesija.Odgovori(DialogResult.No);
+                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Cekaj(() => ne() != null);
+                    Assert.Equal(Resource.izmjenaOdDrugog, ne());
+                    Assert.Equal(0m, Polje(id, "rabat_posto"));
 
-                Func<string> da = Sesija.Odgovori(DialogResult.Yes);
-                K<Button>(f, "btnSave").PerformClick();
-                Sesija.Cekaj(() => f.IsDisposed);
-                Assert.Equal(Resource.izmjenaOdDrugog, da());
-                Assert.Equal(50m, Polje(id, "rabat_posto"));
-            }
-            finally
-            {
-                SQL.postavkePrograma.potUpdt = pitaj;
-                Zatvori(f);
-            }
+                    Func<string> da = Sesija.Odgovori(DialogResult.Yes);
+                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Cekaj(() => f.IsDisposed);
+                    Assert.Equal(Resource.izmjenaOdDrugog, da());
+                    Assert.Equal(50m, Polje(id, "rabat_posto"));
+                }
+                finally
+                {
+                    SQL.postavkePrograma.potUpdt = pitaj;
+                    Zatvori(f);
+                }
+            });
         }
 
         // J41: the year's invoices are locked; a year that is not a number is refused without a
@@ -421,39 +442,42 @@ namespace Tests
         [Fact]
         public void ABusinessYearIsClosed()
         {
-            int godina = new Random().Next(1900, 2000);
-            Sesija.KaoPostgres("DELETE FROM postavke.poslovne_godine WHERE godina = @p0", godina);
-            int idKupca;
-            Kupac(out idKupca);
-            long id = Racun(idKupca, 10m, new DateTime(godina, 6, 1));
-            Form f = Sesija.Otvori<frmZatvoriPoslovnuGodinu>("tsmiZatvoriPoslovnuGodinu");
-            try
+            Sesija.UI(() =>
             {
-                Assert.Equal(DateTime.Now.Year.ToString(), K<TextBox>(f, "tbPG").Text);
-                K<TextBox>(f, "tbPG").Text = "abcd";
-                K<Button>(f, "btnClose").PerformClick();
-                Assert.False(f.IsDisposed);
-                Assert.Equal(false, Polje(id, "zatvoren_racun"));
+                int godina = new Random().Next(1900, 2000);
+                Sesija.KaoPostgres("DELETE FROM postavke.poslovne_godine WHERE godina = @p0", godina);
+                int idKupca;
+                Kupac(out idKupca);
+                long id = Racun(idKupca, 10m, new DateTime(godina, 6, 1));
+                Form f = Sesija.Otvori<frmZatvoriPoslovnuGodinu>("tsmiZatvoriPoslovnuGodinu");
+                try
+                {
+                    Assert.Equal(DateTime.Now.Year.ToString(), K<TextBox>(f, "tbPG").Text);
+                    K<TextBox>(f, "tbPG").Text = "abcd";
+                    K<Button>(f, "btnClose").PerformClick();
+                    Assert.False(f.IsDisposed);
+                    Assert.Equal(false, Polje(id, "zatvoren_racun"));
 
-                K<TextBox>(f, "tbPG").Text = godina.ToString();
-                K<Button>(f, "btnClose").PerformClick();
-                Sesija.Cekaj(() => f.IsDisposed);
-                Assert.True(f.IsDisposed);
-                Assert.Equal(true, Polje(id, "zatvoren_racun"));
-                Assert.Equal(true, Sesija.Procitaj("SELECT zatvorena FROM postavke.poslovne_godine WHERE godina = @p0", godina));
+                    K<TextBox>(f, "tbPG").Text = godina.ToString();
+                    K<Button>(f, "btnClose").PerformClick();
+                    Sesija.Cekaj(() => f.IsDisposed);
+                    Assert.True(f.IsDisposed);
+                    Assert.Equal(true, Polje(id, "zatvoren_racun"));
+                    Assert.Equal(true, Sesija.Procitaj("SELECT zatvorena FROM postavke.poslovne_godine WHERE godina = @p0", godina));
 
-                f = Sesija.Otvori<frmZatvoriPoslovnuGodinu>("tsmiZatvoriPoslovnuGodinu");
-                K<TextBox>(f, "tbPG").Text = godina.ToString();
-                Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                K<Button>(f, "btnClose").PerformClick();
-                Sesija.Cekaj(() => poruka() != null);
-                Assert.Equal(Resource.greskaPromjenaParmetara, poruka());
-                Assert.False(f.IsDisposed);
-            }
-            finally
-            {
-                Zatvori(f);
-            }
+                    f = Sesija.Otvori<frmZatvoriPoslovnuGodinu>("tsmiZatvoriPoslovnuGodinu");
+                    K<TextBox>(f, "tbPG").Text = godina.ToString();
+                    Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                    K<Button>(f, "btnClose").PerformClick();
+                    Sesija.Cekaj(() => poruka() != null);
+                    Assert.Equal(Resource.greskaPromjenaParmetara, poruka());
+                    Assert.False(f.IsDisposed);
+                }
+                finally
+                {
+                    Zatvori(f);
+                }
+            });
         }
 
         // The write, close and cancel functions: numbering per year and kind, the last-change
@@ -461,41 +485,44 @@ namespace Tests
         [Fact]
         public void TheInvoiceFunctionsKeepTheirRules()
         {
-            Sesija.Glavni();
-            int godina = new Random().Next(1800, 1900);
-            Sesija.KaoPostgres("DELETE FROM postavke.poslovne_godine WHERE godina = @p0", godina);
-            int idKupca;
-            Kupac(out idKupca);
-            DateTime datum = new DateTime(godina, 3, 1);
-            long a = Racun(idKupca, 10m, datum), pr = Racun(idKupca, 10m, datum, 2), b = Racun(idKupca, 10m, datum);
-            Assert.Equal("1/" + godina, Polje(a, "naziv_racuna"));
-            Assert.Equal("1/" + godina, Polje(pr, "naziv_racuna"));
-            Assert.Equal("2/" + godina, Polje(b, "naziv_racuna"));
+            Sesija.UI(() =>
+            {
+                Sesija.Glavni();
+                int godina = new Random().Next(1800, 1900);
+                Sesija.KaoPostgres("DELETE FROM postavke.poslovne_godine WHERE godina = @p0", godina);
+                int idKupca;
+                Kupac(out idKupca);
+                DateTime datum = new DateTime(godina, 3, 1);
+                long a = Racun(idKupca, 10m, datum), pr = Racun(idKupca, 10m, datum, 2), b = Racun(idKupca, 10m, datum);
+                Assert.Equal("1/" + godina, Polje(a, "naziv_racuna"));
+                Assert.Equal("1/" + godina, Polje(pr, "naziv_racuna"));
+                Assert.Equal("2/" + godina, Polje(b, "naziv_racuna"));
 
-            string upit = "SELECT updt FROM racuni.spremi_jednostavan_izlazni_racun(@p0, 1, 1::smallint, false, '', NULL, 0, 0, 5, 0, @p1::date, false, '', NULL, false, true, '', NULL, 0, "
-                + "'{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', @p2, @p3)";
-            DateTime procitano = (DateTime)Polje(a, "vrijemezp");
-            Func<DateTime, object> vrijeme = t => new Npgsql.NpgsqlParameter("p2", NpgsqlTypes.NpgsqlDbType.TimestampTz) { Value = t };
-            Assert.Equal(1, Sesija.Procitaj(upit, a, datum, vrijeme(procitano), false));
-            Assert.Equal(0, Sesija.Procitaj(upit, a, datum, vrijeme(procitano), false));
-            Assert.Equal(1, Sesija.Procitaj(upit, a, datum, vrijeme(procitano), true));
-            Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM racuni.stavke_izlaznih_racuna WHERE id_racun = @p0", a));
+                string upit = "SELECT updt FROM racuni.spremi_jednostavan_izlazni_racun(@p0, 1, 1::smallint, false, '', NULL, 0, 0, 5, 0, @p1::date, false, '', NULL, false, true, '', NULL, 0, "
+                    + "'{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', @p2, @p3)";
+                DateTime procitano = (DateTime)Polje(a, "vrijemezp");
+                Func<DateTime, object> vrijeme = t => new Npgsql.NpgsqlParameter("p2", NpgsqlTypes.NpgsqlDbType.TimestampTz) { Value = t };
+                Assert.Equal(1, Sesija.Procitaj(upit, a, datum, vrijeme(procitano), false));
+                Assert.Equal(0, Sesija.Procitaj(upit, a, datum, vrijeme(procitano), false));
+                Assert.Equal(1, Sesija.Procitaj(upit, a, datum, vrijeme(procitano), true));
+                Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM racuni.stavke_izlaznih_racuna WHERE id_racun = @p0", a));
 
-            Assert.Equal(true, Sesija.Procitaj("SELECT racuni.zatvori_izlazni_racun(@p0, 1)", a));
-            Assert.Equal(DBNull.Value, Sesija.Procitaj("SELECT racuni.zatvori_izlazni_racun(@p0, 1)", a));
-            Assert.Equal(0, Sesija.Procitaj(upit, a, datum, vrijeme(DateTime.Now.AddDays(1)), true));
+                Assert.Equal(true, Sesija.Procitaj("SELECT racuni.zatvori_izlazni_racun(@p0, 1)", a));
+                Assert.Equal(DBNull.Value, Sesija.Procitaj("SELECT racuni.zatvori_izlazni_racun(@p0, 1)", a));
+                Assert.Equal(0, Sesija.Procitaj(upit, a, datum, vrijeme(DateTime.Now.AddDays(1)), true));
 
-            string storno = "SELECT updt FROM racuni.storniraj_izlazni_racun(@p0, 1, 'S', @p1::date, '', @p2)";
-            Assert.Equal(0, Sesija.Procitaj(storno, a, datum, vrijeme(DateTime.Now.AddDays(1))));
-            Assert.Equal(0, Sesija.Procitaj(storno, b, datum, vrijeme(procitano.AddDays(-1))));
-            Assert.Equal(1, Sesija.Procitaj(storno, b, datum, vrijeme(DateTime.Now.AddDays(1))));
-            Assert.Equal(0, Sesija.Procitaj(storno, b, datum, vrijeme(DateTime.Now.AddDays(1))));
+                string storno = "SELECT updt FROM racuni.storniraj_izlazni_racun(@p0, 1, 'S', @p1::date, '', @p2)";
+                Assert.Equal(0, Sesija.Procitaj(storno, a, datum, vrijeme(DateTime.Now.AddDays(1))));
+                Assert.Equal(0, Sesija.Procitaj(storno, b, datum, vrijeme(procitano.AddDays(-1))));
+                Assert.Equal(1, Sesija.Procitaj(storno, b, datum, vrijeme(DateTime.Now.AddDays(1))));
+                Assert.Equal(0, Sesija.Procitaj(storno, b, datum, vrijeme(DateTime.Now.AddDays(1))));
 
-            Assert.Equal(1, Sesija.Procitaj("SELECT postavke.zatvori_poslovnu_godinu(@p0, false, false)", godina));
-            Assert.Equal(true, Polje(pr, "zatvoren_racun"));
-            Assert.Null(Sesija.Procitaj("SELECT idracun FROM racuni.spremi_jednostavan_izlazni_racun(NULL, NULL, 1::smallint, true, '', NULL, 0, 0, 0, 0, @p0::date, false, '', NULL, false, true, '', NULL, 0, "
-                + "'{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', now(), false) WHERE updt = 1", datum));
-            Assert.Equal(0, Sesija.Procitaj("SELECT postavke.zatvori_poslovnu_godinu(@p0, false, false)", DateTime.Today.Year + 1));
+                Assert.Equal(1, Sesija.Procitaj("SELECT postavke.zatvori_poslovnu_godinu(@p0, false, false)", godina));
+                Assert.Equal(true, Polje(pr, "zatvoren_racun"));
+                Assert.Null(Sesija.Procitaj("SELECT idracun FROM racuni.spremi_jednostavan_izlazni_racun(NULL, NULL, 1::smallint, true, '', NULL, 0, 0, 0, 0, @p0::date, false, '', NULL, false, true, '', NULL, 0, "
+                    + "'{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', '{}', now(), false) WHERE updt = 1", datum));
+                Assert.Equal(0, Sesija.Procitaj("SELECT postavke.zatvori_poslovnu_godinu(@p0, false, false)", DateTime.Today.Year + 1));
+            });
         }
     }
 }
