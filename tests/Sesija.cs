@@ -65,6 +65,7 @@ namespace Tests
         }
         static frmMain glavni;
         static System.Data.DataSet podaci;
+        static Alarm alarm;
 
         // Program.Main, trial path: settings directory, server address from the service, login.
         internal static bool TrialLogin(string lozinka, ref DateTime vrijeme_servera)
@@ -125,6 +126,12 @@ namespace Tests
             {
                 if (glavni != null && !glavni.IsDisposed)
                     glavni.Dispose();
+                // A program has one main window and one change-tracking loop; the loops of earlier
+                // windows (and of a test's own) sleep for good, so they don't tick alongside.
+                if (alarm != null)
+                    alarm.TimeOut = Timeout.Infinite;
+                if (SQL.alarm != null)
+                    SQL.alarm.TimeOut = Timeout.Infinite;
                 DateTime vrijeme_servera = DateTime.Now;
                 Assert.True(TrialLogin("test_password", ref vrijeme_servera));
                 SQLiteCache.ClearCache();
@@ -135,6 +142,7 @@ namespace Tests
                 glavni.Show();
                 Cekaj(() => glavni.MainMenuStrip.Enabled);
                 podaci = SQL.podaciDS;
+                alarm = SQL.alarm;
                 Straza();
                 SQL.postavkePrograma.askEnd = false;
             }
