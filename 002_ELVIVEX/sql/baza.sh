@@ -7,7 +7,8 @@
 #   baza.sh stop [folder]             stop it
 #
 # The program logs in over TCP with a password (database "ELVIVEX_test", user "TEST_USER",
-# password test_password). The cluster's superuser is postgres; it connects only through the
+# password test_password); the list of databases is read from "ELVIVEX_start" as popis_baza,
+# admitted without a password on 127.0.0.1. The cluster's superuser is postgres; it connects only through the
 # socket inside the folder. PostgreSQL does not run as root: then the cluster belongs to user
 # postgres. To start afresh (also after a failed load), stop it and delete the folder.
 set -e
@@ -37,6 +38,9 @@ if [ ! -f "$mapa/PG_VERSION" ]; then
     [ "$(id -u)" = 0 ] && chown postgres: "$mapa"
     kao_vlasnik "$bin/initdb" -D "$mapa" -U postgres -E UTF8 --locale=C \
         --auth-local=trust --auth-host=scram-sha-256 >/dev/null
+    # popis_baza reads the list of databases (ELVIVEX_start) with the code's placeholder
+    # password: on loopback it is admitted to that database alone, without a password.
+    kao_vlasnik sed -i '1i host "ELVIVEX_start" popis_baza 127.0.0.1/32 trust' "$mapa/pg_hba.conf"
     novo=1
 fi
 
