@@ -48,6 +48,7 @@ namespace ELVIVEX
             this.tbVlasnik.Name = "tbVlasnik";
             this.tbVlasnik.Size = new System.Drawing.Size(250, 20);
             this.tbVlasnik.TabIndex = 0;
+            this.tbVlasnik.TextChanged += new System.EventHandler(this.PromjenaUnosa);
             // 
             // lblKljuc
             // 
@@ -63,6 +64,7 @@ namespace ELVIVEX
             this.tbKljuc.Name = "tbKljuc";
             this.tbKljuc.Size = new System.Drawing.Size(250, 20);
             this.tbKljuc.TabIndex = 1;
+            this.tbKljuc.TextChanged += new System.EventHandler(this.PromjenaUnosa);
             // 
             // cbSUL
             // 

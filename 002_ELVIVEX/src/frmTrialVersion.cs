@@ -16,6 +16,13 @@ namespace ELVIVEX
             Icon = Properties.Resources.elvivexIcon;
             Text = Resource.naslovLicenca;
             lblPoruka.Text = Resource.programNijeRegistriran;
+            PromjenaUnosa(this, EventArgs.Empty);
+        }
+
+        // Bez vlasnika i kljuca nema se sto poslati servisu licenci.
+        private void PromjenaUnosa(object sender, EventArgs e)
+        {
+            btnRegistriraj.Enabled = tbVlasnik.Text.Trim().Length > 0 && tbKljuc.Text.Trim().Length > 0;
         }
 
         private void btnBesplatno_Click(object sender, EventArgs e)
