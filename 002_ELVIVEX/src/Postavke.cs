@@ -98,6 +98,20 @@ namespace ELVIVEX
         }
 
         /// <summary>
+        /// Prijava spremljena sa SpremiLogin (prazno kad nije zapamćena).
+        /// </summary>
+        public static void ProcitajLogin(out string korisnik, out string lozinka)
+        {
+            lock (sync)
+            {
+                DataTable postavke;
+                Ucitaj(out postavke);
+                korisnik = Vrijednost(postavke, KORISNIK, true);
+                lozinka = Vrijednost(postavke, LOZINKA, true);
+            }
+        }
+
+        /// <summary>
         /// Vraća praznu vrijednost kad postavka ne postoji ili se datoteka ne može pročitati.
         /// </summary>
         public static string ProcitajInternuPostavku(string naziv)

@@ -29,6 +29,12 @@ namespace ELVIVEX
             // servera i baze zadanih ovdje.
             SQL.InitSQL(direktorij, server, baza);
             PrikaziBazu(baza);
+            // Prijava zapamcena s Remember (Program: Postavke.SpremiLogin).
+            string korisnik, lozinka;
+            Postavke.ProcitajLogin(out korisnik, out lozinka);
+            tbUserName.Text = korisnik;
+            tbPassword.Text = lozinka;
+            cbRemember.Checked = korisnik.Length > 0;
         }
 
         private void PrikaziBazu(string baza)
