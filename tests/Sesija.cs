@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ELVIVEX;
 using Npgsql;
@@ -15,6 +16,53 @@ namespace Tests
     static class Sesija
     {
         static string direktorij = string.Empty;
+        static Form nosac;
+
+        // Runs a test's body on the one window thread of the run, which pumps messages all the
+        // time as Program.Main's does: the program's other threads Invoke onto the thread that
+        // made a window, and xunit may run each test on another thread.
+        internal static void UI(Action tijelo)
+        {
+            if (nosac == null)
+            {
+                ManualResetEvent spremno = new ManualResetEvent(false);
+                Thread nit = new Thread(() =>
+                {
+                    nosac = new Form();
+                    IntPtr h = nosac.Handle;
+                    spremno.Set();
+                    Application.Run();
+                });
+                nit.IsBackground = true;
+                nit.SetApartmentState(ApartmentState.STA);
+                nit.Start();
+                spremno.WaitOne();
+                // The windows go before the process does: Mono's finalizer of an undisposed
+                // window fails once the display connection is closed.
+                AppDomain.CurrentDomain.ProcessExit += delegate
+                {
+                    nosac.Invoke((MethodInvoker)delegate
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                            f.Dispose();
+                    });
+                };
+            }
+            Exception greska = null;
+            nosac.Invoke((MethodInvoker)delegate
+            {
+                try
+                {
+                    tijelo();
+                }
+                catch (Exception e)
+                {
+                    greska = e;
+                }
+            });
+            if (greska != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(greska).Throw();
+        }
         static frmMain glavni;
         static System.Data.DataSet podaci;
 
@@ -27,9 +75,10 @@ namespace Tests
             return SQL.TryLogin(ELVIVEX.Prijevodi.Resource.test_user, lozinka, ref vrijeme_servera, ref jezik);
         }
 
-        // Lets the window messages run until the condition holds (30 s at most). The program
+        // Lets the window messages run until the condition holds (30 s at most; false if it never
+        // did). The program
         // fills its tables on other threads, so a list may change while the condition reads it.
-        internal static void Cekaj(Func<bool> uvjet)
+        internal static bool Cekaj(Func<bool> uvjet)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (sw.Elapsed < TimeSpan.FromSeconds(30))
@@ -37,13 +86,18 @@ namespace Tests
                 try
                 {
                     if (uvjet())
-                        return;
+                        return true;
                 }
                 catch (InvalidOperationException)
                 {
                 }
+                catch (NullReferenceException)
+                {
+                    // a grid row whose list item went meanwhile
+                }
                 Application.DoEvents();
             }
+            return false;
         }
 
         // Closes a form without its question about unsaved changes.
@@ -89,7 +143,7 @@ namespace Tests
 
         // A message box that no test answers (an error the program shows) is closed after 10 s,
         // so that a run fails instead of waiting for ever.
-        static Timer straza;
+        static System.Windows.Forms.Timer straza;
         static void Straza()
         {
             if (straza != null)
@@ -97,7 +151,7 @@ namespace Tests
             // As Program.Main: an exception in a window message is logged.
             Application.ThreadException += (o, e) => SQL.LogExceptions(e.Exception);
             Dictionary<Form, Stopwatch> otvoreni = new Dictionary<Form, Stopwatch>();
-            straza = new Timer { Interval = 1000 };
+            straza = new System.Windows.Forms.Timer { Interval = 1000 };
             straza.Tick += delegate
             {
                 foreach (Form mb in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
@@ -124,10 +178,33 @@ namespace Tests
             T forma = null;
             Cekaj(() => (forma = m.MdiChildren.OfType<T>().LastOrDefault(f => f.Visible)) != null);
             Assert.NotNull(forma);
-            // A standard form reads its first record on another thread; saving waits for it too.
+            // A standard form refreshes its table and reads the selected record on other threads
+            // after it opens; a user starts typing when that is done.
+            Stopwatch sw = Stopwatch.StartNew();
+            Cekaj(() => sw.Elapsed > TimeSpan.FromSeconds(2));
+            Ucitano(forma);
+            return forma;
+        }
+
+        // Waits until change tracking has taken in the last change of a logical table (the
+        // program's time for it equals the server's) and the lists have had time to show it: after
+        // that no refresh of the table is pending that would reselect a list's row.
+        internal static void Ustaljeno(string tablica)
+        {
+            Cekaj(() =>
+            {
+                System.Data.DataRow r = SQL.zadnjiUpdate.Rows.Find(tablica);
+                return r != null && ((DateTime)r["vrijeme"]).Equals(Procitaj("SELECT vrijeme FROM vrijeme.promjene_tabla WHERE tabla = @p0", tablica));
+            });
+            Stopwatch sw = Stopwatch.StartNew();
+            Cekaj(() => sw.Elapsed > TimeSpan.FromSeconds(1));
+        }
+
+        // Waits until a standard form has read the record it shows (it reads on another thread).
+        internal static void Ucitano(Form forma)
+        {
             var ucitano = forma.GetType().BaseType.GetField("podaciUcitani", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             Cekaj(() => ucitano == null || (bool)ucitano.GetValue(forma));
-            return forma;
         }
 
         // A control or component of a form, by its designer name.
@@ -143,23 +220,36 @@ namespace Tests
             throw new ArgumentException(ime);
         }
 
-        // Answers the next message box with the given button; returns its text when shown.
+        // Answers the next message box; returns its text once shown.
         internal static Func<string> Odgovori(DialogResult odgovor)
         {
-            string tekst = null;
-            Timer t = new Timer { Interval = 200 };
+            List<string> tekstovi = OdgovoriRedom(odgovor);
+            return () => tekstovi.FirstOrDefault();
+        }
+
+        // Answers the next message boxes, one answer each, in order; the list gets their texts.
+        internal static List<string> OdgovoriRedom(params DialogResult[] odgovori)
+        {
+            List<string> tekstovi = new List<string>();
+            Stopwatch sw = Stopwatch.StartNew();
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
             t.Tick += delegate
             {
-                Form mb = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (mb == null)
+                Form mb = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                // Unused after 30 s, it answers no later test's box.
+                if (mb == null && sw.Elapsed > TimeSpan.FromSeconds(30))
+                    t.Stop();
+                if (mb == null || mb.DialogResult != DialogResult.None)
                     return;
-                t.Stop();
-                tekst = (string)mb.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic
-                    | System.Reflection.BindingFlags.Instance).GetValue(mb);
-                mb.DialogResult = odgovor;
+                tekstovi.Add((string)mb.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic
+                    | System.Reflection.BindingFlags.Instance).GetValue(mb));
+                mb.DialogResult = odgovori[tekstovi.Count - 1];
+                if (tekstovi.Count == odgovori.Length)
+                    t.Stop();
+                sw.Restart();
             };
             t.Start();
-            return () => tekst;
+            return tekstovi;
         }
 
         // A value read by the trial login, as the program reads it.
