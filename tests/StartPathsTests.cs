@@ -48,24 +48,27 @@ namespace Tests
         [Fact]
         public void TrialDialogRegistersOwnerAndKeyAndShowsTheRefusal()
         {
-            using (frmTrialVersion trial = new frmTrialVersion())
+            Sesija.UI(() =>
             {
-                trial.Show();
-                Button registriraj = K<Button>(trial, "btnRegistriraj");
-                Assert.False(registriraj.Enabled);
-                K<TextBox>(trial, "tbVlasnik").Text = "Vlasnik d.o.o.";
-                Assert.False(registriraj.Enabled);
-                K<TextBox>(trial, "tbKljuc").Text = "KLJUC-1234";
-                Assert.True(registriraj.Enabled);
+                using (frmTrialVersion trial = new frmTrialVersion())
+                {
+                    trial.Show();
+                    Button registriraj = K<Button>(trial, "btnRegistriraj");
+                    Assert.False(registriraj.Enabled);
+                    K<TextBox>(trial, "tbVlasnik").Text = "Vlasnik d.o.o.";
+                    Assert.False(registriraj.Enabled);
+                    K<TextBox>(trial, "tbKljuc").Text = "KLJUC-1234";
+                    Assert.True(registriraj.Enabled);
 
-                Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                registriraj.PerformClick();
+                    Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                    registriraj.PerformClick();
 
-                Assert.Equal(Resource.registracijaError, poruka());
-                Assert.Equal(DialogResult.Cancel, trial.DialogResult);
-                Assert.False(File.Exists(registracija));
-                Assert.False(SQL.DaLiJeProgramRegistriran);
-            }
+                    Assert.Equal(Resource.registracijaError, poruka());
+                    Assert.Equal(DialogResult.Cancel, trial.DialogResult);
+                    Assert.False(File.Exists(registracija));
+                    Assert.False(SQL.DaLiJeProgramRegistriran);
+                }
+            });
         }
 
         // frmServeri's "..." lists the server's databases (ELVIVEX_start, view dostupne_baze);
@@ -73,47 +76,53 @@ namespace Tests
         [Fact]
         public void ServerFormTakesTheDatabaseChosenFromTheServersList()
         {
-            using (frmServeri serveri = new frmServeri(server, string.Empty))
+            Sesija.UI(() =>
             {
-                serveri.Show();
-                Assert.False(K<Button>(serveri, "btnOK").Enabled);
-                // Picks the row in the list dialog; an empty list is cancelled after 5 s.
-                int tikova = 0;
-                Timer odabir = new Timer { Interval = 200 };
-                odabir.Tick += delegate
+                using (frmServeri serveri = new frmServeri(server, string.Empty))
                 {
-                    frmOdabirBaze baze = Application.OpenForms.OfType<frmOdabirBaze>().FirstOrDefault();
-                    if (baze == null || (baze.dgvBaze.Rows.Count == 0 && ++tikova < 25))
-                        return;
+                    serveri.Show();
+                    Assert.False(K<Button>(serveri, "btnOK").Enabled);
+                    // Picks the row in the list dialog; an empty list is cancelled after 5 s.
+                    int tikova = 0;
+                    Timer odabir = new Timer { Interval = 200 };
+                    odabir.Tick += delegate
+                    {
+                        frmOdabirBaze baze = Application.OpenForms.OfType<frmOdabirBaze>().FirstOrDefault();
+                        if (baze == null || (baze.dgvBaze.Rows.Count == 0 && ++tikova < 25))
+                            return;
+                        odabir.Stop();
+                        foreach (DataGridViewRow r in baze.dgvBaze.Rows)
+                            r.Selected = "ELVIVEX_test".Equals(r.Cells[0].Value);
+                        K<Button>(baze, baze.dgvBaze.SelectedRows.Count > 0 ? "btnOdaberi" : "btnCancel").PerformClick();
+                    };
+                    odabir.Start();
+                    K<Button>(serveri, "btnOdaberi").PerformClick();
                     odabir.Stop();
-                    foreach (DataGridViewRow r in baze.dgvBaze.Rows)
-                        r.Selected = "ELVIVEX_test".Equals(r.Cells[0].Value);
-                    K<Button>(baze, baze.dgvBaze.SelectedRows.Count > 0 ? "btnOdaberi" : "btnCancel").PerformClick();
-                };
-                odabir.Start();
-                K<Button>(serveri, "btnOdaberi").PerformClick();
-                odabir.Stop();
 
-                Assert.Equal("ELVIVEX_test", serveri.tbBaza.Text);
-                Assert.True(K<Button>(serveri, "btnOK").Enabled);
-            }
+                    Assert.Equal("ELVIVEX_test", serveri.tbBaza.Text);
+                    Assert.True(K<Button>(serveri, "btnOK").Enabled);
+                }
+            });
         }
 
         // A server that can't be reached gives an empty list, and Select then chooses nothing.
         [Fact]
         public void UnreachableServerListsNoDatabase()
         {
-            using (frmOdabirBaze baze = new frmOdabirBaze())
+            Sesija.UI(() =>
             {
-                baze.LoadUpData("127.0.0.1;port=1;timeout=3");
-                baze.Show();
-                Assert.Equal(0, ((System.Data.DataTable)baze.dgvBaze.DataSource).Rows.Count);
+                using (frmOdabirBaze baze = new frmOdabirBaze())
+                {
+                    baze.LoadUpData("127.0.0.1;port=1;timeout=3");
+                    baze.Show();
+                    Assert.Equal(0, ((System.Data.DataTable)baze.dgvBaze.DataSource).Rows.Count);
 
-                K<Button>(baze, "btnOdaberi").PerformClick();
+                    K<Button>(baze, "btnOdaberi").PerformClick();
 
-                Assert.True(baze.Visible);
-                Assert.Equal(string.Empty, baze.id_baza);
-            }
+                    Assert.True(baze.Visible);
+                    Assert.Equal(string.Empty, baze.id_baza);
+                }
+            });
         }
 
         // The remembered login is filled in; a wrong password shows the program's message and
@@ -121,35 +130,38 @@ namespace Tests
         [Fact]
         public void LoginFormRefusesAWrongPasswordAndStays()
         {
-            Postavke.SpremiLogin(Resource.test_user, "wrong_password");
-            try
+            Sesija.UI(() =>
             {
-                using (frmLogin login = new frmLogin(Path.GetTempPath(), server, "ELVIVEX_test", string.Empty, string.Empty, null))
+                Postavke.SpremiLogin(Resource.test_user, "wrong_password");
+                try
                 {
-                    Assert.Equal(Resource.test_user, login.tbUserName.Text);
-                    Assert.True(login.cbRemember.Checked);
-                    login.Show();
+                    using (frmLogin login = new frmLogin(Path.GetTempPath(), server, "ELVIVEX_test", string.Empty, string.Empty, null))
+                    {
+                        Assert.Equal(Resource.test_user, login.tbUserName.Text);
+                        Assert.True(login.cbRemember.Checked);
+                        login.Show();
 
-                    Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(login, "btnOK").PerformClick();
+                        Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                        K<Button>(login, "btnOK").PerformClick();
 
-                    Assert.Equal(Resource.nepoznatKorisnik, poruka());
-                    Assert.True(login.Visible);
-                    Assert.Equal(DialogResult.None, login.DialogResult);
-                    Assert.False(SQL.useWrite);
+                        Assert.Equal(Resource.nepoznatKorisnik, poruka());
+                        Assert.True(login.Visible);
+                        Assert.Equal(DialogResult.None, login.DialogResult);
+                        Assert.False(SQL.useWrite);
 
-                    login.tbPassword.Text = "test_password";
-                    K<Button>(login, "btnOK").PerformClick();
+                        login.tbPassword.Text = "test_password";
+                        K<Button>(login, "btnOK").PerformClick();
 
-                    Assert.Equal(DialogResult.OK, login.DialogResult);
-                    Assert.Equal(2, login.cntLA);
-                    Assert.InRange(login.vrijeme_servera, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+                        Assert.Equal(DialogResult.OK, login.DialogResult);
+                        Assert.Equal(2, login.cntLA);
+                        Assert.InRange(login.vrijeme_servera, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+                    }
                 }
-            }
-            finally
-            {
-                Postavke.SpremiLogin(string.Empty, string.Empty);
-            }
+                finally
+                {
+                    Postavke.SpremiLogin(string.Empty, string.Empty);
+                }
+            });
         }
 
         // The single-user install runs the Windows installer, which isn't here: the form ends with
@@ -157,28 +169,31 @@ namespace Tests
         [Fact]
         public void InstallWithoutTheWindowsInstallerEndsWithItsMessage()
         {
-            string paket = Path.Combine(Application.UserAppDataPath, "postgresql-elvivex.msi");
-            File.WriteAllText(paket, string.Empty);
-            Postavke.SpremiPostavku("DBInstall", "true", false);
-            try
+            Sesija.UI(() =>
             {
-                using (frmInstall install = new frmInstall("licenca"))
+                string paket = Path.Combine(Application.UserAppDataPath, "postgresql-elvivex.msi");
+                File.WriteAllText(paket, string.Empty);
+                Postavke.SpremiPostavku("DBInstall", "true", false);
+                try
                 {
-                    Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                    install.Show();
-                    Sesija.Cekaj(() => install.IsDisposed);
+                    using (frmInstall install = new frmInstall("licenca"))
+                    {
+                        Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                        install.Show();
+                        Sesija.Cekaj(() => install.IsDisposed);
 
-                    Assert.Equal(Resource.prekidInstalacije, poruka());
-                    Assert.True(install.IsDisposed);
-                    Assert.False(InstallSUV.uspjesna_instalacija);
-                    Assert.Equal("true", Postavke.ProcitajInternuPostavku("DBInstall"));
+                        Assert.Equal(Resource.prekidInstalacije, poruka());
+                        Assert.True(install.IsDisposed);
+                        Assert.False(InstallSUV.uspjesna_instalacija);
+                        Assert.Equal("true", Postavke.ProcitajInternuPostavku("DBInstall"));
+                    }
                 }
-            }
-            finally
-            {
-                File.Delete(paket);
-                Postavke.SpremiPostavku("DBInstall", string.Empty, false);
-            }
+                finally
+                {
+                    File.Delete(paket);
+                    Postavke.SpremiPostavku("DBInstall", string.Empty, false);
+                }
+            });
         }
     }
 }
