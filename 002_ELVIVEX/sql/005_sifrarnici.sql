@@ -54,6 +54,9 @@ LANGUAGE sql STABLE AS $$ SELECT * FROM public.grupe_adresara WHERE vrijemezp > 
 CREATE TABLE public.obrade (
     id_obrada serial PRIMARY KEY,
     naziv_obr varchar NOT NULL,
+    stvarni_naziv_obrade varchar,
+    minimalna_cijena_obrade numeric,
+    cijena_sata_obr numeric,
     vanjska_obrada boolean NOT NULL DEFAULT false,
     id_jm integer,
     id_primarni_dobavljac integer,
@@ -154,6 +157,9 @@ CREATE TABLE public.proizvodi (
     naziv_proizvoda varchar NOT NULL,
     oznaka_proizvoda varchar,
     opis_proizvoda varchar,
+    jed_cijena numeric NOT NULL DEFAULT 0,
+    jed_cijena_vir numeric NOT NULL DEFAULT 0,
+    id_valuta integer,
     aktivan_row boolean NOT NULL DEFAULT true,
     idautor integer,
     vrijemezp timestamptz NOT NULL DEFAULT now()
