@@ -109,6 +109,12 @@ BEGIN
 END
 $$;
 
+-- A currency and a unit are picked by their names: the forms fill these fields with SQL.Valuta
+-- (naziv_val; frmProizvod, frmZaprimiMaterijal) and SQL.JedinicaMjere (naziv_jm; frmObrade,
+-- BazenObjekata.cs:2126, frmIzlazniRacun.cs:860).
+UPDATE postavke.autocomplete_funkcije SET kolona_tablice = 'naziv_val' WHERE tip_podatka = 'valuta';
+UPDATE postavke.autocomplete_funkcije SET kolona_tablice = 'naziv_jm' WHERE tip_podatka = 'jedinica_mjere';
+
 -- Products (frmProizvod): the unit price jed_cijena is transfer (jed_cijena_vir) plus cash.
 -- Quantity price ranges and the prices agreed with a customer hold the same split; a total is
 -- always the transfer part plus the cash part, for the price and for the discount.

@@ -127,10 +127,13 @@ namespace ELVIVEX
 
         private void CheckProizvod(object o)
         {
+            // o is the new material's id (the form's own id is still empty); the material is
+            // saved, so closing asks nothing.
             if (otvori_proizvod)
             {
-                LinkoviPrograma.OtvoriLink("unos_proizvoda", main, id.ToString());
+                LinkoviPrograma.OtvoriLink("unos_proizvoda", main, o.ToString());
             }
+            izmjena = false;
             this.Close();
         }
 

@@ -364,6 +364,8 @@ namespace ELVIVEX.Kontrole
                 idGrupa.DataPropertyName = idPripadnost;
                 idGrupa.Name = idPripadnost;
                 idGrupa.ReadOnly = true;
+                // Mono refuses a width below MinimumWidth (5 by default).
+                idGrupa.MinimumWidth = 2;
                 idGrupa.Width = 2;
                 idGrupa.Visible = false;
 
