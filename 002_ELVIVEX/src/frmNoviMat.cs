@@ -26,8 +26,10 @@ namespace ELVIVEX
             dbObject.BeforeWrite += new Components.SerializeDatabaseIO.CustomWriteEventHandler(dbObject_BeforeWrite);
 
             // validacija
-            dbExtender.SetValidation(tbOznaka, ValidateDuljina);
-            dbExtender.SetValidation(tbNaziv, ValidateDuljina);
+            // A plain TextBox reaches a validator as null (it is not an ISerializeObject), so
+            // each box hands itself in.
+            dbExtender.SetValidation(tbOznaka, o => ValidateDuljina(tbOznaka));
+            dbExtender.SetValidation(tbNaziv, o => ValidateDuljina(tbNaziv));
         }
         #endregion
 
