@@ -404,7 +404,8 @@ RETURNS TABLE (id_materijal integer, naziv_mat varchar, prisutna_kolicina numeri
 LANGUAGE sql STABLE AS $$
     SELECT s.id_materijal, m.naziv_mat, s.prisutna_kolicina, s.rezervirana_kolicina,
         s.prisutna_kolicina - s.rezervirana_kolicina, m.oznaka_mat,
-        CASE WHEN s.prisutna_kolicina = 0 THEN 0 ELSE s.ukupna_cijena_def / s.prisutna_kolicina END,
+        CASE WHEN s.prisutna_kolicina = 0 THEN 0
+            ELSE round(s.ukupna_cijena_def / s.prisutna_kolicina, 2) END,
         s.ukupna_cijena_def, s.vrijemezp
     FROM skladiste.stanje_skladista s LEFT JOIN public.materijali m ON m.id_materijal = s.id_materijal
     WHERE s.vrijemezp > t;

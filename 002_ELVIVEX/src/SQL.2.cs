@@ -609,14 +609,15 @@ namespace ELVIVEX
 
         #region StanjeSkladista
         /// <summary>
-        /// Returns -2 when writing is disabled and -1 on a database error. Otherwise it returns the
-        /// integer the stored procedure gives back. Unit prices are rounded to 2 decimals, so
-        /// kolicina must not be 0, or the division throws before any database work.
+        /// Returns -2 when writing is disabled and -1 on a database error or a quantity of 0.
+        /// Otherwise it returns the integer the stored procedure gives back. Unit prices are
+        /// rounded to 2 decimals.
         /// </summary>
         internal static int PromijeniZaprimljenuStavku(string nar, string stavka, string naziv, DateTime datum,
             string idmat, string naziv_mat, string iddob, decimal kolicina, string id_skladiste, string idValuta, int tip_poreza, decimal porez, decimal iznos, decimal iznosvir, DateTime vrijeme)
         {
             if (!SQL.useWrite) return -2;
+            if (kolicina == 0) return -1;
             decimal jed = decimal.Round(iznos / kolicina, 2);
             decimal jedvir = decimal.Round(iznosvir / kolicina, 2);
             SQL.status.SpojiNaBazu();
@@ -747,7 +748,7 @@ namespace ELVIVEX
         internal static bool ZaprimiStavkuNaSkladiste(string naziv, DateTime datum,
             string idmat, string naziv_mat, string iddob, decimal kolicina, string id_skladiste, string idValuta, int tip_poreza, decimal porez, decimal iznos, decimal iznosvir)
         {
-            if (!SQL.useWrite) return false;
+            if (!SQL.useWrite || kolicina == 0) return false;
             decimal jed = decimal.Round(iznos / kolicina, 2);
             decimal jedvir = decimal.Round(iznosvir / kolicina, 2);
             SQL.status.SpojiNaBazu();

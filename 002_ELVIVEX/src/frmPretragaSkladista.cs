@@ -45,7 +45,7 @@ namespace ELVIVEX
 		{
 			// Must run before the first click, because btnDohvati_Click writes into this array
 			// without checking it.
-			pg_param = new NpgsqlParameter[5];
+			pg_param = new NpgsqlParameter[3];
 			for (int i = 0; i < pg_param.Length; ++i)
 				pg_param[i] = new NpgsqlParameter();
 			

@@ -5,6 +5,8 @@ using System.Drawing;
 using ELVIVEX.Prijevodi;
 using ELVIVEX.Kontrole;
 using OfficeSupport;
+using Npgsql;
+using NpgsqlTypes;
 
 namespace ELVIVEX
 {
@@ -12,6 +14,10 @@ namespace ELVIVEX
   {
     internal string id_skladiste = string.Empty;
     internal string idValuta = string.Empty;
+    // The received line being edited, "document;line" split (izmjena_zaprimljenog_materijala),
+    // and the time it was read; a new receipt has no line.
+    private string[] stavka = new string[0];
+    private DateTime vrijemeStavke;
 
     public frmZaprimiMaterijal()
     {
@@ -44,6 +50,8 @@ namespace ELVIVEX
         iznosPorezneStope = BazenObjekata.ParseDecimal(SQL.JedinstvenaPoreznaStopa);
       }
       dtpDatum.Value = DateTime.Today;
+      if (ajdi != null && ajdi.Contains(";"))
+        stavka = ajdi.Split(';');
     }
 
     #endregion
@@ -184,6 +192,20 @@ namespace ELVIVEX
           tbSkladiste.SelectAll(); tbSkladiste.Focus(); return;
         }
 
+        if (stavka.Length == 2)
+        {
+          int res = SQL.PromijeniZaprimljenuStavku(stavka[0], stavka[1], tbNazivNar.Text,
+            dtpDatum.Value.Value, id_materijal, tbNazivMat.Text, id_dobavljac, kolicina, id_skladiste,
+            idValuta, vrstaPoreza, iznosPoreza, BazenObjekata.ParseDecimal(tbIznosSkl.Text),
+            BazenObjekata.ParseDecimal(tbVirmanSkl.Text), vrijemeStavke);
+          if (res > 0)
+            Close();
+          else
+            BazenObjekata.MessageBoxShow(this, res == 0 ? Resource.izmjenaOdDrugog : Resource.greskaPromjenaParmetara,
+              Resource.greskaNaslov, MessageBoxButtons.OK, MessageBoxIcon.Error);
+          return;
+        }
+
         // The saved values are the computed stock amounts, not the typed totals.
         if (SQL.ZaprimiStavkuNaSkladiste(tbNazivNar.Text, dtpDatum.Value.Value,
           id_materijal, tbNazivMat.Text, id_dobavljac, kolicina, id_skladiste,
@@ -241,7 +263,42 @@ namespace ELVIVEX
       SQL.RefreshMaterijale(RefreshTableType.Whenever);
       SQL.RefreshSkladista(RefreshTableType.Whenever);
       tbValuta.Text = SQL.Valuta(SQL.LokalnaValuta);
+      if (stavka.Length == 2)
+        UcitajStavku();
       BazenObjekata.FormatirajProzor(this);
+    }
+
+    /// <summary>
+    /// Fills the form with the received line. Its totals are given back with an included tax,
+    /// so that the stock value works out as it was saved.
+    /// </summary>
+    private void UcitajStavku()
+    {
+      DataTable dt = BazenObjekata.NewDataTable();
+      SQL.LoadDataFromQuery("SELECT * FROM narudzbe.dohvati_zaprimljeni_materijal(@nar,@stavka)", dt,
+        new NpgsqlParameter[] {
+          new NpgsqlParameter("@nar", NpgsqlDbType.Bigint) { Value = long.Parse(stavka[0]) },
+          new NpgsqlParameter("@stavka", NpgsqlDbType.Integer) { Value = int.Parse(stavka[1]) } });
+      if (dt.Rows.Count == 0)
+        return;
+      DataRow r = dt.Rows[0];
+      vrijemeStavke = (DateTime)r["vrijemezp"];
+      tbNazivNar.Text = r["naziv_narudzbe"].ToString();
+      dtpDatum.Value = (DateTime)r["datum_narudzbe"];
+      tbNazivDob.Text = SQL.NazivAdresar(r["id_dobavljac"].ToString());
+      tbOznakaMat.Text = SQL.OznakaMat(r["id_materijal"].ToString());
+      tbSkladiste.Text = SQL.Skladiste(r["id_skladiste"].ToString());
+      tbValuta.Text = SQL.Valuta(r["id_valuta"].ToString());
+      tbKolicina.Text = BazenObjekata.FormatBroj(r["kolicina"]);
+      tbPorez.Text = BazenObjekata.FormatNovac((decimal)r["iznos_poreza"]);
+      rbPorezUkljucen.Checked = Convert.ToInt32(r["tip_poreza"]) == 1;
+      decimal porez = rbPorezUkljucen.Checked ? (decimal)r["iznos_poreza"] : 0;
+      decimal ukupno = (decimal)r["iznos_stavke"] + porez;
+      decimal virman = (decimal)r["iznos_stavke_vir"] + porez;
+      tbUkIznos.Text = BazenObjekata.FormatNovac(ukupno);
+      tbUkIznosVir.Text = BazenObjekata.FormatNovac(virman);
+      tbUkIznosGot.Text = BazenObjekata.FormatNovac(ukupno - virman);
+      ProracunajPremaDolje();
     }
 
     #region IPromjeneTextBoxova Members
@@ -417,7 +474,8 @@ namespace ELVIVEX
       else
         tbCijena.ForeColor = tbUkIznos.ForeColor = Color.Red;
       
-      // Cleared first so the stock fields stay empty when any input below fails to parse.
+      // Cleared first so the stock fields stay empty when any input below fails to parse. An
+      // empty tax counts as 0.
       tbIznosSkl.Text = tbVirmanSkl.Text = tbGotovinaSkl.Text = string.Empty;
       decimal ukupno, ukupnoVir, porez, vrijednostZaEvidenAll,vVirman,vGotovina;
       try
@@ -427,7 +485,7 @@ namespace ELVIVEX
         porez = 0;
         if (!BazenObjekata.TryParseDecimal(tbUkIznos.Text, 2, out ukupno) ||
           !BazenObjekata.TryParseDecimal(tbUkIznosVir.Text, 2, out ukupnoVir) ||
-          !BazenObjekata.TryParseDecimal(tbPorez.Text, 2, out porez))
+          (tbPorez.Text.Length > 0 && !BazenObjekata.TryParseDecimal(tbPorez.Text, 2, out porez)))
         {
           return;
         }

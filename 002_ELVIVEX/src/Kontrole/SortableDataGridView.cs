@@ -544,7 +544,7 @@ namespace ELVIVEX.Kontrole
                                 }
 
                                 t.Visible = this.dgvSDGV.Columns[j].Visible;
-                                if (t.Visible)
+                                if (this.dgvSDGV.Columns[j].Visible)
                                 {
                                     t.Width = this.dgvSDGV.Columns[j].Width;
                                     t.Location = new System.Drawing.Point(x, 0);
@@ -1086,9 +1086,10 @@ namespace ELVIVEX.Kontrole
             }
             set
             {
-                // PuniSuma also reapplies this visibility each time it recalculates.
+                // PuniSuma shows or hides the panel and recalculates, so a sum turned on after the
+                // rows were loaded is not left at "0".
                 this.column_sum_visible = value;
-                this.pnlSuma.Visible = value;
+                PuniSuma();
             }
         }
 
