@@ -85,9 +85,12 @@ namespace ELVIVEX
                     }
                     // Values must follow the designer column order: ekstenzija, ikona, naziv,
                     // status, kratki_opis, opis, akcija, lokacija, fajlovi, stanje, upgrade,
-                    // aktivna.
-                    dgvEkstenzije.Rows.Add(new object[]{id, ikona, name, nst, kratki_opis, r["opis_programa"],
+                    // aktivna. The row gets its values before it is added: Mono selects the first
+                    // row added (SelectionChanged) before it fills the values that Add is given.
+                    DataGridViewRow red = new DataGridViewRow();
+                    red.CreateCells(dgvEkstenzije, new object[]{id, ikona, name, nst, kratki_opis, r["opis_programa"],
                     akcija, lokacija, datoteke, stanje, upgrade, aktivna});
+                    dgvEkstenzije.Rows.Add(red);
                 }
             }
         }
