@@ -1,7 +1,7 @@
 // ELVIVEX-ova strana vanjskih biblioteka: SupportClass (identifikacija računala) i OfficeSupport
-// (izrada i ispis dokumenata). Provjere i prijave na poslužitelje proizvođača (nadogradnje,
-// prijava greške, ocjena programa) su zamjene: ti poslužitelji ovdje ne postoje, pa ne rade ništa
-// i javljaju da nema nadogradnje, odnosno da ništa nije poslano.
+// (izrada i ispis dokumenata). Nova verzija klijenta dolazi kroz ClickOnce; poslužitelj nadogradnji
+// baze ovdje ne postoji, pa nadogradnje baze nema. Prijave grešaka i ocjene programa idu
+// proizvođačevim poslužiteljima prijava (hr.elvivex.Prijave).
 using System;
 
 namespace ELVIVEX
@@ -30,10 +30,10 @@ namespace ELVIVEX
             return Type.GetType("OfficeSupport.DokumentIspis, OfficeSupport", false) != null;
         }
 
-        /// <summary>Zamjena: poslužitelj nadogradnji ne postoji, nema nove verzije klijenta.</summary>
+        /// <summary>true kad ClickOnce javi noviju verziju programa.</summary>
         internal static bool CheckForClientUpdate()
         {
-            return false;
+            return BazenObjekata.NovaVerzijaPrograma(false);
         }
 
         /// <summary>Zamjena: poslužitelj nadogradnji ne postoji, nema nadogradnje baze.</summary>
@@ -48,16 +48,36 @@ namespace ELVIVEX
             return false;
         }
 
-        /// <summary>Zamjena: poslužitelj za prijavu grešaka ne postoji, ništa se ne šalje.</summary>
+        /// <summary>
+        /// Šalje greške poslužitelju prijava; poruka dobiva njegov odgovor. false kad se prijava
+        /// ne može poslati (bez zapisa u log, jer bi se greška prijave opet prijavljivala).
+        /// </summary>
         internal static bool ReportError(IProgressBarChange pbc, string verzijaBaze, string verzija, string greske, ref string poruka)
         {
-            return false;
+            try
+            {
+                poruka = hr.elvivex.Prijave.PrijaviGresku(verzijaBaze, verzija, greske);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
-        /// <summary>Zamjena: poslužitelj za ocjene programa ne postoji, ništa se ne šalje.</summary>
+        /// <summary>Šalje ocjenu i poruku korisnika poslužitelju prijava; false kad ne uspije.</summary>
         internal static bool ReportFeedback(IProgressBarChange pbc, string verzijaBaze, string verzija, int? ocjena, string poruka)
         {
-            return false;
+            try
+            {
+                hr.elvivex.Prijave.OcijeniProgram(verzijaBaze, verzija, ocjena, poruka);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                SQL.LogExceptions(ex);
+                return false;
+            }
         }
     }
 }
