@@ -58,6 +58,7 @@ namespace ELVIVEX
             this.tsmiZatvoriPoslovnuGodinu = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiEkstenzije = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOcijeniProgram = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiNadogradnja = new System.Windows.Forms.ToolStripMenuItem();
             this.tsbAdresar = new System.Windows.Forms.ToolStripButton();
             this.tsbIzlazniRacun = new System.Windows.Forms.ToolStripButton();
             this.tsbRadniNalog = new System.Windows.Forms.ToolStripButton();
@@ -172,7 +173,7 @@ namespace ELVIVEX
             // 
             // tsmiAdministracija
             // 
-            this.tsmiAdministracija.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPostavkeKorisnika, this.tsmiPostavkeServera, this.tsmiOdrzavanjeSustava, this.tsmiZatvoriPoslovnuGodinu, this.tsmiEkstenzije, this.tsmiOcijeniProgram });
+            this.tsmiAdministracija.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPostavkeKorisnika, this.tsmiPostavkeServera, this.tsmiOdrzavanjeSustava, this.tsmiZatvoriPoslovnuGodinu, this.tsmiEkstenzije, this.tsmiOcijeniProgram, this.tsmiNadogradnja });
             this.tsmiAdministracija.Name = "tsmiAdministracija";
             this.tsmiAdministracija.Text = "Administration";
             this.tsmiPostavkeKorisnika.Name = "tsmiPostavkeKorisnika";
@@ -187,6 +188,9 @@ namespace ELVIVEX
             this.tsmiEkstenzije.Text = ELVIVEX.Prijevodi.Resource.naslovEkstenzije;
             this.tsmiOcijeniProgram.Name = "tsmiOcijeniProgram";
             this.tsmiOcijeniProgram.Text = "Rate the program";
+            this.tsmiNadogradnja.Name = "tsmiNadogradnja";
+            this.tsmiNadogradnja.Text = "Check for updates";
+            this.tsmiNadogradnja.Click += new System.EventHandler(this.tsmiNadogradnja_Click);
             // 
             // tscTop
             // 
@@ -328,6 +332,7 @@ namespace ELVIVEX
         private System.Windows.Forms.ToolStripMenuItem tsmiZatvoriPoslovnuGodinu;
         private System.Windows.Forms.ToolStripMenuItem tsmiEkstenzije;
         private System.Windows.Forms.ToolStripMenuItem tsmiOcijeniProgram;
+        private System.Windows.Forms.ToolStripMenuItem tsmiNadogradnja;
         private System.Windows.Forms.ToolStripButton tsbAdresar;
         private System.Windows.Forms.ToolStripButton tsbIzlazniRacun;
         private System.Windows.Forms.ToolStripButton tsbRadniNalog;

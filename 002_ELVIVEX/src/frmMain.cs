@@ -92,7 +92,7 @@ namespace ELVIVEX
                 SQL.LogExceptions(ex);
                 return;
             }
-            ProvjeriNadogradnje();
+            ProvjeriNadogradnje(false);
         }
 
         private void ZavrsiUcitavanje()
@@ -134,22 +134,29 @@ namespace ELVIVEX
             tscTop.Height = tscTop.TopToolStripPanel.Controls.Count > 0 ? tscTop.TopToolStripPanel.Height : 0;
         }
 
-        // Nadogradnja programa (ClickOnce) i baze, ako su dostupne.
-        private void ProvjeriNadogradnje()
+        // Nadogradnja programa (ClickOnce) i baze, ako su dostupne; kad korisnik sam pita
+        // (javiAkoNema), program javlja i da novije verzije nema.
+        private void ProvjeriNadogradnje(bool javiAkoNema)
         {
+            bool nema = true;
             try
             {
-                if (BazenObjekata.NovaVerzijaPrograma(false))
+                if (SQL.CheckForClientUpdate())
+                {
+                    nema = false;
                     PrikaziBalon(10, Resource.nadogradnjaNaslov, Resource.novaVerzijaDostupna, ToolTipIcon.Info, new MethodInvoker(NadogradiProgram));
+                }
             }
             catch (Exception ex)
             {
+                nema = false;
                 SQL.LogExceptions(ex);
             }
             try
             {
                 if (SQL.DatabaseUpdatePossible() && SQL.CheckForDatabaseServerUpdate(this))
                 {
+                    nema = false;
                     string poruka;
                     bool uspjeh = SQL.UpdateDatabaseServer(out poruka);
                     BazenObjekata.ProvjeraBeginInvoke(this, new MethodInvoker(() =>
@@ -159,8 +166,17 @@ namespace ELVIVEX
             }
             catch (Exception ex)
             {
+                nema = false;
                 SQL.LogExceptions(ex);
             }
+            if (nema && javiAkoNema)
+                BazenObjekata.ProvjeraBeginInvoke(this, new MethodInvoker(() =>
+                    MessageBox.Show(this, Resource.nemaNadogradnje, Resource.nadogradnjaNaslov, MessageBoxButtons.OK, MessageBoxIcon.Information)));
+        }
+
+        private void tsmiNadogradnja_Click(object sender, EventArgs e)
+        {
+            ThreadPoolELVIVEX.QueueUserWorkItem(o => ProvjeriNadogradnje(true));
         }
 
         private void NadogradiProgram()
@@ -188,9 +204,18 @@ namespace ELVIVEX
             }
         }
 
+        // Zapisana greska (SQL.LogExceptions); uz postavku servera automatska_prijava_nepoznatih_gresaka
+        // odmah se prijavljuje proizvodjacu.
         private void alarm_NewError(string greska)
         {
             CustomPoruka(Resource.novaPogreska, Properties.Resources.iksic, null);
+            if (SQL.DohvatiServerskuPostavku("automatska_prijava_nepoznatih_gresaka") == "1")
+                ThreadPoolELVIVEX.QueueUserWorkItem(o =>
+                {
+                    string odgovor;
+                    if (SQL.ReportError(this, greska, out odgovor))
+                        CustomPoruka(Resource.nepoznataPogreskaPrijaviti, Properties.Resources.iksic, null);
+                });
         }
         #endregion
 

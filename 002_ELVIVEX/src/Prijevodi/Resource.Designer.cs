@@ -1237,6 +1237,15 @@ namespace ELVIVEX.Prijevodi {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No newer version is available..
+        /// </summary>
+        public static string nemaNadogradnje {
+            get {
+                return ResourceManager.GetString("nemaNadogradnje", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to No language.
         /// </summary>
         public static string nemaJezikaNaslov {
