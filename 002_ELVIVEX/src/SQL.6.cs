@@ -54,7 +54,9 @@ namespace ELVIVEX
 				DR = zadnjiUpdate.Rows.Find(noviUpdate.Rows[i]["tabla"].ToString());
 				if (DR != null)
 				{
-					if (DR["vrijeme"].ToString() != noviUpdate.Rows[i]["vrijeme"].ToString())
+					// Compared as times: their text holds whole seconds only, so a second change
+					// within the same second went unseen.
+					if (!DR["vrijeme"].Equals(noviUpdate.Rows[i]["vrijeme"]))
 					{
 						// DohvatiTablu gets the old time from DR before the row is overwritten
 						// below, so the refresh asks for changes since the last seen time.
