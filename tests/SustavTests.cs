@@ -256,8 +256,8 @@ namespace NAZIV {
         [InlineData("0", false)]
         public void ALoggedErrorIsWrittenAndReportedWhenTheServerSaysSo(string postavka, bool prijavljeno)
         {
-            Sesija.Glavni();
             string log = Path.Combine(Application.UserAppDataPath, "log");
+            ToolStripStatusLabel status = K<ToolStripStatusLabel>(Sesija.Glavni(), "tsslStatus");
             Sesija.KaoPostgres("INSERT INTO postavke.postavke_servera VALUES ('automatska_prijava_nepoznatih_gresaka', @p0) "
                 + "ON CONFLICT (naziv_postavke) DO UPDATE SET vrijednost = @p0", postavka);
             try
@@ -266,8 +266,11 @@ namespace NAZIV {
                 string greska = Novi("Greska");
                 SQL.LogExceptions(new InvalidOperationException(greska));
                 Assert.Contains(greska, File.ReadAllText(log));
-                Sesija.Cekaj(() => Prijave().Contains(greska) || !prijavljeno);
+                // The report is sent on another thread; the main window says when it is sent.
+                Sesija.Cekaj(() => status.Text == Resource.nepoznataPogreskaPrijaviti || !prijavljeno);
                 System.Threading.Thread.Sleep(500);
+                Application.DoEvents();
+                Assert.Equal(prijavljeno ? Resource.nepoznataPogreskaPrijaviti : Resource.novaPogreska, status.Text);
                 Assert.Equal(prijavljeno, Prijave().Contains(greska));
             }
             finally
