@@ -2227,7 +2227,7 @@ namespace ELVIVEX
                     frmMain frmMain = interfejs as frmMain;
                     if (frmMain != null)
                     {
-                        frmMain.PrikaziBalon(5, Prijevodi.Resource.startDownloadingExtension.Replace("%1",grupa), Prijevodi.Resource.waitDownloadingExtension.Replace("%1", grupa), ToolTipIcon.Info, null);
+                        frmMain.PrikaziBalon(5, Prijevodi.Resource.startDownloadingExtension.Replace("{0}",grupa), Prijevodi.Resource.waitDownloadingExtension.Replace("%1", grupa), ToolTipIcon.Info, null);
                     }
                     // This is -1 while downloading, 0 when cancelled and 1 when done. The
                     // completion handler sets it and the wait loop below reads it.
@@ -2246,7 +2246,7 @@ namespace ELVIVEX
                                     });
                                 if (poruke != null)
                                 {
-                                    poruke.CustomPoruka(Prijevodi.Resource.downloadingExtension.Replace("%1", grupa).Replace("%2", e1.ProgressPercentage.ToString()), Properties.Resources.lightOn, null);
+                                    poruke.CustomPoruka(Prijevodi.Resource.downloadingExtension.Replace("{0}", grupa).Replace("%2", e1.ProgressPercentage.ToString()), Properties.Resources.lightOn, null);
                                 }
                                 interfejs.ChangeProgressBarValue(p);
                             }
@@ -2257,7 +2257,7 @@ namespace ELVIVEX
                     }
                     if (poruke != null)
                     {
-                        poruke.CustomPoruka(Prijevodi.Resource.startDownloadingExtension.Replace("%1", grupa), Properties.Resources.lightOn, null);
+                        poruke.CustomPoruka(Prijevodi.Resource.startDownloadingExtension.Replace("{0}", grupa), Properties.Resources.lightOn, null);
                     }
                     //kad ne momes downloadat file group sinkronizirano
                     int maxcount=600;
@@ -2291,10 +2291,10 @@ namespace ELVIVEX
                             interfejs.ChangeProgressBarValue(0);
                         });
                         Delegate d = wcb as Delegate;
-                        string prw = Prijevodi.Resource.endDownloadingExtension.Replace("%1",grupa);
+                        string prw = Prijevodi.Resource.endDownloadingExtension.Replace("{0}",grupa);
                         if(zavrsio!=1)
                         {
-                             prw = Prijevodi.Resource.errorDownloadingExtension.Replace("%1",grupa);
+                             prw = Prijevodi.Resource.errorDownloadingExtension.Replace("{0}",grupa);
                         }
                         poruke.CustomPoruka(prw, Properties.Resources.lightOut, d);
                     }

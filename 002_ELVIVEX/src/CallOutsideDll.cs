@@ -22,12 +22,21 @@ namespace ELVIVEX
         }
 
         /// <summary>
-        /// true kad se OfficeSupport može učitati. Bez njega se izrada i ispis dokumenata
-        /// tiho preskaču (sql.cs).
+        /// true kad OfficeSupport nađe uredski program (OpenOffice ili Microsoft Office): bez
+        /// njega DokumentIspis javlja "Office program not found". Bez programa se izrada i ispis
+        /// dokumenata tiho preskaču (sql.cs).
         /// </summary>
         internal static bool OfficeSupportAvailable(frmMain main)
         {
-            return Type.GetType("OfficeSupport.DokumentIspis, OfficeSupport", false) != null;
+            try
+            {
+                new OfficeSupport.DokumentIspis("dokument.odt", null, null).Dispose();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>true kad ClickOnce javi noviju verziju programa.</summary>

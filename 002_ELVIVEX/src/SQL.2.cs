@@ -146,6 +146,8 @@ namespace ELVIVEX
                 {
                 }
                 DokumentIspis.preferredApplication = SQL.postavkePrograma.preferredOffice;
+                DokumentIspis.useOpenOffice = SQL.postavkePrograma.useOpenOffice;
+                DokumentIspis.useMicrosoftOffice = SQL.postavkePrograma.useMicrosoftOffice;
                 DokumentIspis dk = new DokumentIspis(fajl, d, d2);
                 // The order matters. The copy is opened, the rules are applied, and the file is
                 // saved and closed before it is shown. Otherwise the viewer would open an unsaved
@@ -272,6 +274,7 @@ namespace ELVIVEX
         {
             string ext = Path.GetExtension(naziv);
 
+            RefreshTipoveDatoteka(RefreshTableType.NowIfNotInMemoryElseWhenever);
             DataTable tdat = podaciDS.Tables["tip_datoteke"];
             for (int i = 0; i < tdat.Rows.Count; i++)
             {

@@ -187,7 +187,7 @@ namespace ELVIVEX
 			this.cbGrupe.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbGrupe.FormattingEnabled = true;
 			this.cbGrupe.Name = "cbGrupe";
-			this.cbGrupe.ValueMember = "id_grupa_predlozaka_izvjestaja";
+			this.cbGrupe.ValueMember = "grupa_predlozaka_izvjestaja_id";
 			this.cbGrupe.SelectedIndexChanged += new System.EventHandler(this.cbGrupe_SelectedIndexChanged);
 			// 
 			// mainPnl

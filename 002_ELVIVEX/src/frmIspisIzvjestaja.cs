@@ -76,7 +76,7 @@ namespace ELVIVEX
 					// a missing file.
 					if (ddFile == SQL.direktorij || !File.Exists(ddFile))
 					{
-						BazenObjekata.MessageBoxShow(this, Resource.datotekaNedostaje.Replace("%1", ddFile), Resource.greskaNaslov
+						BazenObjekata.MessageBoxShow(this, Resource.datotekaNedostaje.Replace("{0}", ddFile), Resource.greskaNaslov
 							, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return;
 					}
@@ -94,7 +94,7 @@ namespace ELVIVEX
 						sParametri.Length = 0;
 					}
 					string tekst;
-					for (int i = 0; i < sParam.Length; i += 3)
+					for (int i = 0; i + 2 < sParam.Length; i += 3)
 					{
 						int ii = i / 3;
 						tekst = sParam[i];

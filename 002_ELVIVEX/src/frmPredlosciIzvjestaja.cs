@@ -521,6 +521,9 @@ namespace ELVIVEX
             // stored value does not depend on the local file system form.
             dbExtender.SetWriteTransformation(tbDirektorij, new SerializeDatabaseObject.CustomTransformation(ConvertToUniversalDir)); //Update direktorija
             dbExtender.SetReadTransformation(tbDirektorij, new SerializeDatabaseObject.CustomTransformation(ConvertFromUniversalDir));
+            dbExtender.SetValidation(tbNaziv, ProvjeraNaziv);
+            fileSelection.ValidateObject += ProvjeraDatoteka;
+            tbPraviloIspisa.ValidateObject += ProvjeraPraviloIspisa;
         }
 
         private object ConvertToUniversalDir(object ulaz)

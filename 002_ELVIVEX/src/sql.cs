@@ -418,13 +418,14 @@ namespace ELVIVEX
             String PostojiDat;
             try
             {
+                RefreshPredlosci(RefreshTableType.NowIfNotInMemoryElseWhenever);
                 string template = SQL.DohvatiTemplate(tip, jezik, out PostojiDat);
                 string putanja = direktorij + template;
                 // An empty template name gives just the directory, which is treated the same as a
                 // missing file.
                 if (putanja == direktorij || !File.Exists(putanja))
                 {
-                    BazenObjekata.MessageBoxShow(frm, Prijevodi.Resource.datotekaNedostaje.Replace("%1", putanja), Prijevodi.Resource.greskaNaslov, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    BazenObjekata.MessageBoxShow(frm, Prijevodi.Resource.datotekaNedostaje.Replace("{0}", putanja), Prijevodi.Resource.greskaNaslov, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
 
@@ -474,7 +475,7 @@ namespace ELVIVEX
             naziv = SQL.direktorij + naziv;
             if (naziv == direktorij || !File.Exists(naziv))
             {
-              BazenObjekata.MessageBoxShow(frm, Resource.datotekaNedostaje.Replace("%1", naziv), ELVIVEX.Prijevodi.Resource.greskaNaslov, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+              BazenObjekata.MessageBoxShow(frm, Resource.datotekaNedostaje.Replace("{0}", naziv), ELVIVEX.Prijevodi.Resource.greskaNaslov, MessageBoxButtons.OK, MessageBoxIcon.Stop);
               return;
             }
 
@@ -732,6 +733,8 @@ namespace ELVIVEX
 
                 #region create work order and fill output
                 OfficeSupport.DokumentIspis.preferredApplication = postavkePrograma.preferredOffice;
+                OfficeSupport.DokumentIspis.useOpenOffice = postavkePrograma.useOpenOffice;
+                OfficeSupport.DokumentIspis.useMicrosoftOffice = postavkePrograma.useMicrosoftOffice;
                 OfficeSupport.DokumentIspis di = new OfficeSupport.DokumentIspis(src, wcb_message, wcb_progress);
                 di.OtvoriDokument(dupl);
 
