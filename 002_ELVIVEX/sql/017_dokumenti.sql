@@ -42,7 +42,8 @@ BEGIN
 END
 $$;
 
--- A made document to its record: kamo is the template type, pk;id2 the record's key.
+-- A made document to its record: kamo is the template type, pk;id2 the record's key. An invoice
+-- with its delivery note has no place of its own: it stays registered, under its file name.
 CREATE FUNCTION datoteke.zakaci_dokument(datoteka bigint, kamo varchar, pk bigint, id2 integer)
 RETURNS void
 LANGUAGE plpgsql SECURITY DEFINER AS $$
@@ -53,11 +54,6 @@ BEGIN
     ELSIF kamo = 'otpremnica' THEN
         UPDATE racuni.otpremnice SET datoteka_otpremnice_id = datoteka
             WHERE id_otpremnica = pk AND poslovnica_id = id2;
-    ELSIF kamo = 'racun_otpremnica' THEN
-        UPDATE racuni.otpremnice o SET datoteka_otpremnice_id = datoteka
-            FROM racuni.izlazni_racuni r
-            WHERE r.id_racun = pk AND r.poslovnica_id = id2
-                AND o.id_otpremnica = r.otpremnica_id AND o.poslovnica_id = r.poslovnica_id;
     ELSIF kamo = 'radni_nalog' THEN
         UPDATE proizvodnja.radni_nalozi SET dokument_radnog_naloga = datoteka
             WHERE id_radni_nalog = pk;

@@ -315,7 +315,7 @@ namespace ELVIVEX
                     pgcom.CommandType = CommandType.Text;
                     pgcom.Parameters.Clear();
                     pgcom.CommandText = "SELECT * FROM " + "datoteke.zakaci_dokument(@datoteka,@kamo,@pk,@id2)";
-                    pgcom.Parameters.Add("datoteka", NpgsqlDbType.Bigint).Value = pk;
+                    pgcom.Parameters.Add("datoteka", NpgsqlDbType.Bigint).Value = long.Parse(pk.ToString(), CultureInfo.InvariantCulture);
                     pgcom.Parameters.Add("kamo", NpgsqlDbType.Varchar).Value = tip;
                     pgcom.Parameters.Add("pk", NpgsqlDbType.Bigint).Value = long.Parse(pkzaspajanje[0]);
                     pgcom.Parameters.Add("id2", NpgsqlDbType.Integer).Value = id2 ?? (object)DBNull.Value;
