@@ -634,16 +634,16 @@ namespace ELVIVEX
                     com.CommandText = "SELECT * FROM " + "racuni.spremi_jednostavan_izlazni_racun(@idracun,@poslovnica,@tip,@aut_brr,@naziv,@kupac,@rabat,@porez,@iznos,@cijena_slanja,@datum,@prema_narudzbi,@broj_nar,@datum_nar,@koristi_otp,@aut_br_otp,@broj_otp,@datum_otp,@broj_stavki,@ajdiji,@tipovi,@oznake,@nazivi,@kolicine,@jedinice_mjere,@cijene,@iznosi,@stope,@zadnji,@forsaj)";
                     // idracun and poslovnica are in/out. Passing null lets the procedure create a
                     // new invoice; passing existing values targets that invoice.
-                    com.Parameters.Add("idracun", NpgsqlDbType.Text).Direction = ParameterDirection.InputOutput;
+                    com.Parameters.Add("idracun", NpgsqlDbType.Bigint).Direction = ParameterDirection.InputOutput;
                     if (string.IsNullOrEmpty(id))
                         com.Parameters["idracun"].Value = DBNull.Value;
                     else
-                        com.Parameters["idracun"].Value = id;
-                    com.Parameters.Add("poslovnica", NpgsqlDbType.Bigint).Direction = ParameterDirection.InputOutput;
+                        com.Parameters["idracun"].Value = long.Parse(id);
+                    com.Parameters.Add("poslovnica", NpgsqlDbType.Integer).Direction = ParameterDirection.InputOutput;
                     if (string.IsNullOrEmpty(posl))
                         com.Parameters["poslovnica"].Value = DBNull.Value;
                     else
-                        com.Parameters["poslovnica"].Value = long.Parse(posl);
+                        com.Parameters["poslovnica"].Value = int.Parse(posl);
                     // 1 is an ordinary invoice and 2 is a pro forma invoice, chosen by the form's
                     // radio button.
                     short tip = 1;
@@ -652,23 +652,23 @@ namespace ELVIVEX
                     com.Parameters.Add("tip", NpgsqlDbType.Smallint).Value = tip;
                     com.Parameters.Add("aut_brr", NpgsqlDbType.Boolean).Value = rnas.cbRacun.Checked;
                     com.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = rnas.tbRacun.Text;
-                    com.Parameters.Add("kupac", NpgsqlDbType.Bigint).Value = rnas.id_kupac.Length > 0 ? (object)rnas.id_kupac : DBNull.Value;
+                    com.Parameters.Add("kupac", NpgsqlDbType.Integer).Value = rnas.id_kupac.Length > 0 ? (object)int.Parse(rnas.id_kupac) : DBNull.Value;
                     com.Parameters.Add("rabat", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rnas.tbRabat.Text);
                     com.Parameters.Add("porez", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rnas.tbPorez.Text);
                     com.Parameters.Add("iznos", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rnas.tbSveUkIznos.Text);
                     com.Parameters.Add("cijena_slanja", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(rnas.tbSlanjeIznos.Text);
-                    com.Parameters.Add("datum", NpgsqlDbType.Timestamp).Value = rnas.dtpDatum.Value;
+                    com.Parameters.Add("datum", NpgsqlDbType.Date).Value = rnas.dtpDatum.Value;
                     com.Parameters.Add("prema_narudzbi", NpgsqlDbType.Boolean).Value = rnas.cbNarudzba.Checked;
                     com.Parameters.Add("broj_nar", NpgsqlDbType.Varchar).Value = rnas.tbNarudzba.Text;
-                    com.Parameters.Add("datum_nar", NpgsqlDbType.Timestamp).Value = rnas.dtpNarudzba.Value;
+                    com.Parameters.Add("datum_nar", NpgsqlDbType.Date).Value = rnas.dtpNarudzba.Value;
                     com.Parameters.Add("koristi_otp", NpgsqlDbType.Boolean).Value = rnas.cbKoristiOtp.Checked;
                     com.Parameters.Add("aut_br_otp", NpgsqlDbType.Boolean).Value = rnas.cbAutOtp.Checked;
                     com.Parameters.Add("broj_otp", NpgsqlDbType.Varchar).Value = rnas.tbOtpremnica.Text;
-                    com.Parameters.Add("datum_otp", NpgsqlDbType.Timestamp).Value = rnas.dtpDatumOtp.Value;
+                    com.Parameters.Add("datum_otp", NpgsqlDbType.Date).Value = rnas.dtpDatumOtp.Value;
                     // Every per-item array below has one entry per grid row, in grid order. The
                     // procedure pairs them by index, so all arrays must keep the same length and
                     // order.
-                    com.Parameters.Add("broj_stavki", NpgsqlDbType.Bigint).Value = rnas.dgvStavke.Rows.Count;
+                    com.Parameters.Add("broj_stavki", NpgsqlDbType.Integer).Value = rnas.dgvStavke.Rows.Count;
                     int?[] ajdiji = new int?[rnas.dgvStavke.Rows.Count];
                     // A null item id marks a grid row that has no stored item yet.
                     for (int i = 0; i < ajdiji.Length; i++)

@@ -706,8 +706,8 @@ namespace ELVIVEX
 					if (rnas.cbRokIzNP.Checked) ncom.Parameters.Add("rok", NpgsqlTypes.NpgsqlDbType.Date).Value = rnas.dtpRokIzNP.Value ?? (object)DBNull.Value;
 					else ncom.Parameters.Add("rok", NpgsqlTypes.NpgsqlDbType.Date).Value = DBNull.Value;
 
-					ncom.Parameters.Add("idplaca", NpgsqlTypes.NpgsqlDbType.Integer).Value = rnas.tbTereti.VrijednostKontrole();
-					ncom.Parameters.Add("idradnik", NpgsqlTypes.NpgsqlDbType.Integer).Value = rnas.tbRadnik.VrijednostKontrole();
+					ncom.Parameters.Add("idplaca", NpgsqlTypes.NpgsqlDbType.Integer).Value = BazenObjekata.VrijednostKontroleInteger(rnas.tbTereti.VrijednostKontrole().ToString());
+					ncom.Parameters.Add("idradnik", NpgsqlTypes.NpgsqlDbType.Integer).Value = BazenObjekata.VrijednostKontroleInteger(rnas.tbRadnik.VrijednostKontrole().ToString());
 					ncom.Parameters.Add("_komentar", NpgsqlTypes.NpgsqlDbType.Varchar).Value = rnas.tbKomentar.Text;
 					ncom.Parameters.Add("telefon", NpgsqlTypes.NpgsqlDbType.Varchar).Value = rnas.tbTelefon.Text;
 
