@@ -232,15 +232,19 @@ RETURNS TABLE (id_stavke integer, sifra_stavke varchar, naziv_stavke varchar, ko
 LANGUAGE sql STABLE AS $$
     WITH p AS (SELECT nullif(vrijednost, '')::numeric AS stopa FROM postavke.postavke_servera
         WHERE naziv_postavke = 'jedinstvena_porezna_stopa')
-    SELECT r.id_obrada, o.naziv_obr, coalesce(nullif(o.stvarni_naziv_obrade, ''), o.naziv_obr),
-        trim_scale(round(r.vrijeme_izr / 60, 3)), o.id_jm, r.iznos_obrade, (SELECT stopa FROM p), 2
-    FROM proizvodnja.obrade_radnih_naloga r JOIN public.obrade o ON o.id_obrada = r.id_obrada
-    WHERE r.id_radni_nalog = idrn
-    UNION ALL
-    SELECT r.id_materijal, m.oznaka_mat, m.naziv_mat, r.kolicina_mat, m.id_jm, r.iznos_mat,
-        (SELECT stopa FROM p), 3
-    FROM proizvodnja.materijali_radnih_naloga r JOIN public.materijali m ON m.id_materijal = r.id_materijal
-    WHERE r.id_radni_nalog = idrn;
+    SELECT s.id_stavke, s.sifra_stavke, s.naziv_stavke, s.kolicina, s.jm, s.iznos,
+        (SELECT stopa FROM p), s.tip_stavke
+    FROM (SELECT r.id_obrada AS id_stavke, o.naziv_obr AS sifra_stavke,
+            coalesce(nullif(o.stvarni_naziv_obrade, ''), o.naziv_obr) AS naziv_stavke,
+            trim_scale(round(r.vrijeme_izr / 60, 3)) AS kolicina, o.id_jm AS jm,
+            r.iznos_obrade AS iznos, 2 AS tip_stavke, r.redni_br_obr AS redoslijed
+        FROM proizvodnja.obrade_radnih_naloga r JOIN public.obrade o ON o.id_obrada = r.id_obrada
+        WHERE r.id_radni_nalog = idrn
+        UNION ALL
+        SELECT r.id_materijal, m.oznaka_mat, m.naziv_mat, r.kolicina_mat, m.id_jm, r.iznos_mat, 3, 0
+        FROM proizvodnja.materijali_radnih_naloga r JOIN public.materijali m ON m.id_materijal = r.id_materijal
+        WHERE r.id_radni_nalog = idrn) s
+    ORDER BY s.tip_stavke, s.redoslijed, s.naziv_stavke;
 $$;
 
 -- Links an open order that was not changed after zadnji to the invoice made from it (in the
