@@ -175,6 +175,10 @@ namespace Tests
                     Assert.Equal(p[0], r.Cells["naziv_adresar"].Value);
                     Assert.Equal(7m, r.Cells["kolicina"].Value);
                     Assert.Equal(2, r.Cells["redni_br_stavke"].Value);
+
+                    // A second search in the same window sends the same parameters anew.
+                    dgv = Trazi(f, "tbMaterijal", p[3]);
+                    Assert.Equal(5m, dgv.Rows.Cast<DataGridViewRow>().Single().Cells["kolicina"].Value);
                 }
                 finally
                 {
