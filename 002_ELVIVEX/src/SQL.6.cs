@@ -54,7 +54,9 @@ namespace ELVIVEX
 				DR = zadnjiUpdate.Rows.Find(noviUpdate.Rows[i]["tabla"].ToString());
 				if (DR != null)
 				{
-					if (DR["vrijeme"].ToString() != noviUpdate.Rows[i]["vrijeme"].ToString())
+					// Compared as times: their text holds whole seconds only, so a second change
+					// within the same second went unseen.
+					if (!DR["vrijeme"].Equals(noviUpdate.Rows[i]["vrijeme"]))
 					{
 						// DohvatiTablu gets the old time from DR before the row is overwritten
 						// below, so the refresh asks for changes since the last seen time.
@@ -90,7 +92,7 @@ namespace ELVIVEX
 			}
 			else if (id == "grupe_adresara")
 			{
-				PopraviGrupe(id, "naziv_adr");
+				PopraviGrupe(id, "naziv_gad");
 				alarm.AlarmGrupeAdresara();
 			}
 			else if (id == "lokacije")
@@ -430,8 +432,10 @@ namespace ELVIVEX
 					sqlCommand.CommandText = kveri;
 					if (pgParams != null)
 					{
+						// A copy: Npgsql 4.1 adds a parameter to one command only, and the search
+						// forms send the same ones with every search.
 						for (int i = 0; i < pgParams.Length; i++)
-							sqlCommand.Parameters.Add(pgParams[i]);
+							sqlCommand.Parameters.Add(pgParams[i].Clone());
 					}
 					Npgsql.NpgsqlDataAdapter adap = new Npgsql.NpgsqlDataAdapter(sqlCommand);
 					adap.Fill(table);

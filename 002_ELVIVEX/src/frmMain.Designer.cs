@@ -27,6 +27,7 @@ namespace ELVIVEX
             this.tsmiPopisObrada = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiObrada = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPopisRadnika = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiRadnik = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOdjeli = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiRadnaMjesta = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSkladista = new System.Windows.Forms.ToolStripMenuItem();
@@ -58,6 +59,7 @@ namespace ELVIVEX
             this.tsmiZatvoriPoslovnuGodinu = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiEkstenzije = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOcijeniProgram = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiNadogradnja = new System.Windows.Forms.ToolStripMenuItem();
             this.tsbAdresar = new System.Windows.Forms.ToolStripButton();
             this.tsbIzlazniRacun = new System.Windows.Forms.ToolStripButton();
             this.tsbRadniNalog = new System.Windows.Forms.ToolStripButton();
@@ -88,7 +90,7 @@ namespace ELVIVEX
             // 
             // tsmiSifrarnici
             // 
-            this.tsmiSifrarnici.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPopisAdresara, this.tsmiAdresar, this.tsmiMaterijal, this.tsmiProizvod, this.tsmiPopisObrada, this.tsmiObrada, this.tsmiPopisRadnika, this.tsmiOdjeli, this.tsmiRadnaMjesta, this.tsmiSkladista, this.tsmiNacinDostave, this.tsmiNacinIsporuke, this.tsmiNacinPlacanja });
+            this.tsmiSifrarnici.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPopisAdresara, this.tsmiAdresar, this.tsmiMaterijal, this.tsmiProizvod, this.tsmiPopisObrada, this.tsmiObrada, this.tsmiPopisRadnika, this.tsmiRadnik, this.tsmiOdjeli, this.tsmiRadnaMjesta, this.tsmiSkladista, this.tsmiNacinDostave, this.tsmiNacinIsporuke, this.tsmiNacinPlacanja });
             this.tsmiSifrarnici.Name = "tsmiSifrarnici";
             this.tsmiSifrarnici.Text = "Code lists";
             this.tsmiPopisAdresara.Name = "tsmiPopisAdresara";
@@ -105,6 +107,8 @@ namespace ELVIVEX
             this.tsmiObrada.Text = ELVIVEX.Prijevodi.Resource.naslovObrade;
             this.tsmiPopisRadnika.Name = "tsmiPopisRadnika";
             this.tsmiPopisRadnika.Text = "Workers";
+            this.tsmiRadnik.Name = "tsmiRadnik";
+            this.tsmiRadnik.Text = ELVIVEX.Prijevodi.Resource.naslovRadnik;
             this.tsmiOdjeli.Name = "tsmiOdjeli";
             this.tsmiOdjeli.Text = ELVIVEX.Prijevodi.Resource.naslovOdjel;
             this.tsmiRadnaMjesta.Name = "tsmiRadnaMjesta";
@@ -172,7 +176,7 @@ namespace ELVIVEX
             // 
             // tsmiAdministracija
             // 
-            this.tsmiAdministracija.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPostavkeKorisnika, this.tsmiPostavkeServera, this.tsmiOdrzavanjeSustava, this.tsmiZatvoriPoslovnuGodinu, this.tsmiEkstenzije, this.tsmiOcijeniProgram });
+            this.tsmiAdministracija.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPostavkeKorisnika, this.tsmiPostavkeServera, this.tsmiOdrzavanjeSustava, this.tsmiZatvoriPoslovnuGodinu, this.tsmiEkstenzije, this.tsmiOcijeniProgram, this.tsmiNadogradnja });
             this.tsmiAdministracija.Name = "tsmiAdministracija";
             this.tsmiAdministracija.Text = "Administration";
             this.tsmiPostavkeKorisnika.Name = "tsmiPostavkeKorisnika";
@@ -187,6 +191,9 @@ namespace ELVIVEX
             this.tsmiEkstenzije.Text = ELVIVEX.Prijevodi.Resource.naslovEkstenzije;
             this.tsmiOcijeniProgram.Name = "tsmiOcijeniProgram";
             this.tsmiOcijeniProgram.Text = "Rate the program";
+            this.tsmiNadogradnja.Name = "tsmiNadogradnja";
+            this.tsmiNadogradnja.Text = "Check for updates";
+            this.tsmiNadogradnja.Click += new System.EventHandler(this.tsmiNadogradnja_Click);
             // 
             // tscTop
             // 
@@ -297,6 +304,7 @@ namespace ELVIVEX
         private System.Windows.Forms.ToolStripMenuItem tsmiPopisObrada;
         private System.Windows.Forms.ToolStripMenuItem tsmiObrada;
         private System.Windows.Forms.ToolStripMenuItem tsmiPopisRadnika;
+        private System.Windows.Forms.ToolStripMenuItem tsmiRadnik;
         private System.Windows.Forms.ToolStripMenuItem tsmiOdjeli;
         private System.Windows.Forms.ToolStripMenuItem tsmiRadnaMjesta;
         private System.Windows.Forms.ToolStripMenuItem tsmiSkladista;
@@ -328,6 +336,7 @@ namespace ELVIVEX
         private System.Windows.Forms.ToolStripMenuItem tsmiZatvoriPoslovnuGodinu;
         private System.Windows.Forms.ToolStripMenuItem tsmiEkstenzije;
         private System.Windows.Forms.ToolStripMenuItem tsmiOcijeniProgram;
+        private System.Windows.Forms.ToolStripMenuItem tsmiNadogradnja;
         private System.Windows.Forms.ToolStripButton tsbAdresar;
         private System.Windows.Forms.ToolStripButton tsbIzlazniRacun;
         private System.Windows.Forms.ToolStripButton tsbRadniNalog;

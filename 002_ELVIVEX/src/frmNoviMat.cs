@@ -26,8 +26,10 @@ namespace ELVIVEX
             dbObject.BeforeWrite += new Components.SerializeDatabaseIO.CustomWriteEventHandler(dbObject_BeforeWrite);
 
             // validacija
-            dbExtender.SetValidation(tbOznaka, ValidateDuljina);
-            dbExtender.SetValidation(tbNaziv, ValidateDuljina);
+            // A plain TextBox reaches a validator as null (it is not an ISerializeObject), so
+            // each box hands itself in.
+            dbExtender.SetValidation(tbOznaka, o => ValidateDuljina(tbOznaka));
+            dbExtender.SetValidation(tbNaziv, o => ValidateDuljina(tbNaziv));
         }
         #endregion
 
@@ -127,10 +129,13 @@ namespace ELVIVEX
 
         private void CheckProizvod(object o)
         {
+            // o is the new material's id (the form's own id is still empty); the material is
+            // saved, so closing asks nothing.
             if (otvori_proizvod)
             {
-                LinkoviPrograma.OtvoriLink("unos_proizvoda", main, id.ToString());
+                LinkoviPrograma.OtvoriLink("unos_proizvoda", main, o.ToString());
             }
+            izmjena = false;
             this.Close();
         }
 
