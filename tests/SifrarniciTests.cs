@@ -314,8 +314,10 @@ namespace Tests
                 }
                 finally
                 {
-                    // The program never takes the right back within a session (SQL.superUser).
+                    // The program never takes the right back within a session (SQL.superUser, and
+                    // the rights it reads again are added to the ones it holds).
                     Sesija.KaoPostgres("DELETE FROM postavke.prava_djelatnika WHERE naziv_prava = 'super_user'; REVOKE super_user FROM \"TEST_USER\"");
+                    while (SQL.pravaPristupa.Remove("super_user")) { }
                     typeof(SQL).GetField("superUser", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
                 }
             });

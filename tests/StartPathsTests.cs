@@ -44,7 +44,7 @@ namespace Tests
         }
 
         // Register only with owner and key; the licence server refuses: its message, no file,
-        // and the dialog closes with Cancel (the message says the program closes).
+        // and the dialog stays for another try.
         [Fact]
         public void TrialDialogRegistersOwnerAndKeyAndShowsTheRefusal()
         {
@@ -64,7 +64,7 @@ namespace Tests
                     registriraj.PerformClick();
 
                     Assert.Equal(Resource.registracijaError, poruka());
-                    Assert.Equal(DialogResult.Cancel, trial.DialogResult);
+                    Assert.True(trial.Visible);
                     Assert.False(File.Exists(registracija));
                     Assert.False(SQL.DaLiJeProgramRegistriran);
                 }

@@ -90,6 +90,9 @@ namespace Tests
                     SQL.postavkePrograma.askEnd = false;
                     main.Close();
                     main.Dispose();
+                    // The program ends with its main window; here the session's window goes on,
+                    // so this one's change-tracking loop sleeps for good.
+                    SQL.alarm.TimeOut = System.Threading.Timeout.Infinite;
                 }
             });
         }

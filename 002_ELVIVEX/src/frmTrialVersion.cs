@@ -45,12 +45,6 @@ namespace ELVIVEX
                 return;
             }
             MessageBox.Show(this, poruka, Resource.naslovLicenca, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            // Ove dvije poruke najavljuju zatvaranje programa: Cancel zavrsava Main.
-            if (poruka == Resource.registracijaPrevisePuta || poruka == Resource.registracijaError)
-            {
-                DialogResult = DialogResult.Cancel;
-                Close();
-            }
         }
     }
 }
