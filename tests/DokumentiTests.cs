@@ -26,6 +26,12 @@ namespace Tests
             return Sesija.Kontrola<T>(f, ime);
         }
 
+        static T Polje<T>(Control c, string ime) where T : class
+        {
+            return (T)c.GetType().GetField(ime, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public
+                | System.Reflection.BindingFlags.Instance).GetValue(c);
+        }
+
         static string Privremeni = Path.Combine(Path.GetTempPath(), "ELVIVEX");
 
         // The document that a click makes in the temporary folder (modes 2 and 11), once filled.
@@ -70,7 +76,8 @@ namespace Tests
             Sesija.Glavni();
             Sesija.KaoPostgres("INSERT INTO public.adresar (naziv_adr, kupac_adr, mat_broj_adr, adresa_adr) VALUES (@p0, true, '4711', 'Ilica 1')", naziv);
             MemoryTableObjects.RefreshTable("adresar", RefreshTableType.Whenever);
-            Sesija.Cekaj(() => SQL.IdAdresar(naziv).Length > 0);
+            // (The list is read while change tracking refills it.)
+            Sesija.Cekaj(() => { try { return SQL.IdAdresar(naziv).Length > 0; } catch (IndexOutOfRangeException) { return false; } });
             return (int)Sesija.Procitaj("SELECT id_adresar FROM public.adresar WHERE naziv_adr = @p0", naziv);
         }
 
@@ -164,6 +171,60 @@ namespace Tests
                         x.GetType().GetField("izmjena", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(x, false);
                         x.Close();
                     }
+                }
+            });
+        }
+
+        // J32: a saved work order prints with its operations and materials and is attached to it.
+        [Fact]
+        public void ASavedWorkOrderPrintsWithItsOperationsAndMaterials()
+        {
+            Sesija.UI(() =>
+            {
+                string kupac = Novi("Kupac"), obrada = Novi("Obrada"), oznaka = Novi("M");
+                int idKupca = Kupac(kupac);
+                Sesija.KaoPostgres("INSERT INTO public.obrade (naziv_obr, cijena_sata_obr) VALUES (@p0, 20);"
+                    + "INSERT INTO public.materijali (oznaka_mat, naziv_mat) VALUES (@p1, @p1 || ' naziv');"
+                    + "SELECT skladiste.dodaj_na_stanje(id_materijal, 10, 50) FROM public.materijali WHERE oznaka_mat = @p1", obrada, oznaka);
+                MemoryTableObjects.RefreshTable("obrade", RefreshTableType.Whenever);
+                MemoryTableObjects.RefreshTable("materijali", RefreshTableType.Whenever);
+                Sesija.Cekaj(() => SQL.IdObrada(obrada).Length > 0 && SQL.IdMaterijal(oznaka).Length > 0);
+                frmRadniNalog f = Sesija.Otvori<frmRadniNalog>("tsmiRadniNalog");
+                try
+                {
+                    f.tbTereti.Text = kupac;
+                    TabControl tc = K<TabControl>(f, "tcRN");
+                    SimpleWorkOrderDetails d = f.podaciRN;
+                    tc.SelectedTab = d.tpObrade;
+                    d.tbNazObr.Text = obrada;
+                    d.tbVrIzH.Text = "1.5";
+                    d.tbOpisObr.Text = "rezanje";
+                    Polje<Button>(d, "btnSpremiObr").PerformClick();
+                    tc.SelectedTab = d.tpMaterijal;
+                    d.tbOznakaMat.Text = oznaka;
+                    Polje<TextBox>(d, "tbKolicinaMat").Text = "2";
+                    Polje<Button>(d, "btnSpremiMat").PerformClick();
+                    tc.SelectedTab = K<TabPage>(f, "tpOP");
+                    f.cbPrint.Checked = true;
+                    Sesija.Odgovori(DialogResult.Yes);
+                    f.btnSave.PerformClick();
+                    Sesija.Cekaj(() => f.IsDisposed);
+                    long id = (long)Sesija.Procitaj("SELECT id_radni_nalog FROM proizvodnja.radni_nalozi WHERE id_placa = @p0", idKupca);
+                    Sesija.Cekaj(() => Sesija.Procitaj("SELECT dokument_radnog_naloga FROM proizvodnja.radni_nalozi WHERE id_radni_nalog = @p0", id) is int);
+                    Assert.Equal("dokumenti/radni_nalozi/" + id + ".radni_nalog.odt", Sesija.Procitaj("SELECT d.naziv_dat FROM datoteke.datoteke d JOIN proizvodnja.radni_nalozi n ON n.dokument_radnog_naloga = d.id_datoteka WHERE n.id_radni_nalog = @p0", id));
+
+                    string[] l = File.ReadAllLines(SQL.direktorij + Path.Combine("dokumenti", "radni_nalozi", id + ".radni_nalog.odt"));
+                    Assert.Equal("RADNI NALOG " + id + "/" + DateTime.Today.Year, l[0]);
+                    Assert.Contains("Narucitelj: " + kupac, l);
+                    Assert.Equal(new[] { "1", obrada, "rezanje" }, Tablica(l, "obrade").Skip(1).Single().Take(3));
+                    Assert.Equal(new[] { oznaka, oznaka + " naziv", "2" }, Tablica(l, "materijali").Skip(1).Single().Take(3));
+                    Assert.Contains("Obrade ukupno: " + decimal.Round((decimal)Sesija.Procitaj("SELECT iznos_obrade FROM proizvodnja.obrade_radnih_naloga WHERE id_radni_nalog = @p0", id), 2), l);
+                    Assert.Contains("Materijal ukupno: " + decimal.Round((decimal)Sesija.Procitaj("SELECT iznos_mat FROM proizvodnja.materijali_radnih_naloga WHERE id_radni_nalog = @p0", id), 2), l);
+                }
+                finally
+                {
+                    if (!f.IsDisposed)
+                        Sesija.Zatvori(f);
                 }
             });
         }
