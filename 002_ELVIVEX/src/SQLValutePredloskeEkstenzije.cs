@@ -352,8 +352,8 @@ public static partial class SQL {
 					isporuka = pon.dtpRokIsporuke.Value;
 				cmd.Parameters.Add("isporuka", NpgsqlDbType.Date).Value = isporuka ?? (object)DBNull.Value;
 				cmd.Parameters.Add("broj_nar", NpgsqlDbType.Varchar).Value = pon.tbBrojNarudzbe.Text;
-				cmd.Parameters.Add("nacin_placanja", NpgsqlDbType.Integer).Value = (idnp.Length > 0) ? idnp : (object)DBNull.Value;
-				cmd.Parameters.Add("nacin_isporuke", NpgsqlDbType.Integer).Value = (idni.Length > 0) ? idni : (object)DBNull.Value;
+				cmd.Parameters.Add("nacin_placanja", NpgsqlDbType.Integer).Value = (idnp.Length > 0) ? int.Parse(idnp) : (object)DBNull.Value;
+				cmd.Parameters.Add("nacin_isporuke", NpgsqlDbType.Integer).Value = (idni.Length > 0) ? int.Parse(idni) : (object)DBNull.Value;
 				cmd.Parameters.Add("rabat", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(pon.tbRabatPosto.Text);
 				cmd.Parameters.Add("porez", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(pon.tbPorez.Text);
 				cmd.Parameters.Add("iznos", NpgsqlDbType.Numeric).Value = BazenObjekata.VrijednostKontroleDecimal(pon.tbSveukupnaCijena.Text);
