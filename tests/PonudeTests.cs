@@ -16,17 +16,6 @@ namespace Tests
             return Sesija.Kontrola<T>(f, ime);
         }
 
-        static string Kupac(out int id)
-        {
-            Sesija.Glavni();
-            string naziv = "Kupac " + Guid.NewGuid().ToString("N").Substring(0, 6);
-            Sesija.KaoPostgres("INSERT INTO public.adresar (naziv_adr, kupac_adr) VALUES (@p0, true)", naziv);
-            id = (int)Sesija.Procitaj("SELECT id_adresar FROM public.adresar WHERE naziv_adr = @p0", naziv);
-            MemoryTableObjects.RefreshTable("adresar", RefreshTableType.Whenever);
-            Sesija.Cekaj(() => SQL.IdAdresar(naziv).Length > 0);
-            return naziv;
-        }
-
         // An active quote with one item, written as the trial login writes it; its key.
         static long Ponuda(int kupac, decimal iznos, DateTime datum, string naziv = "")
         {
@@ -101,7 +90,7 @@ namespace Tests
             Sesija.UI(() =>
             {
                 int idKupca;
-                string kupac = Kupac(out idKupca);
+                string kupac = RacuniTests.Kupac(out idKupca);
                 string stopa = SQL.JedinstvenaPoreznaStopa;
                 SQL.JedinstvenaPoreznaStopa = string.Empty;
                 string placanje = "Placanje " + Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -156,7 +145,7 @@ namespace Tests
             Sesija.UI(() =>
             {
                 int idKupca;
-                string kupac = Kupac(out idKupca);
+                string kupac = RacuniTests.Kupac(out idKupca);
                 long a = Ponuda(idKupca, 10m, DateTime.Today), b = Ponuda(idKupca, 20m, DateTime.Today);
                 frmPretragaPonuda p = Sesija.Otvori<frmPretragaPonuda>("tsmiPretragaPonuda");
                 frmPonuda f = null;
@@ -211,7 +200,7 @@ namespace Tests
             Sesija.UI(() =>
             {
                 int idKupca;
-                Kupac(out idKupca);
+                RacuniTests.Kupac(out idKupca);
                 bool dozvola = SQL.DozvolaIzradeRacunaKrajnjimKupcima;
                 bool pitaj = SQL.postavkePrograma.potUpdt;
                 SQL.DozvolaIzradeRacunaKrajnjimKupcima = false;
@@ -264,7 +253,7 @@ namespace Tests
             Sesija.UI(() =>
             {
                 int idKupca;
-                string kupac = Kupac(out idKupca);
+                string kupac = RacuniTests.Kupac(out idKupca);
                 int godina = new Random().Next(1800, 2000);
                 Sesija.KaoPostgres("DELETE FROM ponude.brojevi_ponuda WHERE godina = @p0", godina);
                 DateTime datum = new DateTime(godina, 3, 1);

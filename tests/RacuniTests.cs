@@ -18,7 +18,7 @@ namespace Tests
         }
 
         // A customer of its own, in the address book the form reads.
-        static string Kupac(out int id)
+        internal static string Kupac(out int id)
         {
             Sesija.Glavni();
             string naziv = "Kupac " + Guid.NewGuid().ToString("N").Substring(0, 6);
