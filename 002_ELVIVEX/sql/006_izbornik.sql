@@ -93,7 +93,6 @@ INSERT INTO postavke.interni_linkovi (naziv_link, funkcija_link) VALUES
     ('tsmiProizvodnja', NULL),
     ('tsmiRadniNalog', 'unos_radnog_naloga'),
     ('tsmiPretragaRadnihNaloga', 'pretraga_radnih_naloga'),
-    ('tsmiZatvoriRadniNalog', 'zatvori_jednostavni_radni_nalog'),
     ('tsmiSkladiste', NULL),
     ('tsmiZaprimiMaterijal', 'zaprimanje_materijala'),
     ('tsmiPretragaPrimki', 'pretraga_primki'),

@@ -43,7 +43,6 @@ namespace ELVIVEX
             this.tsmiProizvodnja = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiRadniNalog = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPretragaRadnihNaloga = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiZatvoriRadniNalog = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiSkladiste = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiZaprimiMaterijal = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPretragaPrimki = new System.Windows.Forms.ToolStripMenuItem();
@@ -140,15 +139,13 @@ namespace ELVIVEX
             // 
             // tsmiProizvodnja
             // 
-            this.tsmiProizvodnja.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiRadniNalog, this.tsmiPretragaRadnihNaloga, this.tsmiZatvoriRadniNalog });
+            this.tsmiProizvodnja.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiRadniNalog, this.tsmiPretragaRadnihNaloga });
             this.tsmiProizvodnja.Name = "tsmiProizvodnja";
             this.tsmiProizvodnja.Text = "Production";
             this.tsmiRadniNalog.Name = "tsmiRadniNalog";
             this.tsmiRadniNalog.Text = ELVIVEX.Prijevodi.Resource.naslovRadniNalog;
             this.tsmiPretragaRadnihNaloga.Name = "tsmiPretragaRadnihNaloga";
             this.tsmiPretragaRadnihNaloga.Text = "Search technical records";
-            this.tsmiZatvoriRadniNalog.Name = "tsmiZatvoriRadniNalog";
-            this.tsmiZatvoriRadniNalog.Text = "Close technical record";
             // 
             // tsmiSkladiste
             // 
@@ -320,7 +317,6 @@ namespace ELVIVEX
         private System.Windows.Forms.ToolStripMenuItem tsmiProizvodnja;
         private System.Windows.Forms.ToolStripMenuItem tsmiRadniNalog;
         private System.Windows.Forms.ToolStripMenuItem tsmiPretragaRadnihNaloga;
-        private System.Windows.Forms.ToolStripMenuItem tsmiZatvoriRadniNalog;
         private System.Windows.Forms.ToolStripMenuItem tsmiSkladiste;
         private System.Windows.Forms.ToolStripMenuItem tsmiZaprimiMaterijal;
         private System.Windows.Forms.ToolStripMenuItem tsmiPretragaPrimki;
