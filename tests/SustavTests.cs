@@ -21,6 +21,31 @@ namespace Tests
             return naziv + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
+        // The session's main window. After another test logged in anew (SQL.InitSQL: a new data
+        // set), SQL's flags that say a table is in memory still hold for the old set, so the table
+        // would never be read into the new one; a fresh program starts with them off.
+        static DataSet procitani;
+        static frmMain Glavni()
+        {
+            frmMain m = Sesija.Glavni();
+            if (procitani != SQL.podaciDS)
+            {
+                foreach (System.Reflection.FieldInfo p in typeof(SQL).GetFields(System.Reflection.BindingFlags.Static
+                    | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+                    if (p.FieldType == typeof(bool) && p.Name.EndsWith("_u_mem") && (bool)p.GetValue(null)
+                        && !SQL.podaciDS.Tables.Contains(p.Name.Substring(0, p.Name.Length - "_u_mem".Length)))
+                        p.SetValue(null, false);
+                procitani = SQL.podaciDS;
+            }
+            return m;
+        }
+
+        static T Otvori<T>(string stavka) where T : Form
+        {
+            Glavni();
+            return Sesija.Otvori<T>(stavka);
+        }
+
         static T K<T>(Form f, string ime) where T : class
         {
             return Sesija.Kontrola<T>(f, ime);
@@ -28,7 +53,7 @@ namespace Tests
 
         static ToolStripMenuItem Stavka(string ime)
         {
-            return Sesija.Stavke(Sesija.Glavni().MainMenuStrip.Items).SingleOrDefault(mi => mi.Name == ime);
+            return Sesija.Stavke(Glavni().MainMenuStrip.Items).SingleOrDefault(mi => mi.Name == ime);
         }
 
         // What the maker's report server (its stand-in) has received so far.
@@ -42,70 +67,79 @@ namespace Tests
         [Fact]
         public void MaintenanceShowsTheStockArchiveIntervalArchivesTheStockAndOptimisesTheDatabase()
         {
-            Sesija.Glavni();
-            // Save is off on the trial start; its write function is the one the form calls.
-            Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista('3 mon 15 day')");
-            int materijal = (int)Sesija.Procitaj("SELECT coalesce(max(id_materijal), 0) + 1 FROM skladiste.stanje_skladista");
-            Sesija.KaoPostgres("INSERT INTO skladiste.stanje_skladista (id_materijal, prisutna_kolicina) VALUES (@p0, 7)", materijal);
-            long arhivirano = (long)Sesija.Procitaj("SELECT count(*) FROM log.arhiva_stanja_skladista");
-            frmOdrzavanjeSustava f = Sesija.Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
-            try
+            Sesija.UI(() =>
             {
-                Assert.False(K<Button>(f, "btnSave").Enabled);
-                Assert.True(K<CheckBox>(f, "cbInvArch").Checked);
-                Assert.Equal("3", K<TextBox>(f, "tbMjeseciIA").Text);
-                Assert.Equal("15", K<TextBox>(f, "tbDanaIA").Text);
+                Glavni();
+                // Save is off on the trial start; its write function is the one the form calls.
+                Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista('3 mon 15 day')");
+                int materijal = (int)Sesija.Procitaj("SELECT coalesce(max(id_materijal), 0) + 1 FROM skladiste.stanje_skladista");
+                Sesija.KaoPostgres("INSERT INTO skladiste.stanje_skladista (id_materijal, prisutna_kolicina) VALUES (@p0, 7)", materijal);
+                long arhivirano = (long)Sesija.Procitaj("SELECT count(*) FROM log.arhiva_stanja_skladista");
+                frmOdrzavanjeSustava f = Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
+                try
+                {
+                    Assert.False(K<Button>(f, "btnSave").Enabled);
+                    Assert.True(K<CheckBox>(f, "cbInvArch").Checked);
+                    Assert.Equal("3", K<TextBox>(f, "tbMjeseciIA").Text);
+                    Assert.Equal("15", K<TextBox>(f, "tbDanaIA").Text);
 
-                Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                K<Button>(f, "btnStvoriArhivuSkladista").PerformClick();
-                Assert.Equal(Resource.arhivaStvorena, poruka());
-                Assert.Equal(arhivirano + (long)Sesija.Procitaj("SELECT count(*) FROM skladiste.stanje_skladista"),
-                    Sesija.Procitaj("SELECT count(*) FROM log.arhiva_stanja_skladista"));
+                    Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                    K<Button>(f, "btnStvoriArhivuSkladista").PerformClick();
+                    Assert.Equal(Resource.arhivaStvorena, poruka());
+                    Assert.Equal(arhivirano + (long)Sesija.Procitaj("SELECT count(*) FROM skladiste.stanje_skladista"),
+                        Sesija.Procitaj("SELECT count(*) FROM log.arhiva_stanja_skladista"));
 
-                poruka = Sesija.Odgovori(DialogResult.OK);
-                K<Button>(f, "btnOptimizirajBazu").PerformClick();
-                Assert.Equal(Resource.bazaOptimizirana, poruka());
-            }
-            finally
-            {
-                f.Close();
-                Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista(NULL)");
-                Sesija.KaoPostgres("DELETE FROM skladiste.stanje_skladista WHERE id_materijal = @p0", materijal);
-            }
+                    poruka = Sesija.Odgovori(DialogResult.OK);
+                    K<Button>(f, "btnOptimizirajBazu").PerformClick();
+                    Assert.Equal(Resource.bazaOptimizirana, poruka());
+                }
+                finally
+                {
+                    f.Close();
+                    Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista(NULL)");
+                    Sesija.KaoPostgres("DELETE FROM skladiste.stanje_skladista WHERE id_materijal = @p0", materijal);
+                }
+            });
         }
 
         // The interval is stored only when it is one; without one the archive shows as off.
         [Fact]
         public void AnArchiveIntervalIsCheckedAndNoneShowsArchivingOff()
         {
-            Sesija.Glavni();
-            Assert.Throws<PostgresException>(() => Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista('x mon 2 day')"));
-            Assert.Equal(DBNull.Value, Sesija.Procitaj("SELECT vrijednost FROM postavke.interne_postavke WHERE naziv_postavke = 'interval_stanje_skladista'"));
-            frmOdrzavanjeSustava f = Sesija.Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
-            Assert.False(K<CheckBox>(f, "cbInvArch").Checked);
-            Assert.Equal(string.Empty, K<TextBox>(f, "tbDanaIA").Text);
-            f.Close();
+            Sesija.UI(() =>
+            {
+                Glavni();
+                Assert.Throws<PostgresException>(() => Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista('x mon 2 day')"));
+                Assert.Equal(DBNull.Value, Sesija.Procitaj("SELECT vrijednost FROM postavke.interne_postavke WHERE naziv_postavke = 'interval_stanje_skladista'"));
+                frmOdrzavanjeSustava f = Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
+                Assert.False(K<CheckBox>(f, "cbInvArch").Checked);
+                Assert.Equal(string.Empty, K<TextBox>(f, "tbDanaIA").Text);
+                f.Close();
+            });
         }
 
         // A user who can't read the setting is told so and the form closes.
         [Fact]
         public void WithoutItsSettingMaintenanceSaysNoAccessAndCloses()
         {
-            Sesija.Glavni();
-            Sesija.KaoPostgres("DELETE FROM postavke.interne_postavke WHERE naziv_postavke = 'interval_stanje_skladista'");
-            try
+            Sesija.UI(() =>
             {
-                Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                Stavka("tsmiOdrzavanjeSustava").PerformClick();
-                Sesija.Cekaj(() => poruka() != null);
-                Assert.Equal(Resource.nemasPravoPristupa, poruka());
-                Sesija.Cekaj(() => !Sesija.Glavni().MdiChildren.OfType<frmOdrzavanjeSustava>().Any(x => x.Visible));
-                Assert.DoesNotContain(Sesija.Glavni().MdiChildren, x => x is frmOdrzavanjeSustava && x.Visible);
-            }
-            finally
-            {
-                Sesija.KaoPostgres("INSERT INTO postavke.interne_postavke (naziv_postavke) VALUES ('interval_stanje_skladista')");
-            }
+                Glavni();
+                Sesija.KaoPostgres("DELETE FROM postavke.interne_postavke WHERE naziv_postavke = 'interval_stanje_skladista'");
+                try
+                {
+                    Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                    Stavka("tsmiOdrzavanjeSustava").PerformClick();
+                    Sesija.Cekaj(() => poruka() != null);
+                    Assert.Equal(Resource.nemasPravoPristupa, poruka());
+                    Sesija.Cekaj(() => !Glavni().MdiChildren.OfType<frmOdrzavanjeSustava>().Any(x => x.Visible));
+                    Assert.DoesNotContain(Glavni().MdiChildren, x => x is frmOdrzavanjeSustava && x.Visible);
+                }
+                finally
+                {
+                    Sesija.KaoPostgres("INSERT INTO postavke.interne_postavke (naziv_postavke) VALUES ('interval_stanje_skladista')");
+                }
+            });
         }
 
         // --- J44 extensions ------------------------------------------------------------------
@@ -149,74 +183,80 @@ namespace NAZIV {
         [Fact]
         public void AnExtensionIsInstalledActivatedAndRemovedWithItsMenuItem()
         {
-            string naziv = Novi("Proba");
-            string mapa = Path.Combine(Path.GetTempPath(), naziv);
-            Directory.CreateDirectory(mapa);
-            NapraviEkstenziju(naziv, mapa);
-            Katalog(naziv, mapa + Path.DirectorySeparatorChar);
-            frmEkstenzije f = Sesija.Otvori<frmEkstenzije>("tsmiEkstenzije");
-            try
+            Sesija.UI(() =>
             {
-                DataGridView dgv = K<DataGridView>(f, "dgvEkstenzije");
-                DataGridViewRow red = dgv.Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
-                Assert.Equal(Resource.statusNijeInstalirano, red.Cells["status"].Value);
+                string naziv = Novi("Proba");
+                string mapa = Path.Combine(Path.GetTempPath(), naziv);
+                Directory.CreateDirectory(mapa);
+                NapraviEkstenziju(naziv, mapa);
+                Katalog(naziv, mapa + Path.DirectorySeparatorChar);
+                frmEkstenzije f = Otvori<frmEkstenzije>("tsmiEkstenzije");
+                try
+                {
+                    DataGridView dgv = K<DataGridView>(f, "dgvEkstenzije");
+                    DataGridViewRow red = dgv.Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
+                    Assert.Equal(Resource.statusNijeInstalirano, red.Cells["status"].Value);
 
-                Akcija(f, red);
-                Sesija.Cekaj(() => Stavka("tsmi" + naziv) != null && "N".Equals(red.Cells["stanje"].Value));
-                Assert.Equal(Resource.statusInstalirano, red.Cells["status"].Value);
-                Assert.True(File.Exists(LinkoviPrograma.extensionDirektorij + naziv + Path.DirectorySeparatorChar + naziv + ".dll"));
-                Stavka("tsmi" + naziv).PerformClick();
-                Sesija.Cekaj(() => Sesija.Glavni().MdiChildren.Any(x => x.GetType().FullName == naziv + ".frmProba"));
-                Form proba = Sesija.Glavni().MdiChildren.Single(x => x.GetType().FullName == naziv + ".frmProba");
-                proba.Close();
+                    Akcija(f, red);
+                    Sesija.Cekaj(() => Stavka("tsmi" + naziv) != null && "N".Equals(red.Cells["stanje"].Value));
+                    Assert.Equal(Resource.statusInstalirano, red.Cells["status"].Value);
+                    Assert.True(File.Exists(LinkoviPrograma.extensionDirektorij + naziv + Path.DirectorySeparatorChar + naziv + ".dll"));
+                    Stavka("tsmi" + naziv).PerformClick();
+                    Sesija.Cekaj(() => Glavni().MdiChildren.Any(x => x.GetType().FullName == naziv + ".frmProba"));
+                    Form proba = Glavni().MdiChildren.Single(x => x.GetType().FullName == naziv + ".frmProba");
+                    proba.Close();
 
-                dgv.CurrentCell = red.Cells["naziv"];
-                K<Button>(f, "btnDeactivate").PerformClick();
-                Assert.Null(Stavka("tsmi" + naziv));
-                K<Button>(f, "btnActivate").PerformClick();
-                Sesija.Cekaj(() => Stavka("tsmi" + naziv) != null);
-                Assert.NotNull(Stavka("tsmi" + naziv));
+                    dgv.CurrentCell = red.Cells["naziv"];
+                    K<Button>(f, "btnDeactivate").PerformClick();
+                    Assert.Null(Stavka("tsmi" + naziv));
+                    K<Button>(f, "btnActivate").PerformClick();
+                    Sesija.Cekaj(() => Stavka("tsmi" + naziv) != null);
+                    Assert.NotNull(Stavka("tsmi" + naziv));
 
-                Akcija(f, red);
-                Assert.Null(Stavka("tsmi" + naziv));
-                Assert.Equal("I", red.Cells["stanje"].Value);
-                Assert.False(Directory.Exists(LinkoviPrograma.extensionDirektorij + naziv));
-            }
-            finally
-            {
-                f.Close();
-                Sesija.KaoPostgres("DELETE FROM postavke.podrzane_ekstenzije WHERE naziv_ekstenzije = @p0", naziv);
-            }
-            // Opened again, the list knows it is not installed.
-            DataTable instalirane = new DataTable();
-            Ekstenzije.ProcitajEkstenzije(instalirane);
-            Assert.Null(instalirane.Rows.Find(naziv + ".dll"));
+                    Akcija(f, red);
+                    Assert.Null(Stavka("tsmi" + naziv));
+                    Assert.Equal("I", red.Cells["stanje"].Value);
+                    Assert.False(Directory.Exists(LinkoviPrograma.extensionDirektorij + naziv));
+                }
+                finally
+                {
+                    f.Close();
+                    Sesija.KaoPostgres("DELETE FROM postavke.podrzane_ekstenzije WHERE naziv_ekstenzije = @p0", naziv);
+                }
+                // Opened again, the list knows it is not installed.
+                DataTable instalirane = new DataTable();
+                Ekstenzije.ProcitajEkstenzije(instalirane);
+                Assert.Null(instalirane.Rows.Find(naziv + ".dll"));
+            });
         }
 
         // Files that are not where the catalogue says: nothing is installed and the row says so.
         [Fact]
         public void AnExtensionWhoseFilesAreMissingIsNotInstalled()
         {
-            string naziv = Novi("Nema");
-            Katalog(naziv, Path.Combine(Path.GetTempPath(), naziv) + Path.DirectorySeparatorChar);
-            frmEkstenzije f = Sesija.Otvori<frmEkstenzije>("tsmiEkstenzije");
-            try
+            Sesija.UI(() =>
             {
-                DataGridViewRow red = K<DataGridView>(f, "dgvEkstenzije").Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
-                Akcija(f, red);
-                Sesija.Cekaj(() => Resource.statusNesupjelaInstalacija.Equals(red.Cells["status"].Value));
-                Assert.Equal(Resource.statusNesupjelaInstalacija, red.Cells["status"].Value);
-                Assert.Equal("I", red.Cells["stanje"].Value);
-                Assert.Null(Stavka("tsmi" + naziv));
-                DataTable instalirane = new DataTable();
-                Ekstenzije.ProcitajEkstenzije(instalirane);
-                Assert.Null(instalirane.Rows.Find(naziv + ".dll"));
-            }
-            finally
-            {
-                f.Close();
-                Sesija.KaoPostgres("DELETE FROM postavke.podrzane_ekstenzije WHERE naziv_ekstenzije = @p0", naziv);
-            }
+                string naziv = Novi("Nema");
+                Katalog(naziv, Path.Combine(Path.GetTempPath(), naziv) + Path.DirectorySeparatorChar);
+                frmEkstenzije f = Otvori<frmEkstenzije>("tsmiEkstenzije");
+                try
+                {
+                    DataGridViewRow red = K<DataGridView>(f, "dgvEkstenzije").Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
+                    Akcija(f, red);
+                    Sesija.Cekaj(() => Resource.statusNesupjelaInstalacija.Equals(red.Cells["status"].Value));
+                    Assert.Equal(Resource.statusNesupjelaInstalacija, red.Cells["status"].Value);
+                    Assert.Equal("I", red.Cells["stanje"].Value);
+                    Assert.Null(Stavka("tsmi" + naziv));
+                    DataTable instalirane = new DataTable();
+                    Ekstenzije.ProcitajEkstenzije(instalirane);
+                    Assert.Null(instalirane.Rows.Find(naziv + ".dll"));
+                }
+                finally
+                {
+                    f.Close();
+                    Sesija.KaoPostgres("DELETE FROM postavke.podrzane_ekstenzije WHERE naziv_ekstenzije = @p0", naziv);
+                }
+            });
         }
 
         // --- J45 rating ----------------------------------------------------------------------
@@ -224,16 +264,19 @@ namespace NAZIV {
         [Fact]
         public void ARatingAndItsMessageReachTheMakersServer()
         {
-            string poruka = Novi("Works well ");
-            frmOcijeniProgram f = Sesija.Otvori<frmOcijeniProgram>("tsmiOcijeniProgram");
-            K<RichTextBox>(f, "rtbPoruka").Text = poruka;
-            K<RadioButton>(f, "rbOcjena4").Checked = true;
-            K<Button>(f, "btnSalji").PerformClick();
-            Assert.True(f.IsDisposed);
-            string[] redovi = Prijave().Split('\n');
-            int i = Array.FindIndex(redovi, r => r.TrimEnd() == poruka);
-            Assert.True(i > 0);
-            Assert.EndsWith("\tocjena\t" + SQL.DatabaseVersion + "\t" + BazenObjekata.TrenutnaVerzijaPrograma() + " online trial\t4", redovi[i - 1].TrimEnd());
+            Sesija.UI(() =>
+            {
+                string poruka = Novi("Works well ");
+                frmOcijeniProgram f = Otvori<frmOcijeniProgram>("tsmiOcijeniProgram");
+                K<RichTextBox>(f, "rtbPoruka").Text = poruka;
+                K<RadioButton>(f, "rbOcjena4").Checked = true;
+                K<Button>(f, "btnSalji").PerformClick();
+                Assert.True(f.IsDisposed);
+                string[] redovi = Prijave().Split('\n');
+                int i = Array.FindIndex(redovi, r => r.TrimEnd() == poruka);
+                Assert.True(i > 0);
+                Assert.EndsWith("\tocjena\t" + SQL.DatabaseVersion + "\t" + BazenObjekata.TrenutnaVerzijaPrograma() + " online trial\t4", redovi[i - 1].TrimEnd());
+            });
         }
 
         // --- J50 updates ---------------------------------------------------------------------
@@ -241,10 +284,13 @@ namespace NAZIV {
         [Fact]
         public void CheckForUpdatesSaysNothingIsNewer()
         {
-            Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-            Stavka("tsmiNadogradnja").PerformClick();
-            Sesija.Cekaj(() => poruka() != null);
-            Assert.Equal(Resource.nemaNadogradnje, poruka());
+            Sesija.UI(() =>
+            {
+                Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
+                Stavka("tsmiNadogradnja").PerformClick();
+                Sesija.Cekaj(() => poruka() != null);
+                Assert.Equal(Resource.nemaNadogradnje, poruka());
+            });
         }
 
         // --- J51 errors ----------------------------------------------------------------------
@@ -256,28 +302,31 @@ namespace NAZIV {
         [InlineData("0", false)]
         public void ALoggedErrorIsWrittenAndReportedWhenTheServerSaysSo(string postavka, bool prijavljeno)
         {
-            string log = Path.Combine(Application.UserAppDataPath, "log");
-            ToolStripStatusLabel status = K<ToolStripStatusLabel>(Sesija.Glavni(), "tsslStatus");
-            Sesija.KaoPostgres("INSERT INTO postavke.postavke_servera VALUES ('automatska_prijava_nepoznatih_gresaka', @p0) "
-                + "ON CONFLICT (naziv_postavke) DO UPDATE SET vrijednost = @p0", postavka);
-            try
+            Sesija.UI(() =>
             {
-                ProcitajPostavkeServera();
-                string greska = Novi("Greska");
-                SQL.LogExceptions(new InvalidOperationException(greska));
-                Assert.Contains(greska, File.ReadAllText(log));
-                // The report is sent on another thread; the main window says when it is sent.
-                Sesija.Cekaj(() => status.Text == Resource.nepoznataPogreskaPrijaviti || !prijavljeno);
-                System.Threading.Thread.Sleep(500);
-                Application.DoEvents();
-                Assert.Equal(prijavljeno ? Resource.nepoznataPogreskaPrijaviti : Resource.novaPogreska, status.Text);
-                Assert.Equal(prijavljeno, Prijave().Contains(greska));
-            }
-            finally
-            {
-                Sesija.KaoPostgres("UPDATE postavke.postavke_servera SET vrijednost = '0' WHERE naziv_postavke = 'automatska_prijava_nepoznatih_gresaka'");
-                ProcitajPostavkeServera();
-            }
+                string log = Path.Combine(Application.UserAppDataPath, "log");
+                ToolStripStatusLabel status = K<ToolStripStatusLabel>(Glavni(), "tsslStatus");
+                Sesija.KaoPostgres("INSERT INTO postavke.postavke_servera VALUES ('automatska_prijava_nepoznatih_gresaka', @p0) "
+                    + "ON CONFLICT (naziv_postavke) DO UPDATE SET vrijednost = @p0", postavka);
+                try
+                {
+                    ProcitajPostavkeServera();
+                    string greska = Novi("Greska");
+                    SQL.LogExceptions(new InvalidOperationException(greska));
+                    Assert.Contains(greska, File.ReadAllText(log));
+                    // The report is sent on another thread; the main window says when it is sent.
+                    Sesija.Cekaj(() => status.Text == Resource.nepoznataPogreskaPrijaviti || !prijavljeno);
+                    System.Threading.Thread.Sleep(500);
+                    Application.DoEvents();
+                    Assert.Equal(prijavljeno ? Resource.nepoznataPogreskaPrijaviti : Resource.novaPogreska, status.Text);
+                    Assert.Equal(prijavljeno, Prijave().Contains(greska));
+                }
+                finally
+                {
+                    Sesija.KaoPostgres("UPDATE postavke.postavke_servera SET vrijednost = '0' WHERE naziv_postavke = 'automatska_prijava_nepoznatih_gresaka'");
+                    ProcitajPostavkeServera();
+                }
+            });
         }
 
         // On another thread, as the main window reads them: the change tracking may hold the
@@ -294,23 +343,26 @@ namespace NAZIV {
         [Fact]
         public void AChangeByAnotherClientShowsInTheOpenListAfterTheNextTick()
         {
-            Form f = Sesija.Otvori<frmNacinDostave>("tsmiNacinDostave");
-            try
+            Sesija.UI(() =>
             {
-                DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
-                string opis = Novi("Dostava");
-                Sesija.KaoPostgres("INSERT INTO public.nacin_dostave (opis_nds) VALUES (@p0)", opis);
-                Sesija.Cekaj(() => dgv.Rows.Cast<DataGridViewRow>().Any(r => opis.Equals(r.Cells["opis_nds"].Value)));
-                Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => opis.Equals(r.Cells["opis_nds"].Value));
+                Form f = Otvori<frmNacinDostave>("tsmiNacinDostave");
+                try
+                {
+                    DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;
+                    string opis = Novi("Dostava");
+                    Sesija.KaoPostgres("INSERT INTO public.nacin_dostave (opis_nds) VALUES (@p0)", opis);
+                    Sesija.Cekaj(() => dgv.Rows.Cast<DataGridViewRow>().Any(r => opis.Equals(r.Cells["opis_nds"].Value)));
+                    Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => opis.Equals(r.Cells["opis_nds"].Value));
 
-                Sesija.KaoPostgres("UPDATE public.nacin_dostave SET opis_nds = @p0 || ' drugi' WHERE opis_nds = @p0", opis);
-                Sesija.Cekaj(() => dgv.Rows.Cast<DataGridViewRow>().Any(r => (opis + " drugi").Equals(r.Cells["opis_nds"].Value)));
-                Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => (opis + " drugi").Equals(r.Cells["opis_nds"].Value));
-            }
-            finally
-            {
-                Sesija.Zatvori(f);
-            }
+                    Sesija.KaoPostgres("UPDATE public.nacin_dostave SET opis_nds = @p0 || ' drugi' WHERE opis_nds = @p0", opis);
+                    Sesija.Cekaj(() => dgv.Rows.Cast<DataGridViewRow>().Any(r => (opis + " drugi").Equals(r.Cells["opis_nds"].Value)));
+                    Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => (opis + " drugi").Equals(r.Cells["opis_nds"].Value));
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
         }
     }
 }
