@@ -190,9 +190,10 @@ namespace NAZIV {
                 Directory.CreateDirectory(mapa);
                 NapraviEkstenziju(naziv, mapa);
                 Katalog(naziv, mapa + Path.DirectorySeparatorChar);
-                frmEkstenzije f = Otvori<frmEkstenzije>("tsmiEkstenzije");
+                frmEkstenzije f = null;
                 try
                 {
+                    f = Otvori<frmEkstenzije>("tsmiEkstenzije");
                     DataGridView dgv = K<DataGridView>(f, "dgvEkstenzije");
                     DataGridViewRow red = dgv.Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
                     Assert.Equal(Resource.statusNijeInstalirano, red.Cells["status"].Value);
@@ -220,7 +221,8 @@ namespace NAZIV {
                 }
                 finally
                 {
-                    f.Close();
+                    if (f != null)
+                        f.Close();
                     Sesija.KaoPostgres("DELETE FROM postavke.podrzane_ekstenzije WHERE naziv_ekstenzije = @p0", naziv);
                 }
                 // Opened again, the list knows it is not installed.
@@ -238,9 +240,10 @@ namespace NAZIV {
             {
                 string naziv = Novi("Nema");
                 Katalog(naziv, Path.Combine(Path.GetTempPath(), naziv) + Path.DirectorySeparatorChar);
-                frmEkstenzije f = Otvori<frmEkstenzije>("tsmiEkstenzije");
+                frmEkstenzije f = null;
                 try
                 {
+                    f = Otvori<frmEkstenzije>("tsmiEkstenzije");
                     DataGridViewRow red = K<DataGridView>(f, "dgvEkstenzije").Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
                     Akcija(f, red);
                     Sesija.Cekaj(() => Resource.statusNesupjelaInstalacija.Equals(red.Cells["status"].Value));
@@ -253,7 +256,8 @@ namespace NAZIV {
                 }
                 finally
                 {
-                    f.Close();
+                    if (f != null)
+                        f.Close();
                     Sesija.KaoPostgres("DELETE FROM postavke.podrzane_ekstenzije WHERE naziv_ekstenzije = @p0", naziv);
                 }
             });
