@@ -71,6 +71,10 @@ namespace Tests
         internal static bool TrialLogin(string lozinka, ref DateTime vrijeme_servera)
         {
             string verzija = string.Empty, jezik = string.Empty;
+            // A program logs in before its main window runs: the session's change tracking, which
+            // shares SQL's connections, sleeps for good (Glavni makes a new session).
+            if (SQL.alarm != null)
+                SQL.alarm.TimeOut = Timeout.Infinite;
             Postavke.ProcitajPostavke(ref direktorij, ref verzija);
             SQL.InitSQL(direktorij, new ELVIVEX.hr.elvivex.Service().AdresaPostgreSQLServera());
             return SQL.TryLogin(ELVIVEX.Prijevodi.Resource.test_user, lozinka, ref vrijeme_servera, ref jezik);
@@ -134,6 +138,12 @@ namespace Tests
                     SQL.alarm.TimeOut = Timeout.Infinite;
                 DateTime vrijeme_servera = DateTime.Now;
                 Assert.True(TrialLogin("test_password", ref vrijeme_servera));
+                // A new login has a new, empty data set; SQL's flags that a table is in memory
+                // still tell of the old one, and a fresh program starts with them off.
+                foreach (System.Reflection.FieldInfo u_mem in typeof(SQL).GetFields(System.Reflection.BindingFlags.Static
+                    | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+                    if (u_mem.FieldType == typeof(bool) && u_mem.Name.EndsWith("_u_mem"))
+                        u_mem.SetValue(null, false);
                 SQLiteCache.ClearCache();
                 SQLiteCache.InitCache(vrijeme_servera);
                 frmWait waitForm = new frmWait();

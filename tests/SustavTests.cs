@@ -21,31 +21,6 @@ namespace Tests
             return naziv + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
-        // The session's main window. After another test logged in anew (SQL.InitSQL: a new data
-        // set), SQL's flags that say a table is in memory still hold for the old set, so the table
-        // would never be read into the new one; a fresh program starts with them off.
-        static DataSet procitani;
-        static frmMain Glavni()
-        {
-            frmMain m = Sesija.Glavni();
-            if (procitani != SQL.podaciDS)
-            {
-                foreach (System.Reflection.FieldInfo p in typeof(SQL).GetFields(System.Reflection.BindingFlags.Static
-                    | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
-                    if (p.FieldType == typeof(bool) && p.Name.EndsWith("_u_mem") && (bool)p.GetValue(null)
-                        && !SQL.podaciDS.Tables.Contains(p.Name.Substring(0, p.Name.Length - "_u_mem".Length)))
-                        p.SetValue(null, false);
-                procitani = SQL.podaciDS;
-            }
-            return m;
-        }
-
-        static T Otvori<T>(string stavka) where T : Form
-        {
-            Glavni();
-            return Sesija.Otvori<T>(stavka);
-        }
-
         static T K<T>(Form f, string ime) where T : class
         {
             return Sesija.Kontrola<T>(f, ime);
@@ -53,7 +28,7 @@ namespace Tests
 
         static ToolStripMenuItem Stavka(string ime)
         {
-            return Sesija.Stavke(Glavni().MainMenuStrip.Items).SingleOrDefault(mi => mi.Name == ime);
+            return Sesija.Stavke(Sesija.Glavni().MainMenuStrip.Items).SingleOrDefault(mi => mi.Name == ime);
         }
 
         // What the maker's report server (its stand-in) has received so far.
@@ -69,13 +44,13 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                Glavni();
+                Sesija.Glavni();
                 // Save is off on the trial start; its write function is the one the form calls.
                 Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista('3 mon 15 day')");
                 int materijal = (int)Sesija.Procitaj("SELECT coalesce(max(id_materijal), 0) + 1 FROM skladiste.stanje_skladista");
                 Sesija.KaoPostgres("INSERT INTO skladiste.stanje_skladista (id_materijal, prisutna_kolicina) VALUES (@p0, 7)", materijal);
                 long arhivirano = (long)Sesija.Procitaj("SELECT count(*) FROM log.arhiva_stanja_skladista");
-                frmOdrzavanjeSustava f = Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
+                frmOdrzavanjeSustava f = Sesija.Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
                 try
                 {
                     Assert.False(K<Button>(f, "btnSave").Enabled);
@@ -108,10 +83,10 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                Glavni();
+                Sesija.Glavni();
                 Assert.Throws<PostgresException>(() => Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista('x mon 2 day')"));
                 Assert.Equal(DBNull.Value, Sesija.Procitaj("SELECT vrijednost FROM postavke.interne_postavke WHERE naziv_postavke = 'interval_stanje_skladista'"));
-                frmOdrzavanjeSustava f = Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
+                frmOdrzavanjeSustava f = Sesija.Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
                 Assert.False(K<CheckBox>(f, "cbInvArch").Checked);
                 Assert.Equal(string.Empty, K<TextBox>(f, "tbDanaIA").Text);
                 f.Close();
@@ -124,7 +99,7 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                Glavni();
+                Sesija.Glavni();
                 Sesija.KaoPostgres("DELETE FROM postavke.interne_postavke WHERE naziv_postavke = 'interval_stanje_skladista'");
                 try
                 {
@@ -132,8 +107,8 @@ namespace Tests
                     Stavka("tsmiOdrzavanjeSustava").PerformClick();
                     Sesija.Cekaj(() => poruka() != null);
                     Assert.Equal(Resource.nemasPravoPristupa, poruka());
-                    Sesija.Cekaj(() => !Glavni().MdiChildren.OfType<frmOdrzavanjeSustava>().Any(x => x.Visible));
-                    Assert.DoesNotContain(Glavni().MdiChildren, x => x is frmOdrzavanjeSustava && x.Visible);
+                    Sesija.Cekaj(() => !Sesija.Glavni().MdiChildren.OfType<frmOdrzavanjeSustava>().Any(x => x.Visible));
+                    Assert.DoesNotContain(Sesija.Glavni().MdiChildren, x => x is frmOdrzavanjeSustava && x.Visible);
                 }
                 finally
                 {
@@ -193,7 +168,7 @@ namespace NAZIV {
                 frmEkstenzije f = null;
                 try
                 {
-                    f = Otvori<frmEkstenzije>("tsmiEkstenzije");
+                    f = Sesija.Otvori<frmEkstenzije>("tsmiEkstenzije");
                     DataGridView dgv = K<DataGridView>(f, "dgvEkstenzije");
                     DataGridViewRow red = dgv.Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
                     Assert.Equal(Resource.statusNijeInstalirano, red.Cells["status"].Value);
@@ -203,8 +178,8 @@ namespace NAZIV {
                     Assert.Equal(Resource.statusInstalirano, red.Cells["status"].Value);
                     Assert.True(File.Exists(LinkoviPrograma.extensionDirektorij + naziv + Path.DirectorySeparatorChar + naziv + ".dll"));
                     Stavka("tsmi" + naziv).PerformClick();
-                    Sesija.Cekaj(() => Glavni().MdiChildren.Any(x => x.GetType().FullName == naziv + ".frmProba"));
-                    Form proba = Glavni().MdiChildren.Single(x => x.GetType().FullName == naziv + ".frmProba");
+                    Sesija.Cekaj(() => Sesija.Glavni().MdiChildren.Any(x => x.GetType().FullName == naziv + ".frmProba"));
+                    Form proba = Sesija.Glavni().MdiChildren.Single(x => x.GetType().FullName == naziv + ".frmProba");
                     proba.Close();
 
                     dgv.CurrentCell = red.Cells["naziv"];
@@ -243,7 +218,7 @@ namespace NAZIV {
                 frmEkstenzije f = null;
                 try
                 {
-                    f = Otvori<frmEkstenzije>("tsmiEkstenzije");
+                    f = Sesija.Otvori<frmEkstenzije>("tsmiEkstenzije");
                     DataGridViewRow red = K<DataGridView>(f, "dgvEkstenzije").Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
                     Akcija(f, red);
                     Sesija.Cekaj(() => Resource.statusNesupjelaInstalacija.Equals(red.Cells["status"].Value));
@@ -271,7 +246,7 @@ namespace NAZIV {
             Sesija.UI(() =>
             {
                 string poruka = Novi("Works well ");
-                frmOcijeniProgram f = Otvori<frmOcijeniProgram>("tsmiOcijeniProgram");
+                frmOcijeniProgram f = Sesija.Otvori<frmOcijeniProgram>("tsmiOcijeniProgram");
                 K<RichTextBox>(f, "rtbPoruka").Text = poruka;
                 K<RadioButton>(f, "rbOcjena4").Checked = true;
                 K<Button>(f, "btnSalji").PerformClick();
@@ -309,7 +284,7 @@ namespace NAZIV {
             Sesija.UI(() =>
             {
                 string log = Path.Combine(Application.UserAppDataPath, "log");
-                ToolStripStatusLabel status = K<ToolStripStatusLabel>(Glavni(), "tsslStatus");
+                ToolStripStatusLabel status = K<ToolStripStatusLabel>(Sesija.Glavni(), "tsslStatus");
                 Sesija.KaoPostgres("INSERT INTO postavke.postavke_servera VALUES ('automatska_prijava_nepoznatih_gresaka', @p0) "
                     + "ON CONFLICT (naziv_postavke) DO UPDATE SET vrijednost = @p0", postavka);
                 try
@@ -349,7 +324,7 @@ namespace NAZIV {
         {
             Sesija.UI(() =>
             {
-                Form f = Otvori<frmNacinDostave>("tsmiNacinDostave");
+                Form f = Sesija.Otvori<frmNacinDostave>("tsmiNacinDostave");
                 try
                 {
                     DataGridView dgv = ((ELVIVEX.Forme.elvivexStandardGroupForm)f).CTRdgvData;

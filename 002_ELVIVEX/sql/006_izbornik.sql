@@ -74,7 +74,6 @@ INSERT INTO postavke.interni_linkovi (naziv_link, funkcija_link) VALUES
     ('tsmiPopisAdresara', 'popis_adresara'),
     ('tsmiAdresar', 'unos_adresar'),
     ('tsmiMaterijal', 'unos_materijala'),
-    ('tsmiProizvod', 'unos_proizvoda'),
     ('tsmiPopisObrada', 'popis_obrada'),
     ('tsmiObrada', 'unos_obrada'),
     ('tsmiPopisRadnika', 'popis_radnika'),

@@ -23,7 +23,6 @@ namespace ELVIVEX
             this.tsmiPopisAdresara = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiAdresar = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiMaterijal = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiProizvod = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPopisObrada = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiObrada = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPopisRadnika = new System.Windows.Forms.ToolStripMenuItem();
@@ -89,7 +88,7 @@ namespace ELVIVEX
             // 
             // tsmiSifrarnici
             // 
-            this.tsmiSifrarnici.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPopisAdresara, this.tsmiAdresar, this.tsmiMaterijal, this.tsmiProizvod, this.tsmiPopisObrada, this.tsmiObrada, this.tsmiPopisRadnika, this.tsmiRadnik, this.tsmiOdjeli, this.tsmiRadnaMjesta, this.tsmiSkladista, this.tsmiNacinDostave, this.tsmiNacinIsporuke, this.tsmiNacinPlacanja });
+            this.tsmiSifrarnici.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiPopisAdresara, this.tsmiAdresar, this.tsmiMaterijal, this.tsmiPopisObrada, this.tsmiObrada, this.tsmiPopisRadnika, this.tsmiRadnik, this.tsmiOdjeli, this.tsmiRadnaMjesta, this.tsmiSkladista, this.tsmiNacinDostave, this.tsmiNacinIsporuke, this.tsmiNacinPlacanja });
             this.tsmiSifrarnici.Name = "tsmiSifrarnici";
             this.tsmiSifrarnici.Text = "Code lists";
             this.tsmiPopisAdresara.Name = "tsmiPopisAdresara";
@@ -98,8 +97,6 @@ namespace ELVIVEX
             this.tsmiAdresar.Text = ELVIVEX.Prijevodi.Resource.naslovAdresar;
             this.tsmiMaterijal.Name = "tsmiMaterijal";
             this.tsmiMaterijal.Text = ELVIVEX.Prijevodi.Resource.naslovMaterijal;
-            this.tsmiProizvod.Name = "tsmiProizvod";
-            this.tsmiProizvod.Text = ELVIVEX.Prijevodi.Resource.naslovProizvod;
             this.tsmiPopisObrada.Name = "tsmiPopisObrada";
             this.tsmiPopisObrada.Text = "Operations";
             this.tsmiObrada.Name = "tsmiObrada";
@@ -297,7 +294,6 @@ namespace ELVIVEX
         private System.Windows.Forms.ToolStripMenuItem tsmiPopisAdresara;
         private System.Windows.Forms.ToolStripMenuItem tsmiAdresar;
         private System.Windows.Forms.ToolStripMenuItem tsmiMaterijal;
-        private System.Windows.Forms.ToolStripMenuItem tsmiProizvod;
         private System.Windows.Forms.ToolStripMenuItem tsmiPopisObrada;
         private System.Windows.Forms.ToolStripMenuItem tsmiObrada;
         private System.Windows.Forms.ToolStripMenuItem tsmiPopisRadnika;
