@@ -71,10 +71,8 @@ namespace Tests
         internal static bool TrialLogin(string lozinka, ref DateTime vrijeme_servera)
         {
             string verzija = string.Empty, jezik = string.Empty;
-            // A program logs in before its main window runs: the session's change tracking, which
-            // shares SQL's connections, sleeps for good (Glavni makes a new session).
-            if (SQL.alarm != null)
-                SQL.alarm.TimeOut = Timeout.Infinite;
+            // A program logs in before its main window runs (Glavni makes a new session).
+            Uspavaj(SQL.alarm);
             Postavke.ProcitajPostavke(ref direktorij, ref verzija);
             SQL.InitSQL(direktorij, new ELVIVEX.hr.elvivex.Service().AdresaPostgreSQLServera());
             return SQL.TryLogin(ELVIVEX.Prijevodi.Resource.test_user, lozinka, ref vrijeme_servera, ref jezik);
@@ -122,6 +120,16 @@ namespace Tests
             }
         }
 
+        // A change-tracking loop that shares SQL's connections sleeps for good and, as its sleep
+        // may be under way, ticks no more.
+        internal static void Uspavaj(Alarm petlja)
+        {
+            if (petlja == null)
+                return;
+            petlja.TimeOut = Timeout.Infinite;
+            typeof(Alarm).GetField("Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(petlja, null);
+        }
+
         // The main window after a trial login, with a fresh cache (Program.Main clears it when
         // the saved version differs); again after another test logged in anew.
         internal static frmMain Glavni()
@@ -132,10 +140,7 @@ namespace Tests
                     glavni.Dispose();
                 // A program has one main window and one change-tracking loop; the loops of earlier
                 // windows (and of a test's own) sleep for good, so they don't tick alongside.
-                if (alarm != null)
-                    alarm.TimeOut = Timeout.Infinite;
-                if (SQL.alarm != null)
-                    SQL.alarm.TimeOut = Timeout.Infinite;
+                Uspavaj(alarm);
                 DateTime vrijeme_servera = DateTime.Now;
                 Assert.True(TrialLogin("test_password", ref vrijeme_servera));
                 // A new login has a new, empty data set; SQL's flags that a table is in memory

@@ -134,8 +134,7 @@ namespace Tests
             {
                 Postavke.SpremiLogin(Resource.test_user, "wrong_password");
                 // As at a program's start, no session's change tracking shares the connections.
-                if (SQL.alarm != null)
-                    SQL.alarm.TimeOut = System.Threading.Timeout.Infinite;
+                Sesija.Uspavaj(SQL.alarm);
                 try
                 {
                     using (frmLogin login = new frmLogin(Path.GetTempPath(), server, "ELVIVEX_test", string.Empty, string.Empty, null))

@@ -92,7 +92,7 @@ namespace Tests
                     main.Dispose();
                     // The program ends with its main window; here the session's window goes on,
                     // so this one's change-tracking loop sleeps for good.
-                    SQL.alarm.TimeOut = System.Threading.Timeout.Infinite;
+                    Sesija.Uspavaj(SQL.alarm);
                 }
             });
         }
