@@ -81,15 +81,6 @@ namespace Tests
             return (int)Sesija.Procitaj("SELECT id_adresar FROM public.adresar WHERE naziv_adr = @p0", naziv);
         }
 
-        static void Stavka(frmIzlazniRacun f, string sifra, string naziv, string kolicina, string cijena)
-        {
-            f.tbSifraStavke.Text = sifra;
-            f.tbNazivStavke.Text = naziv;
-            f.tbKolicina.Text = kolicina;
-            f.tbCijena.Text = cijena;
-            f.btnSpremi.PerformClick();
-        }
-
         // Received material of its own: { supplier, warehouse, code }.
         static string[] Zaprimljeno(string dokument, decimal kolicina, decimal iznos)
         {
@@ -120,8 +111,8 @@ namespace Tests
                 try
                 {
                     f.tbKupac.Text = kupac;
-                    Stavka(f, "V-8", "Vijak M8", "10", "2.50");
-                    Stavka(f, "M-8", "Matica M8", "20", "0.40");
+                    RacuniTests.Stavka(f, "V-8", "Vijak M8", "10", "2.50");
+                    RacuniTests.Stavka(f, "M-8", "Matica M8", "20", "0.40");
                     f.cbKoristiOtp.Checked = true;
                     f.cbPrintRac.Checked = f.cbPrintOtp.Checked = f.cbPrintRacOtp.Checked = true;
                     Sesija.Odgovori(DialogResult.Yes);

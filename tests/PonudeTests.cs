@@ -65,23 +65,6 @@ namespace Tests
             K<Button>(s, "btnSpremi").PerformClick();
         }
 
-        static DataGridView Rezultat(Form p, int redaka)
-        {
-            DataGridView dgv = K<ELVIVEX.Kontrole.SortableDataGridView>(p, "sdgvR").dgvSDGV;
-            K<Button>(p, "btnDohvati").PerformClick();
-            Sesija.Cekaj(() => dgv.Rows.Count == redaka && K<Control>(p, "btnDohvati").Enabled);
-            Assert.Equal(redaka, dgv.Rows.Count);
-            return dgv;
-        }
-
-        static DataGridViewRow Odaberi(DataGridView dgv, long id)
-        {
-            DataGridViewRow r = dgv.Rows.Cast<DataGridViewRow>().Single(x => x.Cells["id_ponuda"].Value.Equals(id));
-            dgv.ClearSelection();
-            r.Selected = true;
-            return r;
-        }
-
         // J29: a new quote with two items and a new payment method is saved, numbered, and read
         // back as the search opens it.
         [Fact]
@@ -154,10 +137,10 @@ namespace Tests
                     K<TextBox>(p, "tbKlijent").Text = kupac.ToLowerInvariant();
                     p.cbAktivna.Checked = true;
                     p.cbZatvoren.Checked = p.cbOtkazana.Checked = false;
-                    DataGridView dgv = Rezultat(p, 2);
-                    DataGridViewRow ra = Odaberi(dgv, a);
+                    DataGridView dgv = RacuniTests.Rezultat(p, 2);
+                    DataGridViewRow ra = RacuniTests.Odaberi(dgv, a, "id_ponuda");
                     K<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").PerformClick();
-                    DataGridViewRow rb = Odaberi(dgv, b);
+                    DataGridViewRow rb = RacuniTests.Odaberi(dgv, b, "id_ponuda");
                     K<ToolStripMenuItem>(p, "otkaziToolStripMenuItem").PerformClick();
                     Assert.Equal((int)StatusPonude.Closed, Polje(a, "status"));
                     Assert.Equal((int)StatusPonude.Canceled, Polje(b, "status"));
@@ -172,11 +155,11 @@ namespace Tests
                     Assert.False(K<ToolStripMenuItem>(p, "otkaziToolStripMenuItem").Available);
                     cms.Close();
 
-                    Rezultat(p, 0);
+                    RacuniTests.Rezultat(p, 0);
                     p.cbZatvoren.Checked = true;
-                    Assert.Equal(a, Rezultat(p, 1).Rows[0].Cells["id_ponuda"].Value);
+                    Assert.Equal(a, RacuniTests.Rezultat(p, 1).Rows[0].Cells["id_ponuda"].Value);
                     p.cbOtkazana.Checked = true;
-                    Assert.Equal(Resource.otkazanoStanje, Odaberi(Rezultat(p, 2), b).Cells["stanje"].Value);
+                    Assert.Equal(Resource.otkazanoStanje, RacuniTests.Odaberi(RacuniTests.Rezultat(p, 2), b, "id_ponuda").Cells["stanje"].Value);
 
                     f = Otvori(a);
                     Assert.False(K<Button>(f, "btnSave").Enabled);

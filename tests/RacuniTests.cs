@@ -64,7 +64,7 @@ namespace Tests
         }
 
         // One item typed into the invoice's own item fields and added.
-        static void Stavka(frmIzlazniRacun f, string sifra, string naziv, string kolicina, string cijena)
+        internal static void Stavka(frmIzlazniRacun f, string sifra, string naziv, string kolicina, string cijena)
         {
             f.tbSifraStavke.Text = sifra;
             f.tbNazivStavke.Text = naziv;
@@ -81,7 +81,8 @@ namespace Tests
             return f;
         }
 
-        static DataGridView Rezultat(frmPretragaIzlaznihRacuna f, int redaka)
+        // A search form's result after Search (the invoices' and the quotes').
+        internal static DataGridView Rezultat(Form f, int redaka)
         {
             DataGridView dgv = K<ELVIVEX.Kontrole.SortableDataGridView>(f, "sdgvR").dgvSDGV;
             K<Button>(f, "btnDohvati").PerformClick();
@@ -90,9 +91,9 @@ namespace Tests
             return dgv;
         }
 
-        static DataGridViewRow Odaberi(DataGridView dgv, long id)
+        internal static DataGridViewRow Odaberi(DataGridView dgv, long id, string kljuc = "id_racun")
         {
-            DataGridViewRow r = dgv.Rows.Cast<DataGridViewRow>().Single(x => x.Cells["id_racun"].Value.Equals(id));
+            DataGridViewRow r = dgv.Rows.Cast<DataGridViewRow>().Single(x => x.Cells[kljuc].Value.Equals(id));
             dgv.ClearSelection();
             r.Selected = true;
             return r;
