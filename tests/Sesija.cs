@@ -98,6 +98,10 @@ namespace Tests
                 {
                     // a grid row whose list item went meanwhile
                 }
+                catch (IndexOutOfRangeException)
+                {
+                    // a memory table read while change tracking fills it again
+                }
                 Application.DoEvents();
             }
             return false;
