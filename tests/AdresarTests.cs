@@ -13,16 +13,6 @@ namespace Tests
     // opened from the main menu of a trial session.
     public class AdresarTests
     {
-        static string Novi(string naziv)
-        {
-            return naziv + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         // A location or group, written as an administrator would, and loaded into the memory
         // table that the form picks it from.
         static int Sifra(string tablica, string kolona, string naziv)
@@ -45,7 +35,7 @@ namespace Tests
         // The form's menu item Save, which works from either tab.
         static void Spremi(frmAdresar f)
         {
-            K<ToolStripMenuItem>(f, "spremiVrijednostiToolStripMenuItem").PerformClick();
+            Sesija.Kontrola<ToolStripMenuItem>(f, "spremiVrijednostiToolStripMenuItem").PerformClick();
         }
 
         [Fact]
@@ -54,11 +44,11 @@ namespace Tests
             Sesija.UI(() =>
             {
                 Sesija.Glavni();
-                string lokacija = Novi("Mjesto"), grupa = Novi("Grupa"), naziv = Novi("Kupac");
+                string lokacija = Sesija.Novi("Mjesto"), grupa = Sesija.Novi("Grupa"), naziv = Sesija.Novi("Kupac");
                 int idLok = Sifra("lokacije", "naziv_lok", lokacija);
                 int idGrp = Sifra("grupe_adresara", "naziv_gad", grupa);
                 // A logo is a picture under the data directory.
-                string logo = Novi("logo").Replace(' ', '_') + ".png";
+                string logo = Sesija.Novi("logo").Replace(' ', '_') + ".png";
                 using (System.Drawing.Bitmap slika = new System.Drawing.Bitmap(8, 8))
                     slika.Save(SQL.direktorij + logo, System.Drawing.Imaging.ImageFormat.Png);
                 frmAdresar f = Sesija.Otvori<frmAdresar>("tsmiAdresar");
@@ -70,7 +60,7 @@ namespace Tests
                 // A button clicks only on the tab that shows.
                 f.tcAdr.SelectedTab = f.tpAdrDP;
                 f.tbDodGrp.Text = grupa;
-                K<Button>(f, "btnDodGrp").PerformClick();
+                Sesija.Kontrola<Button>(f, "btnDodGrp").PerformClick();
                 Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
                 Spremi(f);
                 Sesija.Cekaj(() => f.IsDisposed);
@@ -118,7 +108,7 @@ namespace Tests
                     f.tcAdr.SelectedTab = f.tpAdrDP;
                     f.tbNaziv.Text = "ab";
                     Spremi(f);
-                    Assert.Equal(Resource.prekratakNaziv, K<ErrorProvider>(f, "error").GetError(f.tbNaziv));
+                    Assert.Equal(Resource.prekratakNaziv, Sesija.Kontrola<ErrorProvider>(f, "error").GetError(f.tbNaziv));
                     Assert.Same(f.tpAdrOP, f.tcAdr.SelectedTab);
                     Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.adresar WHERE naziv_adr = 'ab'"));
                 }
@@ -137,7 +127,7 @@ namespace Tests
             Sesija.UI(() =>
             {
                 Sesija.Glavni();
-                int g1 = Sifra("grupe_adresara", "naziv_gad", Novi("G")), g2 = Sifra("grupe_adresara", "naziv_gad", Novi("G"));
+                int g1 = Sifra("grupe_adresara", "naziv_gad", Sesija.Novi("G")), g2 = Sifra("grupe_adresara", "naziv_gad", Sesija.Novi("G"));
                 string upit = "SELECT {0} FROM public.spremi_adresar(@p0, NULL, @p1, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL,"
                     + " true, true, false, false, NULL, NULL, @p2, 1, @p3::oidvector, @p4, @p5)";
                 Func<object, string, bool, int, object, bool, object> spremi = (id, naziv, promjena, grupa, vrijeme, sila) =>
@@ -145,7 +135,7 @@ namespace Tests
                         new NpgsqlParameter("p4", NpgsqlDbType.TimestampTz) { Value = vrijeme ?? DBNull.Value }, sila);
                 Func<int, object> grupe = id => Sesija.Procitaj("SELECT string_agg(id_grupa_adr::text, ',') FROM public.pripadnost_adresara WHERE id_adresar = @p0", id);
 
-                int novi = (int)spremi(null, Novi("Adresa"), true, g1, null, false);
+                int novi = (int)spremi(null, Sesija.Novi("Adresa"), true, g1, null, false);
                 Assert.Equal(g1.ToString(), grupe(novi));
                 DateTime procitano = (DateTime)Sesija.Procitaj("SELECT vrijemezp FROM public.adresar WHERE id_adresar = @p0", novi);
                 Assert.Equal(1, spremi(novi, "prvo", false, g2, procitano, false));
@@ -165,8 +155,8 @@ namespace Tests
             {
                 Sesija.Glavni();
                 // A quote in the name goes through the form's literal.
-                string ime = Novi("O'Hara");
-                int grupa = Sifra("grupe_adresara", "naziv_gad", Novi("Grupa"));
+                string ime = Sesija.Novi("O'Hara");
+                int grupa = Sifra("grupe_adresara", "naziv_gad", Sesija.Novi("Grupa"));
                 Sesija.Procitaj("SELECT id FROM public.spremi_adresar(NULL, NULL, @p0, NULL, '111', NULL, NULL, NULL, NULL, NULL, NULL, NULL,"
                     + " true, true, false, false, NULL, NULL, true, 1, @p1::oidvector, NULL, false)", ime + " kupac", grupa.ToString());
                 Sesija.Procitaj("SELECT id FROM public.spremi_adresar(NULL, NULL, @p0, NULL, '222', NULL, NULL, NULL, NULL, NULL, NULL, NULL,"
@@ -185,22 +175,22 @@ namespace Tests
                     };
                     // The filters keep their state from the last time the list was open.
                     foreach (string filter in new[] { "cbKupac", "cbDobava", "cbAktivan", "cbPG" })
-                        K<CheckBox>(f, filter).Checked = false;
-                    K<TextBox>(f, "tbNaziv").Text = ime;
+                        Sesija.Kontrola<CheckBox>(f, filter).Checked = false;
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = ime;
                     vidi(new[] { ime + " dobavljac", ime + " kupac" });
-                    K<CheckBox>(f, "cbDobava").Checked = true;
-                    K<RadioButton>(f, "rbDobDa").Checked = true;
+                    Sesija.Kontrola<CheckBox>(f, "cbDobava").Checked = true;
+                    Sesija.Kontrola<RadioButton>(f, "rbDobDa").Checked = true;
                     vidi(new[] { ime + " dobavljac" });
-                    K<RadioButton>(f, "rbDobNe").Checked = true;
+                    Sesija.Kontrola<RadioButton>(f, "rbDobNe").Checked = true;
                     vidi(new[] { ime + " kupac" });
-                    K<CheckBox>(f, "cbDobava").Checked = false;
-                    K<TextBox>(f, "tbMatBr").Text = "22";
+                    Sesija.Kontrola<CheckBox>(f, "cbDobava").Checked = false;
+                    Sesija.Kontrola<TextBox>(f, "tbMatBr").Text = "22";
                     vidi(new[] { ime + " dobavljac" });
-                    K<TextBox>(f, "tbMatBr").Text = string.Empty;
-                    K<CheckBox>(f, "cbAktivan").Checked = true;
-                    K<RadioButton>(f, "rbASNe").Checked = true;
+                    Sesija.Kontrola<TextBox>(f, "tbMatBr").Text = string.Empty;
+                    Sesija.Kontrola<CheckBox>(f, "cbAktivan").Checked = true;
+                    Sesija.Kontrola<RadioButton>(f, "rbASNe").Checked = true;
                     vidi(new string[0]);
-                    K<CheckBox>(f, "cbAktivan").Checked = false;
+                    Sesija.Kontrola<CheckBox>(f, "cbAktivan").Checked = false;
                     Sesija.Cekaj(() => f.CTRcbGrupe.Items.Count > 0);
                     f.CTRcbGrupe.SelectedValue = grupa;
                     f.CTRcbPG.Checked = true;

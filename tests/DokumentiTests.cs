@@ -21,11 +21,6 @@ namespace Tests
             return naziv + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         static T Polje<T>(Control c, string ime) where T : class
         {
             return (T)c.GetType().GetField(ime, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public
@@ -116,7 +111,7 @@ namespace Tests
                     f.cbKoristiOtp.Checked = true;
                     f.cbPrintRac.Checked = f.cbPrintOtp.Checked = f.cbPrintRacOtp.Checked = true;
                     Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     long id = (long)Sesija.Procitaj("SELECT id_racun FROM racuni.izlazni_racuni WHERE id_kupac = @p0", idKupca);
                     object[] r = { Sesija.Procitaj("SELECT naziv_racuna FROM racuni.izlazni_racuni WHERE id_racun = @p0", id),
@@ -184,7 +179,7 @@ namespace Tests
                 try
                 {
                     f.tbTereti.Text = kupac;
-                    TabControl tc = K<TabControl>(f, "tcRN");
+                    TabControl tc = Sesija.Kontrola<TabControl>(f, "tcRN");
                     SimpleWorkOrderDetails d = f.podaciRN;
                     tc.SelectedTab = d.tpObrade;
                     d.tbNazObr.Text = obrada;
@@ -195,7 +190,7 @@ namespace Tests
                     d.tbOznakaMat.Text = oznaka;
                     Polje<TextBox>(d, "tbKolicinaMat").Text = "2";
                     Polje<Button>(d, "btnSpremiMat").PerformClick();
-                    tc.SelectedTab = K<TabPage>(f, "tpOP");
+                    tc.SelectedTab = Sesija.Kontrola<TabPage>(f, "tpOP");
                     f.cbPrint.Checked = true;
                     Sesija.Odgovori(DialogResult.Yes);
                     f.btnSave.PerformClick();
@@ -232,11 +227,11 @@ namespace Tests
                 Form f = Sesija.Otvori<frmPretragaPrimki>("tsmiPretragaPrimki");
                 try
                 {
-                    K<TextBox>(f, "tbNaziv").Text = dokument.ToLowerInvariant();
-                    DataGridView dgv = K<SortableDataGridView>(f, "sdgvR").dgvSDGV;
-                    K<Button>(f, "btnDohvati").PerformClick();
-                    Sesija.Cekaj(() => dgv.Rows.Count == 1 && K<Button>(f, "btnDohvati").Enabled);
-                    string[] l = NoviDokument("PROMET MATERIJALA", () => K<ToolStripMenuItem>(f, "printDataToolStripMenuItem").PerformClick());
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = dokument.ToLowerInvariant();
+                    DataGridView dgv = Sesija.Kontrola<SortableDataGridView>(f, "sdgvR").dgvSDGV;
+                    Sesija.Kontrola<Button>(f, "btnDohvati").PerformClick();
+                    Sesija.Cekaj(() => dgv.Rows.Count == 1 && Sesija.Kontrola<Button>(f, "btnDohvati").Enabled);
+                    string[] l = NoviDokument("PROMET MATERIJALA", () => Sesija.Kontrola<ToolStripMenuItem>(f, "printDataToolStripMenuItem").PerformClick());
                     string[][] t = Tablica(l, "promet");
                     Assert.Equal(2, t.Length);
                     Assert.Equal(new[] { dokument, p[0], "x", "5" }, t[1].Skip(1).Take(4));
@@ -265,7 +260,7 @@ namespace Tests
                 {
                     foreach (string stavka in new[] { "printTSMI", "printPrisutneTSMI" })
                     {
-                        string[] l = NoviDokument(stavka == "printTSMI" ? "STANJE" : "PRISUTNO", () => K<ToolStripMenuItem>(f, stavka).PerformClick());
+                        string[] l = NoviDokument(stavka == "printTSMI" ? "STANJE" : "PRISUTNO", () => Sesija.Kontrola<ToolStripMenuItem>(f, stavka).PerformClick());
                         string[][] t = Tablica(l, "stanje");
                         Assert.Equal(new[] { p[2], p[2] + " naziv", "6" }, t.Single(x => x[0] == p[2]).Take(3));
                         Assert.Equal(DokumentIspis.FormatBroj(Sesija.Procitaj("SELECT ukupna_cijena_def FROM skladiste.dohvati_stanje_skladista() WHERE oznaka_mat = @p0", p[2])),
@@ -293,21 +288,21 @@ namespace Tests
                 frmPredlosciIzvjestaja f = Sesija.Otvori<frmPredlosciIzvjestaja>("tsmiPredlosciIzvjestaja");
                 try
                 {
-                    K<Button>(f, "btnNova").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
                     f.tbNaziv.Text = naziv;
                     f.tbJezik.Text = "English";
-                    K<FileSelection>(f, "fileSelection").SetFileByName("predlosci/izlazni_racuni_od_datuma.odt");
+                    Sesija.Kontrola<FileSelection>(f, "fileSelection").SetFileByName("predlosci/izlazni_racuni_od_datuma.odt");
                     f.tbParametri.Text = "datum;;Od datuma";
                     f.tbPraviloIspisa.Text = "Izlazni racuni od datuma";
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Func<object> id = () => Sesija.Procitaj("SELECT id_tdi FROM izvjestaji.template_datoteke_izvjestaja WHERE naziv_izvjestaja LIKE @p0", naziv + "%");
                     Sesija.Cekaj(() => id() != null);
                     Assert.Equal("Save the new report template?", pitanje());
                     Assert.Equal("en|datum;;Od datuma|8|predlosci/izlazni_racuni_od_datuma.odt", Sesija.Procitaj(
                         "SELECT t.jezik_id || '|' || t.parametri_izvjestaja || '|' || t.pravilo_ispisa_id || '|' || d.naziv_dat FROM izvjestaji.template_datoteke_izvjestaja t JOIN datoteke.datoteke d ON d.id_datoteka = t.datoteka_id WHERE t.id_tdi = @p0", id()));
 
-                    DataGridView dgv = K<DataGridView>(f, "dgvPredlosci");
+                    DataGridView dgv = Sesija.Kontrola<DataGridView>(f, "dgvPredlosci");
                     Sesija.Ustaljeno("predlosci_izvjestaja");
                     DataGridViewRow red = null;
                     Sesija.Cekaj(() => (red = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => naziv.Equals(x.Cells["naziv_izvjestaja"].Value))) != null);
@@ -316,14 +311,14 @@ namespace Tests
                     Assert.Equal("datum;;Od datuma", f.tbParametri.Text);
                     f.tbNaziv.Text = naziv + " 2";
                     Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => (naziv + " 2").Equals(Sesija.Procitaj("SELECT naziv_izvjestaja FROM izvjestaji.template_datoteke_izvjestaja WHERE id_tdi = @p0", id())));
                     Assert.Equal(naziv + " 2", Sesija.Procitaj("SELECT naziv_izvjestaja FROM izvjestaji.template_datoteke_izvjestaja WHERE id_tdi = @p0", id()));
 
                     Sesija.Ustaljeno("predlosci_izvjestaja");
                     f.tbNaziv.Text = "ab";
-                    K<Button>(f, "btnSave").PerformClick();
-                    Assert.Equal(Resource.prekratakNaziv, K<ErrorProvider>(f, "error").GetError(f.tbNaziv));
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
+                    Assert.Equal(Resource.prekratakNaziv, Sesija.Kontrola<ErrorProvider>(f, "error").GetError(f.tbNaziv));
                     Assert.Equal(naziv + " 2", Sesija.Procitaj("SELECT naziv_izvjestaja FROM izvjestaji.template_datoteke_izvjestaja WHERE id_tdi = @p0", id()));
                 }
                 finally
@@ -348,17 +343,17 @@ namespace Tests
                 frmIspisIzvjestaja f = Sesija.Otvori<frmIspisIzvjestaja>("tsmiIspisIzvjestaja");
                 try
                 {
-                    DataGridView dgv = K<DataGridView>(f, "dgvPredlosci");
+                    DataGridView dgv = Sesija.Kontrola<DataGridView>(f, "dgvPredlosci");
                     Func<string, DataGridViewRow> red = n => dgv.Rows.Cast<DataGridViewRow>().First(x => n.Equals(x.Cells["naziv_izvjestaja"].Value));
                     Sesija.Cekaj(() => dgv.Rows.Count >= 2);
                     dgv.CurrentCell = red("Stanje skladista").Cells["naziv_izvjestaja"];
-                    NoviDokument("STANJE SKLADISTA", () => K<Button>(f, "btnExport").PerformClick());
+                    NoviDokument("STANJE SKLADISTA", () => Sesija.Kontrola<Button>(f, "btnExport").PerformClick());
 
                     dgv.CurrentCell = red("Izlazni racuni od datuma").Cells["naziv_izvjestaja"];
                     DateTimePicker od = null;
                     Sesija.Cekaj(() => (od = f.Controls.Find("control_0", true).FirstOrDefault() as DateTimePicker) != null);
                     od.Value = DateTime.Today.AddDays(-10);
-                    string[][] t = Tablica(NoviDokument("IZLAZNI RACUNI", () => K<Button>(f, "btnExport").PerformClick()), "racuni");
+                    string[][] t = Tablica(NoviDokument("IZLAZNI RACUNI", () => Sesija.Kontrola<Button>(f, "btnExport").PerformClick()), "racuni");
                     Assert.Equal(new[] { DateTime.Today.ToShortDateString() }, t.Where(x => x[2] == kupac).Select(x => x[0]));
                 }
                 finally
@@ -381,11 +376,11 @@ namespace Tests
                 {
                     SQL.postavkePrograma.useOpenOffice = UseOfficeApplication.NoUse;
                     long prije = File.Exists(log) ? new FileInfo(log).Length : 0;
-                    K<ToolStripMenuItem>(f, "printTSMI").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(f, "printTSMI").PerformClick();
                     Sesija.Cekaj(() => File.Exists(log) && new FileInfo(log).Length > prije);
                     Assert.Contains("OtvoriDokument", File.ReadAllText(log).Substring((int)prije));
                     SQL.postavkePrograma.useOpenOffice = UseOfficeApplication.UseIfExists;
-                    NoviDokument("STANJE SKLADISTA", () => K<ToolStripMenuItem>(f, "printTSMI").PerformClick());
+                    NoviDokument("STANJE SKLADISTA", () => Sesija.Kontrola<ToolStripMenuItem>(f, "printTSMI").PerformClick());
                 }
                 finally
                 {

@@ -15,16 +15,6 @@ namespace Tests
     // main menu of a trial session or through the link the program itself follows.
     public class MaterijaliTests
     {
-        static string Novi(string naziv)
-        {
-            return naziv + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         static void Klik(Control c, string gumb)
         {
             ((Button)c.Controls.Find(gumb, true).Single()).PerformClick();
@@ -72,11 +62,11 @@ namespace Tests
         // A material that can be saved: code, name, a unit and a warehouse that exist.
         static frmNoviMat NoviMaterijal(string naziv)
         {
-            string skladiste = Novi("Skladiste");
+            string skladiste = Sesija.Novi("Skladiste");
             Redak("skladiste.skladista", "naziv_skl", skladiste);
             UMemoriji("skladista", "naziv_skl", skladiste);
             frmNoviMat f = Sesija.Otvori<frmNoviMat>("tsmiMaterijal");
-            f.tbOznaka.Text = Novi("M");
+            f.tbOznaka.Text = Sesija.Novi("M");
             f.tbNaziv.Text = naziv;
             f.tbJM.Text = "komad";
             f.tbSkladiste.Text = skladiste;
@@ -90,19 +80,19 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                string grupa = Novi("Vijci");
+                string grupa = Sesija.Novi("Vijci");
                 Redak("public.grupe_materijala", "naziv_grm", grupa);
                 UMemoriji("grupe_materijala", "naziv_grm", grupa);
-                string naziv = Novi("Vijak");
+                string naziv = Sesija.Novi("Vijak");
                 frmNoviMat f = NoviMaterijal(naziv);
                 frmProizvod p = null;
                 try
                 {
                     f.cbProdaja.Checked = true;
                     f.tbDodGrp.Text = grupa;
-                    K<Button>(f, "btnDodGrp").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnDodGrp").PerformClick();
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnPrdDet").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnPrdDet").PerformClick();
                     p = Otvoren<frmProizvod>(x => x.tbNaziv.Text == naziv);
 
                     Assert.Equal(naziv, p.tbNazivProizvoda.Text);
@@ -126,9 +116,9 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                string naziv = Novi("Lim");
-                int id = Redak("public.materijali", "oznaka_mat, naziv_mat, prodaja_mat", Novi("L"), naziv, true);
-                string kupac = Novi("Kupac");
+                string naziv = Sesija.Novi("Lim");
+                int id = Redak("public.materijali", "oznaka_mat, naziv_mat, prodaja_mat", Sesija.Novi("L"), naziv, true);
+                string kupac = Sesija.Novi("Kupac");
                 int idKupca = Redak("public.adresar", "naziv_adr, kupac_adr", kupac, true);
                 UMemoriji("adresar", "naziv_adr", kupac);
                 frmProizvod f = OtvoriProizvod(id);
@@ -139,7 +129,7 @@ namespace Tests
                     f.tbGotovina.Text = "2.50";
 
                     PriceRange pr = f.prProizvod;
-                    K<TabControl>(f, "tcProizvod").SelectedIndex = 1;
+                    Sesija.Kontrola<TabControl>(f, "tcProizvod").SelectedIndex = 1;
                     pr.tbMinNarKol.Text = "10";
                     pr.tbJedCjK.Text = "11";
                     pr.tbCijKVir.Text = "9";
@@ -148,7 +138,7 @@ namespace Tests
                     pr.tbRabatFiks.Text = pr.tbRabVir.Text = pr.tbRabGot.Text = "0";
                     Klik(pr, "btnSC");
 
-                    K<TabControl>(f, "tcProizvod").SelectedIndex = 2;
+                    Sesija.Kontrola<TabControl>(f, "tcProizvod").SelectedIndex = 2;
                     f.tbNazKupPC.Text = kupac;
                     f.tbMinNarPC.Text = "5";
                     f.tbJedCijPC.Text = "10";
@@ -160,9 +150,9 @@ namespace Tests
                     f.tbRabGotPC.Text = "0";
                     Klik(f, "btnSprCijDob");
 
-                    K<TabControl>(f, "tcProizvod").SelectedIndex = 0;
+                    Sesija.Kontrola<TabControl>(f, "tcProizvod").SelectedIndex = 0;
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.NotNull(pitanje());
                     Assert.Equal(12.50m, Sesija.Procitaj("SELECT jed_cijena FROM public.proizvodi WHERE id_proizvod = @p0", id));
@@ -189,7 +179,7 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                string grupa = Novi("Strojna");
+                string grupa = Sesija.Novi("Strojna");
                 int idGrupe = Redak("public.grupe_obrada", "naziv_gob", grupa);
                 UMemoriji("grupe_obrada", "naziv_gob", grupa);
                 string oznaka = Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -202,9 +192,9 @@ namespace Tests
                     f.tbNazivStvarni.Text = "Rezanje lima";
                     f.tbCijena.Text = "30";
                     f.tbDodGrp.Text = grupa;
-                    K<Button>(f, "btnDodGrp").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnDodGrp").PerformClick();
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.NotNull(pitanje());
                     Assert.Equal(30m, Sesija.Procitaj("SELECT cijena_sata_obr FROM public.obrade WHERE naziv_obr = @p0 AND NOT vanjska_obrada", naziv));
@@ -219,15 +209,15 @@ namespace Tests
                 {
                     DataGridView dgv = l.CTRdgvData;
                     Func<string[]> nazivi = () => dgv.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["naziv_obr"].Value).ToArray();
-                    K<TextBox>(l, "tbNaziv").Text = oznaka;
+                    Sesija.Kontrola<TextBox>(l, "tbNaziv").Text = oznaka;
                     Sesija.Cekaj(() => nazivi().Length == 2);
                     Assert.Equal(2, nazivi().Length);
 
-                    K<CheckBox>(l, "cbObrada").Checked = true;
-                    K<RadioButton>(l, "rbVan").Checked = true;
+                    Sesija.Kontrola<CheckBox>(l, "cbObrada").Checked = true;
+                    Sesija.Kontrola<RadioButton>(l, "rbVan").Checked = true;
                     Sesija.Cekaj(() => nazivi().Length == 1);
                     Assert.Equal(new[] { "Lakiranje " + oznaka }, nazivi());
-                    K<CheckBox>(l, "cbObrada").Checked = false;
+                    Sesija.Kontrola<CheckBox>(l, "cbObrada").Checked = false;
 
                     l.CTRcbGrupe.SelectedValue = idGrupe;
                     l.CTRcbPG.Checked = true;
@@ -254,17 +244,17 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                string naziv = Novi("Mat");
+                string naziv = Sesija.Novi("Mat");
                 frmNoviMat f = NoviMaterijal("ab");
                 try
                 {
-                    K<Button>(f, "btnSave").PerformClick();
-                    Assert.Equal(Resource.prekratakNaziv, K<ErrorProvider>(f, "error").GetError(f.tbNaziv));
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
+                    Assert.Equal(Resource.prekratakNaziv, Sesija.Kontrola<ErrorProvider>(f, "error").GetError(f.tbNaziv));
 
                     f.tbNaziv.Text = naziv;
                     f.tbJM.Text = "nepostojeca";
-                    K<Button>(f, "btnSave").PerformClick();
-                    Assert.Equal(Resource.vrijednostNijeDobra, K<ErrorProvider>(f, "error").GetError(f.tbJM));
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
+                    Assert.Equal(Resource.vrijednostNijeDobra, Sesija.Kontrola<ErrorProvider>(f, "error").GetError(f.tbJM));
                     Assert.False(f.IsDisposed);
                     Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.materijali WHERE naziv_mat IN ('ab', @p0)", naziv));
                 }
@@ -281,24 +271,24 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                string naziv = Novi("Obrada");
+                string naziv = Sesija.Novi("Obrada");
                 frmObrade f = Sesija.Otvori<frmObrade>("tsmiObrada");
                 try
                 {
                     f.tbNaziv.Text = "ab";
                     f.tbCijena.Text = "30";
-                    K<Button>(f, "btnSave").PerformClick();
-                    Assert.Equal(Resource.prekratakNaziv, K<ErrorProvider>(f, "error").GetError(f.tbNaziv));
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
+                    Assert.Equal(Resource.prekratakNaziv, Sesija.Kontrola<ErrorProvider>(f, "error").GetError(f.tbNaziv));
 
                     f.tbNaziv.Text = naziv;
                     f.tbCijena.Text = "abc";
-                    K<Button>(f, "btnSave").PerformClick();
-                    Assert.Equal(Resource.cijenaNijeIspravna, K<ErrorProvider>(f, "error").GetError(f.tbCijena));
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
+                    Assert.Equal(Resource.cijenaNijeIspravna, Sesija.Kontrola<ErrorProvider>(f, "error").GetError(f.tbCijena));
                     Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.obrade WHERE naziv_obr = @p0", naziv));
 
                     f.rbVan.Checked = true;
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.obrade WHERE naziv_obr = @p0 AND vanjska_obrada AND cijena_sata_obr IS NULL", naziv));
                 }
@@ -316,18 +306,18 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                int id = Redak("public.materijali", "oznaka_mat, naziv_mat", Novi("P"), Novi("Proizvod"));
+                int id = Redak("public.materijali", "oznaka_mat, naziv_mat", Sesija.Novi("P"), Sesija.Novi("Proizvod"));
                 frmProizvod f = OtvoriProizvod(id);
                 try
                 {
                     f.tbCijena.Text = "10";
                     f.tbVirman.Text = "6";
                     f.tbGotovina.Text = "3";
-                    K<Button>(f, "btnSave").PerformClick();
-                    Assert.Equal(Resource.cijenaNijeIspravna, K<ErrorProvider>(f, "error").GetError(f.tbCijena));
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
+                    Assert.Equal(Resource.cijenaNijeIspravna, Sesija.Kontrola<ErrorProvider>(f, "error").GetError(f.tbCijena));
 
                     PriceRange pr = f.prProizvod;
-                    K<TabControl>(f, "tcProizvod").SelectedIndex = 1;
+                    Sesija.Kontrola<TabControl>(f, "tcProizvod").SelectedIndex = 1;
                     pr.tbMinNarKol.Text = "1";
                     pr.tbJedCjK.Text = "11";
                     pr.tbCijKVir.Text = "9";
@@ -338,13 +328,13 @@ namespace Tests
                     Assert.Equal(Resource.cijenaNijeIspravna, poruka());
                     Assert.Equal(0, pr.cijene.Rows.Count);
 
-                    K<TabControl>(f, "tcProizvod").SelectedIndex = 2;
-                    f.tbNazKupPC.Text = Novi("Nitko");
+                    Sesija.Kontrola<TabControl>(f, "tcProizvod").SelectedIndex = 2;
+                    f.tbNazKupPC.Text = Sesija.Novi("Nitko");
                     poruka = Sesija.Odgovori(DialogResult.OK);
                     Klik(f, "btnSprCijDob");
                     Assert.Equal(Resource.kupNijePrep, poruka());
 
-                    string kupac = Novi("Kupac");
+                    string kupac = Sesija.Novi("Kupac");
                     Redak("public.adresar", "naziv_adr, kupac_adr", kupac, true);
                     UMemoriji("adresar", "naziv_adr", kupac);
                     f.tbNazKupPC.Text = kupac;
@@ -382,7 +372,7 @@ namespace Tests
             Sesija.UI(() =>
             {
                 Sesija.Glavni();
-                int id = tablica == "obrade" ? Redak("public.obrade", "naziv_obr", Novi("Stara")) : Redak("public.materijali", "naziv_mat", Novi("Stari"));
+                int id = tablica == "obrade" ? Redak("public.obrade", "naziv_obr", Sesija.Novi("Stara")) : Redak("public.materijali", "naziv_mat", Sesija.Novi("Stari"));
                 if (tablica == "proizvodi")
                     Assert.Equal(1, Sesija.Procitaj("SELECT updt FROM public." + poziv, id, Vrijeme(null), false));
                 DateTime procitano = (DateTime)Sesija.Procitaj("SELECT vrijemezp FROM public." + tablica + " WHERE " + kljuc + " = @p0", id);
@@ -400,7 +390,7 @@ namespace Tests
             Sesija.UI(() =>
             {
                 Sesija.Glavni();
-                int id = Redak("public.materijali", "naziv_mat", Novi("Cijena"));
+                int id = Redak("public.materijali", "naziv_mat", Sesija.Novi("Cijena"));
                 string upit = "SELECT updt FROM public.spremi_proizvod(@p0, 'P', NULL, NULL, 3, 2, true, false, 0, NULL, @p1, 1, @p2, @p3, @p4, @p5, @p6, @p7, false, 0, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, true)";
                 // min_cijene, cijena_got, cijena_vir, popust_posto, popust_got, popust_vir
                 object[] v = { id, true, "2,5", "1,25", "4", "10", "0,5", "0,25" };

@@ -11,11 +11,6 @@ namespace Tests
     // Quotes (J29, J30), opened from the main menu of a trial session, and the rules of ponude.*.
     public class PonudeTests
     {
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         // An active quote with one item, written as the trial login writes it; its key.
         static long Ponuda(int kupac, decimal iznos, DateTime datum, string naziv = "")
         {
@@ -40,29 +35,19 @@ namespace Tests
             return f;
         }
 
-        // Closes a form without its question about unsaved changes.
-        static void Zatvori(Form f)
-        {
-            if (f.IsDisposed)
-                return;
-            if (f is frmPonuda)
-                f.GetType().GetField("izmjena", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(f, false);
-            f.Close();
-        }
-
         // A free item typed into the item window and added.
         static void Stavka(frmPonuda f, string sifra, string naziv, string kolicina, string stopa, string cijena)
         {
-            K<ToolStripMenuItem>(f, "dodajStavkuToolStripMenuItem").PerformClick();
-            frmStavkaRacuna s = K<frmStavkaRacuna>(f, "frm_stavka");
-            ELVIVEX.Kontrole.OdabirStavke o = K<ELVIVEX.Kontrole.OdabirStavke>(s, "odabirStavke");
+            Sesija.Kontrola<ToolStripMenuItem>(f, "dodajStavkuToolStripMenuItem").PerformClick();
+            frmStavkaRacuna s = Sesija.Kontrola<frmStavkaRacuna>(f, "frm_stavka");
+            ELVIVEX.Kontrole.OdabirStavke o = Sesija.Kontrola<ELVIVEX.Kontrole.OdabirStavke>(s, "odabirStavke");
             ((RadioButton)o.Controls["rbNijeDefinirano"]).Checked = true;
             o.tbSifraStavke.Text = sifra;
             o.tbNazivStavke.Text = naziv;
             o.tbKolicina.Text = kolicina;
             o.tbPoreznaStopa.Text = stopa;
             o.tbCijena.Text = cijena;
-            K<Button>(s, "btnSpremi").PerformClick();
+            Sesija.Kontrola<Button>(s, "btnSpremi").PerformClick();
         }
 
         // J29: a new quote with two items and a new payment method is saved, numbered, and read
@@ -81,7 +66,7 @@ namespace Tests
                 frmPonuda g = null;
                 try
                 {
-                    K<TextBox>(f, "tbKupac").Text = kupac;
+                    Sesija.Kontrola<TextBox>(f, "tbKupac").Text = kupac;
                     f.tbNacinPlacanja.Text = placanje;
                     f.tbBrojNarudzbe.Text = "N-7";
                     Stavka(f, "S-1", "Servis", "2", "25", "40");
@@ -93,7 +78,7 @@ namespace Tests
                     Assert.Equal(BazenObjekata.FormatNovac(130.44m), f.tbSveukupnaCijena.Text);
 
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.Equal(Resource.dodajPonudu, pitanje());
                     long id = (long)Sesija.Procitaj("SELECT id_ponuda FROM ponude.ponude WHERE id_kupac = @p0", idKupca);
@@ -102,19 +87,19 @@ namespace Tests
                     Assert.Equal(placanje, Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja n JOIN ponude.ponude p ON p.id_nacin_placanja = n.id_nacin_placanja WHERE p.id_ponuda = @p0", id));
 
                     g = Otvori(id);
-                    Assert.Equal(kupac, K<TextBox>(g, "tbKupac").Text);
+                    Assert.Equal(kupac, Sesija.Kontrola<TextBox>(g, "tbKupac").Text);
                     Assert.Equal(new[] { "Servis", "Montaza" }, g.dgvStavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["naziv_stavke"].Value));
                     Assert.Equal(31.5m, g.dgvStavke.Rows[1].Cells["iznos_stavke"].Value);
                     Assert.Equal("N-7", g.tbBrojNarudzbe.Text);
                     Assert.Equal(BazenObjekata.FormatNovac(130.44m), g.tbSveukupnaCijena.Text);
-                    Assert.True(K<Button>(g, "btnSave").Enabled);
+                    Assert.True(Sesija.Kontrola<Button>(g, "btnSave").Enabled);
                 }
                 finally
                 {
                     SQL.JedinstvenaPoreznaStopa = stopa;
-                    Zatvori(f);
+                    RacuniTests.Zatvori(f);
                     if (g != null)
-                        Zatvori(g);
+                        RacuniTests.Zatvori(g);
                 }
             });
         }
@@ -134,25 +119,25 @@ namespace Tests
                 frmPonuda f = null;
                 try
                 {
-                    K<TextBox>(p, "tbKlijent").Text = kupac.ToLowerInvariant();
+                    Sesija.Kontrola<TextBox>(p, "tbKlijent").Text = kupac.ToLowerInvariant();
                     p.cbAktivna.Checked = true;
                     p.cbZatvoren.Checked = p.cbOtkazana.Checked = false;
                     DataGridView dgv = RacuniTests.Rezultat(p, 2);
                     DataGridViewRow ra = RacuniTests.Odaberi(dgv, a, "id_ponuda");
-                    K<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").PerformClick();
                     DataGridViewRow rb = RacuniTests.Odaberi(dgv, b, "id_ponuda");
-                    K<ToolStripMenuItem>(p, "otkaziToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(p, "otkaziToolStripMenuItem").PerformClick();
                     Assert.Equal((int)StatusPonude.Closed, Polje(a, "status"));
                     Assert.Equal((int)StatusPonude.Canceled, Polje(b, "status"));
                     Assert.Equal(Resource.zavrsenoStanje, ra.Cells["stanje"].Value);
                     Assert.Equal(Resource.otkazanoStanje, rb.Cells["stanje"].Value);
 
                     ra.Selected = true;
-                    ContextMenuStrip cms = K<ContextMenuStrip>(p, "cmsR");
+                    ContextMenuStrip cms = Sesija.Kontrola<ContextMenuStrip>(p, "cmsR");
                     cms.Show(p, 0, 0);
-                    Assert.True(K<ToolStripMenuItem>(p, "otvoriToolStripMenuItem").Available);
-                    Assert.False(K<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").Available);
-                    Assert.False(K<ToolStripMenuItem>(p, "otkaziToolStripMenuItem").Available);
+                    Assert.True(Sesija.Kontrola<ToolStripMenuItem>(p, "otvoriToolStripMenuItem").Available);
+                    Assert.False(Sesija.Kontrola<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").Available);
+                    Assert.False(Sesija.Kontrola<ToolStripMenuItem>(p, "otkaziToolStripMenuItem").Available);
                     cms.Close();
 
                     RacuniTests.Rezultat(p, 0);
@@ -162,15 +147,15 @@ namespace Tests
                     Assert.Equal(Resource.otkazanoStanje, RacuniTests.Odaberi(RacuniTests.Rezultat(p, 2), b, "id_ponuda").Cells["stanje"].Value);
 
                     f = Otvori(a);
-                    Assert.False(K<Button>(f, "btnSave").Enabled);
+                    Assert.False(Sesija.Kontrola<Button>(f, "btnSave").Enabled);
                     f.SpremiSve(false);
                     Assert.False(f.IsDisposed);
                 }
                 finally
                 {
-                    Zatvori(p);
+                    RacuniTests.Zatvori(p);
                     if (f != null)
-                        Zatvori(f);
+                        RacuniTests.Zatvori(f);
                 }
             });
         }
@@ -192,10 +177,10 @@ namespace Tests
                 try
                 {
                     string nitko = "Nitko " + Guid.NewGuid().ToString("N").Substring(0, 6);
-                    K<TextBox>(f, "tbKupac").Text = nitko;
+                    Sesija.Kontrola<TextBox>(f, "tbKupac").Text = nitko;
                     f.tbBrojNarudzbe.Text = nitko;
                     Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => poruka() != null);
                     Assert.Equal(Resource.kupNijePrep, poruka());
                     Assert.False(f.IsDisposed);
@@ -206,13 +191,13 @@ namespace Tests
                     Sesija.KaoPostgres("UPDATE ponude.ponude SET komentar_ponude = 'drugi', vrijemezp = now() WHERE id_ponuda = @p0", id);
                     g.tbSlanjeIznos.Text = "7";
                     Func<string> ne = Sesija.Odgovori(DialogResult.No);
-                    K<Button>(g, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(g, "btnSave").PerformClick();
                     Sesija.Cekaj(() => ne() != null);
                     Assert.Equal(Resource.izmjenaOdDrugog, ne());
                     Assert.Equal(0m, Polje(id, "iznos_slanja"));
 
                     Func<string> da = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(g, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(g, "btnSave").PerformClick();
                     Sesija.Cekaj(() => g.IsDisposed);
                     Assert.Equal(Resource.izmjenaOdDrugog, da());
                     Assert.Equal(7m, Polje(id, "iznos_slanja"));
@@ -221,9 +206,9 @@ namespace Tests
                 {
                     SQL.DozvolaIzradeRacunaKrajnjimKupcima = dozvola;
                     SQL.postavkePrograma.potUpdt = pitaj;
-                    Zatvori(f);
+                    RacuniTests.Zatvori(f);
                     if (g != null)
-                        Zatvori(g);
+                        RacuniTests.Zatvori(g);
                 }
             });
         }

@@ -12,11 +12,6 @@ namespace Tests
     // the main menu of a trial session, and the rules of racuni.* and postavke.zatvori_poslovnu_godinu.
     public class RacuniTests
     {
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         // A customer of its own, in the address book the form reads.
         internal static string Kupac(out int id)
         {
@@ -53,13 +48,15 @@ namespace Tests
             return f;
         }
 
-        // Closes an invoice without its question about unsaved changes.
-        static void Zatvori(Form f)
+        // Closes an invoice or a quote without its question about unsaved changes.
+        internal static void Zatvori(Form f)
         {
             if (f.IsDisposed)
                 return;
-            if (f is frmIzlazniRacun)
-                f.GetType().GetField("izmjena", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(f, false);
+            // The invoice and the quote keep their own flag of unsaved changes.
+            System.Reflection.FieldInfo izmjena = f.GetType().GetField("izmjena", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (izmjena != null)
+                izmjena.SetValue(f, false);
             f.Close();
         }
 
@@ -76,7 +73,7 @@ namespace Tests
         static frmPretragaIzlaznihRacuna Trazi(string kupac)
         {
             frmPretragaIzlaznihRacuna f = Sesija.Otvori<frmPretragaIzlaznihRacuna>("tsmiPretragaRacuna");
-            K<TextBox>(f, "tbKlijent").Text = kupac.ToLowerInvariant();
+            Sesija.Kontrola<TextBox>(f, "tbKlijent").Text = kupac.ToLowerInvariant();
             f.cbZatvoren.Checked = true;
             return f;
         }
@@ -84,9 +81,9 @@ namespace Tests
         // A search form's result after Search (the invoices' and the quotes').
         internal static DataGridView Rezultat(Form f, int redaka)
         {
-            DataGridView dgv = K<ELVIVEX.Kontrole.SortableDataGridView>(f, "sdgvR").dgvSDGV;
-            K<Button>(f, "btnDohvati").PerformClick();
-            Sesija.Cekaj(() => dgv.Rows.Count == redaka && K<Control>(f, "btnDohvati").Enabled);
+            DataGridView dgv = Sesija.Kontrola<ELVIVEX.Kontrole.SortableDataGridView>(f, "sdgvR").dgvSDGV;
+            Sesija.Kontrola<Button>(f, "btnDohvati").PerformClick();
+            Sesija.Cekaj(() => dgv.Rows.Count == redaka && Sesija.Kontrola<Control>(f, "btnDohvati").Enabled);
             Assert.Equal(redaka, dgv.Rows.Count);
             return dgv;
         }
@@ -130,7 +127,7 @@ namespace Tests
                     f.cbPrintRac.Checked = false;
 
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.Equal(Resource.dodajRacun, pitanje());
                     long id = (long)Sesija.Procitaj("SELECT id_racun FROM racuni.izlazni_racuni WHERE id_kupac = @p0", idKupca);
@@ -149,7 +146,7 @@ namespace Tests
                     Assert.Equal(BazenObjekata.FormatNovac(173.12m), g.tbSveUkIznos.Text);
                     Assert.Equal("N-17", g.tbNarudzba.Text);
                     Assert.Equal(otpremnica, g.tbOtpremnica.Text);
-                    Assert.True(K<Button>(g, "btnSave").Enabled);
+                    Assert.True(Sesija.Kontrola<Button>(g, "btnSave").Enabled);
                 }
                 finally
                 {
@@ -176,7 +173,7 @@ namespace Tests
                     f.tbKupac.Text = nitko;
                     Stavka(f, "T-1", nitko, "1", "10");
                     Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => poruka() != null);
                     Assert.Equal(Resource.kupNijePrep, poruka());
                     Assert.False(f.IsDisposed);
@@ -204,18 +201,18 @@ namespace Tests
                 try
                 {
                     Stavka(f, "T-1", "Prvo", "1", "100");
-                    K<ToolStripMenuItem>(f, "addnewdetaildTSMI").PerformClick();
-                    frmStavkaRacuna s = K<frmStavkaRacuna>(f, "frm_stavka");
+                    Sesija.Kontrola<ToolStripMenuItem>(f, "addnewdetaildTSMI").PerformClick();
+                    frmStavkaRacuna s = Sesija.Kontrola<frmStavkaRacuna>(f, "frm_stavka");
                     Assert.True(s.Visible);
                     Assert.False(f.dgvStavke.Enabled);
-                    ELVIVEX.Kontrole.OdabirStavke o = K<ELVIVEX.Kontrole.OdabirStavke>(s, "odabirStavke");
+                    ELVIVEX.Kontrole.OdabirStavke o = Sesija.Kontrola<ELVIVEX.Kontrole.OdabirStavke>(s, "odabirStavke");
                     ((RadioButton)o.Controls["rbNijeDefinirano"]).Checked = true;
                     o.tbSifraStavke.Text = "S-1";
                     o.tbNazivStavke.Text = "Servis";
                     o.tbKolicina.Text = "2";
                     o.tbPoreznaStopa.Text = "13";
                     o.tbCijena.Text = "25";
-                    K<Button>(s, "btnSpremi").PerformClick();
+                    Sesija.Kontrola<Button>(s, "btnSpremi").PerformClick();
                     Assert.False(s.Visible);
                     Assert.Equal(2, f.dgvStavke.Rows.Count);
                     DataGridViewRow r = f.dgvStavke.Rows[1];
@@ -226,18 +223,18 @@ namespace Tests
 
                     f.dgvStavke.ClearSelection();
                     r.Selected = true;
-                    K<ToolStripMenuItem>(f, "editItemToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(f, "editItemToolStripMenuItem").PerformClick();
                     Assert.Equal("Servis", o.tbNazivStavke.Text);
                     o.tbKolicina.Text = "abc";
                     Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(s, "btnSpremi").PerformClick();
+                    Sesija.Kontrola<Button>(s, "btnSpremi").PerformClick();
                     Sesija.Cekaj(() => poruka() != null);
                     Assert.Equal(Resource.kolNijeDobra, poruka());
                     Assert.Equal(50m, r.Cells["iznos_stavke"].Value);
 
                     o.tbKolicina.Text = "4";
                     o.tbCijena.Text = "25";
-                    K<Button>(s, "btnSpremi").PerformClick();
+                    Sesija.Kontrola<Button>(s, "btnSpremi").PerformClick();
                     Assert.Equal(2, f.dgvStavke.Rows.Count);
                     Assert.Equal(4m, f.dgvStavke.Rows[1].Cells["stvarna_kolicina"].Value);
                     Assert.Equal(100m, f.dgvStavke.Rows[1].Cells["iznos_stavke"].Value);
@@ -268,7 +265,7 @@ namespace Tests
                     Stavka(f, "T-1", "Prvo", "1", "10");
                     Stavka(f, "T-2", "Drugo", "1", "20");
                     f.cbPrintRac.Checked = false;
-                    K<ToolStripMenuItem>(f, "zatvoriToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(f, "zatvoriToolStripMenuItem").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.True(f.IsDisposed);
                     Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM racuni.izlazni_racuni WHERE id_kupac = @p0 AND zatvoren_racun", idKupca));
@@ -285,7 +282,7 @@ namespace Tests
                 {
                     DataGridView dgv = Rezultat(p, 2);
                     DataGridViewRow r = Odaberi(dgv, id);
-                    K<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(p, "zatvoriToolStripMenuItem").PerformClick();
                     Assert.Equal(true, Polje(id, "zatvoren_racun"));
                     Assert.Equal(Resource.zatvorenRacun, r.Cells["stanje"].Value);
                 }
@@ -321,14 +318,14 @@ namespace Tests
                     Assert.Equal(prvi, Rezultat(p, 1).Rows[0].Cells["id_racun"].Value);
                     p.cbPredracun.Checked = true;
                     p.cbPrije.Checked = true;
-                    K<ELVIVEX.Kontrole.elvivexDate>(p, "dtpPrije").Value = DateTime.Today.AddDays(-1);
+                    Sesija.Kontrola<ELVIVEX.Kontrole.elvivexDate>(p, "dtpPrije").Value = DateTime.Today.AddDays(-1);
                     Assert.Equal(prvi, Rezultat(p, 1).Rows[0].Cells["id_racun"].Value);
                     p.cbPrije.Checked = false;
-                    K<TextBox>(p, "tbNaziv").Text = (string)Polje(predracun, "naziv_racuna");
+                    Sesija.Kontrola<TextBox>(p, "tbNaziv").Text = (string)Polje(predracun, "naziv_racuna");
                     dgv = Rezultat(p, 1);
 
                     Odaberi(dgv, predracun);
-                    K<ToolStripMenuItem>(p, "otvoriToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(p, "otvoriToolStripMenuItem").PerformClick();
                     f = Otvori(predracun);
                     Assert.True(f.rbPredracun.Checked);
                     Assert.Equal(kupac, f.tbKupac.Text);
@@ -364,21 +361,21 @@ namespace Tests
                     t.Tick += delegate
                     {
                         frmStorniranjeRacuna d = Application.OpenForms.OfType<frmStorniranjeRacuna>().FirstOrDefault();
-                        if (d == null || !K<Button>(d, "btnStorniraj").Enabled)
+                        if (d == null || !Sesija.Kontrola<Button>(d, "btnStorniraj").Enabled)
                             return;
                         t.Stop();
                         naziv = d.tbStorno.Text;
-                        K<TextBox>(d, "tbRazlog").Text = "Kriva cijena";
-                        K<Button>(d, "btnStorniraj").PerformClick();
+                        Sesija.Kontrola<TextBox>(d, "tbRazlog").Text = "Kriva cijena";
+                        Sesija.Kontrola<Button>(d, "btnStorniraj").PerformClick();
                     };
                     t.Start();
-                    K<ToolStripMenuItem>(p, "cancelInvoiceToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(p, "cancelInvoiceToolStripMenuItem").PerformClick();
                     Assert.Equal(Resource.stornoImeRacun.Replace("{0}", broj), naziv);
                     Assert.Equal(true, Polje(id, "storniran_racun"));
                     Sesija.Cekaj(() => Resource.statusRacunaStorniran.Equals(r.Cells["stanje"].Value));
                     Assert.Equal(true, r.Cells["storniran"].Value);
 
-                    K<RadioButton>(p, "rbStNe").Checked = true;
+                    Sesija.Kontrola<RadioButton>(p, "rbStNe").Checked = true;
                     long storno = (long)Rezultat(p, 1).Rows[0].Cells["id_racun"].Value;
                     Assert.Equal(-50m, Polje(storno, "iznos_racuna"));
                     Assert.Equal(id, Polje(storno, "id_storniranog_racuna"));
@@ -386,7 +383,7 @@ namespace Tests
 
                     f = Otvori(storno);
                     Assert.True(f.rbStorno.Checked);
-                    Assert.False(K<Button>(f, "btnSave").Enabled);
+                    Assert.False(Sesija.Kontrola<Button>(f, "btnSave").Enabled);
                     Assert.Equal(-1m, f.dgvStavke.Rows[0].Cells["stvarna_kolicina"].Value);
                     f.SpremiSve(false);
                     Assert.False(f.IsDisposed);
@@ -419,13 +416,13 @@ namespace Tests
                     f.tbRabat.Text = "50";
                     f.cbPrintRac.Checked = false;
                     Func<string> ne = Sesija.Odgovori(DialogResult.No);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => ne() != null);
                     Assert.Equal(Resource.izmjenaOdDrugog, ne());
                     Assert.Equal(0m, Polje(id, "rabat_posto"));
 
                     Func<string> da = Sesija.Odgovori(DialogResult.Yes);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.Equal(Resource.izmjenaOdDrugog, da());
                     Assert.Equal(50m, Polje(id, "rabat_posto"));
@@ -453,23 +450,23 @@ namespace Tests
                 Form f = Sesija.Otvori<frmZatvoriPoslovnuGodinu>("tsmiZatvoriPoslovnuGodinu");
                 try
                 {
-                    Assert.Equal(DateTime.Now.Year.ToString(), K<TextBox>(f, "tbPG").Text);
-                    K<TextBox>(f, "tbPG").Text = "abcd";
-                    K<Button>(f, "btnClose").PerformClick();
+                    Assert.Equal(DateTime.Now.Year.ToString(), Sesija.Kontrola<TextBox>(f, "tbPG").Text);
+                    Sesija.Kontrola<TextBox>(f, "tbPG").Text = "abcd";
+                    Sesija.Kontrola<Button>(f, "btnClose").PerformClick();
                     Assert.False(f.IsDisposed);
                     Assert.Equal(false, Polje(id, "zatvoren_racun"));
 
-                    K<TextBox>(f, "tbPG").Text = godina.ToString();
-                    K<Button>(f, "btnClose").PerformClick();
+                    Sesija.Kontrola<TextBox>(f, "tbPG").Text = godina.ToString();
+                    Sesija.Kontrola<Button>(f, "btnClose").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.True(f.IsDisposed);
                     Assert.Equal(true, Polje(id, "zatvoren_racun"));
                     Assert.Equal(true, Sesija.Procitaj("SELECT zatvorena FROM postavke.poslovne_godine WHERE godina = @p0", godina));
 
                     f = Sesija.Otvori<frmZatvoriPoslovnuGodinu>("tsmiZatvoriPoslovnuGodinu");
-                    K<TextBox>(f, "tbPG").Text = godina.ToString();
+                    Sesija.Kontrola<TextBox>(f, "tbPG").Text = godina.ToString();
                     Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(f, "btnClose").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnClose").PerformClick();
                     Sesija.Cekaj(() => poruka() != null);
                     Assert.Equal(Resource.greskaPromjenaParmetara, poruka());
                     Assert.False(f.IsDisposed);

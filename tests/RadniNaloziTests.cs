@@ -14,17 +14,6 @@ namespace Tests
     // the main menu of a trial session; and the rules of proizvodnja.* that they rest on.
     public class RadniNaloziTests
     {
-        static T K<T>(object o, string ime) where T : class
-        {
-            return (T)o.GetType().GetField(ime, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public
-                | System.Reflection.BindingFlags.Instance).GetValue(o);
-        }
-
-        static string Novo(string naziv)
-        {
-            return naziv + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
         // A customer, an operation at 20 an hour and a material with 10 pieces worth 50 in stock,
         // of the test's own, known to the lists the forms read.
         class Podaci
@@ -35,9 +24,9 @@ namespace Tests
             public Podaci()
             {
                 Sesija.Glavni();
-                kupac = Novo("Kupac");
-                obrada = Novo("Obrada");
-                oznaka = Novo("M");
+                kupac = Sesija.Novi("Kupac");
+                obrada = Sesija.Novi("Obrada");
+                oznaka = Sesija.Novi("M");
                 Sesija.KaoPostgres("INSERT INTO public.adresar (naziv_adr, kupac_adr) VALUES (@p0, true)", kupac);
                 Sesija.KaoPostgres("INSERT INTO public.obrade (naziv_obr, cijena_sata_obr) VALUES (@p0, 20)", obrada);
                 Sesija.KaoPostgres("INSERT INTO public.materijali (oznaka_mat, naziv_mat) VALUES (@p0, @p0)", oznaka);
@@ -80,11 +69,11 @@ namespace Tests
             d.tbNazObr.Text = p.obrada;
             d.tbVrIzH.Text = sati;
             d.tbOpisObr.Text = "opis";
-            K<Button>(d, "btnSpremiObr").PerformClick();
+            Sesija.Kontrola<Button>(d, "btnSpremiObr").PerformClick();
             tc.SelectedTab = d.tpMaterijal;
             d.tbOznakaMat.Text = p.oznaka;
-            K<TextBox>(d, "tbKolicinaMat").Text = kolicina;
-            K<Button>(d, "btnSpremiMat").PerformClick();
+            Sesija.Kontrola<TextBox>(d, "tbKolicinaMat").Text = kolicina;
+            Sesija.Kontrola<Button>(d, "btnSpremiMat").PerformClick();
             tc.SelectedTab = Sesija.Kontrola<TabPage>(f, "tpOP");
         }
 
@@ -101,13 +90,13 @@ namespace Tests
         // boxes keep what the last search had.
         static DataGridView Trazi(frmPretragaRadnihNaloga f, string kupac, int redaka, bool otkazani = false)
         {
-            DataGridView dgv = K<SortableDataGridView>(f, "sdgvRN").dgvSDGV;
+            DataGridView dgv = Sesija.Kontrola<SortableDataGridView>(f, "sdgvRN").dgvSDGV;
             f.cbOtvoren.Checked = !otkazani;
             f.cbZatvoren.Checked = false;
             f.cbOtkazan.Checked = otkazani;
-            K<TextBox>(f, "tbKlijent").Text = kupac.ToLowerInvariant();
-            K<Button>(f, "btnDohvati").PerformClick();
-            Sesija.Cekaj(() => dgv.Rows.Count == redaka && K<Control>(f, "btnDohvati").Enabled);
+            Sesija.Kontrola<TextBox>(f, "tbKlijent").Text = kupac.ToLowerInvariant();
+            Sesija.Kontrola<Button>(f, "btnDohvati").PerformClick();
+            Sesija.Cekaj(() => dgv.Rows.Count == redaka && Sesija.Kontrola<Control>(f, "btnDohvati").Enabled);
             Assert.Equal(redaka, dgv.Rows.Count);
             dgv.ClearSelection();
             if (redaka > 0)
@@ -184,17 +173,17 @@ namespace Tests
 
                     TabControl tc = Sesija.Kontrola<TabControl>(f, "tcRN");
                     tc.SelectedTab = f.podaciRN.tpObrade;
-                    f.podaciRN.tbNazObr.Text = Novo("Nema");
+                    f.podaciRN.tbNazObr.Text = Sesija.Novi("Nema");
                     f.podaciRN.tbVrIzH.Text = "1";
                     poruka = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(f.podaciRN, "btnSpremiObr").PerformClick();
+                    Sesija.Kontrola<Button>(f.podaciRN, "btnSpremiObr").PerformClick();
                     Sesija.Cekaj(() => poruka() != null);
                     Assert.Equal(Resource.obrNijePrep, poruka());
                     Assert.Equal(0, f.podaciRN.obrade.Rows.Count);
 
                     Detalji(f, p, "1", "1");
                     SQL.DozvolaIzradeRacunaKrajnjimKupcima = false;
-                    f.tbTereti.Text = Novo("Nitko");
+                    f.tbTereti.Text = Sesija.Novi("Nitko");
                     poruka = Sesija.Odgovori(DialogResult.OK);
                     f.btnSave.PerformClick();
                     Sesija.Cekaj(() => poruka() != null);
@@ -225,13 +214,13 @@ namespace Tests
                     DataGridView dgv = Trazi(f, p.kupac, 1);
                     Assert.Equal(naziv, dgv.Rows[0].Cells["naziv_radnog_naloga"].Value);
                     Assert.Equal(p.kupac, dgv.Rows[0].Cells["kupac"].Value);
-                    K<ToolStripMenuItem>(f, "otvoriToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(f, "otvoriToolStripMenuItem").PerformClick();
                     g = Otvoreno<frmRadniNalog>(x => x.Text.EndsWith(" - " + naziv));
                     Assert.Equal(p.kupac, g.tbTereti.Text);
                     Sesija.Zatvori(g);
 
                     Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-                    K<ToolStripMenuItem>(f, "otkaziToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(f, "otkaziToolStripMenuItem").PerformClick();
                     Assert.Equal(Resource.otkazatiRadniNalog, pitanje());
                     Assert.True((bool)Polje(id, "otkazan_rn"));
                     Assert.Equal(0m, p.Stanje("rezervirana_kolicina"));
@@ -265,7 +254,7 @@ namespace Tests
                 try
                 {
                     Trazi(f, p.kupac, 1);
-                    K<ToolStripMenuItem>(f, "stvoriRacunIZatvoriToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(f, "stvoriRacunIZatvoriToolStripMenuItem").PerformClick();
                     z = Otvoreno<frmZatvoriRadniNalog>(x => x.Text.EndsWith(" - " + naziv));
                     Assert.Equal(p.kupac, z.tbKupac.Text);
                     // The work itemised, the material in one line.

@@ -17,20 +17,10 @@ namespace Tests
     // and the server settings (J43), opened from the main menu of a trial session.
     public class RadniciTests
     {
-        static string Novi(string naziv)
-        {
-            return naziv + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
         // A field of a form or control, by its designer name.
-        static T K<T>(object o, string ime) where T : class
-        {
-            return (T)o.GetType().GetField(ime, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
         static string NoviRadnik(string naziv)
         {
-            string novi = Novi(naziv);
+            string novi = Sesija.Novi(naziv);
             Sesija.KaoPostgres("INSERT INTO public.radnici (naziv_rdn) VALUES (@p0)", novi);
             return novi;
         }
@@ -41,7 +31,7 @@ namespace Tests
             frmRadnik f = null;
             FieldInfo ucitano = typeof(ELVIVEX.Forme.elvivexStandardForm).GetField("podaciUcitani", BindingFlags.NonPublic | BindingFlags.Instance);
             Sesija.Cekaj(() => (f = Sesija.Glavni().MdiChildren.OfType<frmRadnik>().LastOrDefault(x => x.Visible)) != null
-                && K<TextBox>(f, "tbNaziv").Text == naziv && (bool)ucitano.GetValue(f));
+                && Sesija.Kontrola<TextBox>(f, "tbNaziv").Text == naziv && (bool)ucitano.GetValue(f));
             Assert.NotNull(f);
             return f;
         }
@@ -50,7 +40,7 @@ namespace Tests
         static string Spremi(frmRadnik f)
         {
             Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-            K<Button>(f, "btnSave").PerformClick();
+            Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
             Sesija.Cekaj(() => f.IsDisposed);
             return pitanje();
         }
@@ -66,7 +56,7 @@ namespace Tests
             Sesija.UI(() =>
             {
                 string ana = NoviRadnik("Ana"), ivo = NoviRadnik("Ivo");
-                string odjel = Novi("Odjel");
+                string odjel = Sesija.Novi("Odjel");
                 Sesija.KaoPostgres("INSERT INTO public.odjel_radnika (naziv_odj) VALUES (@p0); INSERT INTO public.pripadnost_odjelu "
                     + "SELECT o.id_odjel, r.id_radnik FROM public.odjel_radnika o, public.radnici r WHERE o.naziv_odj = @p0 AND r.naziv_rdn = @p1", odjel, ana);
                 frmPopisRadnika f = Sesija.Otvori<frmPopisRadnika>("tsmiPopisRadnika");
@@ -74,15 +64,15 @@ namespace Tests
                 {
                     DataGridView dgv = f.CTRdgvData;
                     Sesija.Cekaj(() => Imena(dgv).Contains(ivo));
-                    K<TextBox>(f, "tbNaziv").Text = ana;
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = ana;
                     Sesija.Cekaj(() => Imena(dgv).SequenceEqual(new[] { ana }));
                     Assert.Equal(new[] { ana }, Imena(dgv));
 
-                    K<TextBox>(f, "tbNaziv").Text = string.Empty;
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = string.Empty;
                     MemoryTableObjects.RefreshTable("odjeli", RefreshTableType.Whenever);
-                    ComboBox cb = K<ComboBox>(f, "cbOdjeli");
+                    ComboBox cb = Sesija.Kontrola<ComboBox>(f, "cbOdjeli");
                     Sesija.Cekaj(() => cb.Items.Cast<DataRowView>().Any(r => odjel.Equals(r["naziv_odj"])));
-                    K<CheckBox>(f, "cbPO").Checked = true;
+                    Sesija.Kontrola<CheckBox>(f, "cbPO").Checked = true;
                     cb.SelectedValue = Sesija.Procitaj("SELECT id_odjel FROM public.odjel_radnika WHERE naziv_odj = @p0", odjel);
                     Sesija.Cekaj(() => Imena(dgv).SequenceEqual(new[] { ana }));
                     Assert.Equal(new[] { ana }, Imena(dgv));
@@ -104,20 +94,20 @@ namespace Tests
         {
             Sesija.UI(() =>
             {
-                string naziv = Novi("Radnik");
+                string naziv = Sesija.Novi("Radnik");
                 frmRadnik f = Sesija.Otvori<frmRadnik>("tsmiRadnik");
-                K<TextBox>(f, "tbNaziv").Text = naziv;
-                K<TextBox>(f, "tbOpis").Text = "Bravar";
-                K<CheckBox>(f, "cbDozvolaRada").Checked = false;
+                Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = naziv;
+                Sesija.Kontrola<TextBox>(f, "tbOpis").Text = "Bravar";
+                Sesija.Kontrola<CheckBox>(f, "cbDozvolaRada").Checked = false;
                 Assert.Equal(Resource.dodajRadnik, Spremi(f));
                 object id = Sesija.Procitaj("SELECT id_radnik FROM public.radnici WHERE naziv_rdn = @p0 AND opis_rdn = 'Bravar' AND NOT dozvola_rada", naziv);
                 Assert.NotNull(id);
 
                 LinkoviPrograma.OtvoriLink("unos_radnika", Sesija.Glavni(), id.ToString());
                 f = Radnik(naziv);
-                Assert.Equal("Bravar", K<TextBox>(f, "tbOpis").Text);
-                Assert.False(K<CheckBox>(f, "cbDozvolaRada").Checked);
-                K<TextBox>(f, "tbOpis").Text = "Varilac";
+                Assert.Equal("Bravar", Sesija.Kontrola<TextBox>(f, "tbOpis").Text);
+                Assert.False(Sesija.Kontrola<CheckBox>(f, "cbDozvolaRada").Checked);
+                Sesija.Kontrola<TextBox>(f, "tbOpis").Text = "Varilac";
                 Assert.Equal(Resource.updateRadnik, Spremi(f));
                 Assert.Equal("Varilac", Sesija.Procitaj("SELECT opis_rdn FROM public.radnici WHERE id_radnik = @p0", id));
             });
@@ -131,10 +121,10 @@ namespace Tests
                 frmRadnik f = Sesija.Otvori<frmRadnik>("tsmiRadnik");
                 try
                 {
-                    TextBox tb = K<TextBox>(f, "tbNaziv");
+                    TextBox tb = Sesija.Kontrola<TextBox>(f, "tbNaziv");
                     tb.Text = "ab";
-                    K<Button>(f, "btnSave").PerformClick();
-                    Assert.Equal(Resource.prekratakNaziv, K<ErrorProvider>(f, "error").GetError(tb));
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
+                    Assert.Equal(Resource.prekratakNaziv, Sesija.Kontrola<ErrorProvider>(f, "error").GetError(tb));
                     Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM public.radnici WHERE naziv_rdn = 'ab'"));
                 }
                 finally
@@ -154,7 +144,7 @@ namespace Tests
                 frmPopisRadnika f = Sesija.Otvori<frmPopisRadnika>("tsmiPopisRadnika");
                 try
                 {
-                    K<TextBox>(f, "tbNaziv").Text = naziv;
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = naziv;
                     Sesija.Cekaj(() => Imena(f.CTRdgvData).SequenceEqual(new[] { naziv }));
                     Assert.Equal(new[] { naziv }, Imena(f.CTRdgvData));
                 }
@@ -173,7 +163,7 @@ namespace Tests
             {
                 Sesija.Glavni();
                 string upit = "SELECT updt FROM public.spremi_radnik(@p0, @p1, NULL, true, true, @p2, @p3)";
-                int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_radnik(NULL, @p0, NULL, true, true, NULL, false)", Novi("Staro"));
+                int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_radnik(NULL, @p0, NULL, true, true, NULL, false)", Sesija.Novi("Staro"));
                 DateTime procitano = (DateTime)Sesija.Procitaj("SELECT vrijemezp FROM public.radnici WHERE id_radnik = @p0", id);
                 Func<DateTime, object> vrijeme = t => new NpgsqlParameter("p2", NpgsqlDbType.TimestampTz) { Value = t };
                 Assert.Equal(1, Sesija.Procitaj(upit, id, "prvo", vrijeme(procitano), false));
@@ -186,7 +176,7 @@ namespace Tests
         static PostavkeDjelatnika Postavke(out frmPostavkeKorisnika f)
         {
             f = Sesija.Otvori<frmPostavkeKorisnika>("tsmiPostavkeKorisnika");
-            return K<PostavkeDjelatnika>(f, "postavkeDj");
+            return Sesija.Kontrola<PostavkeDjelatnika>(f, "postavkeDj");
         }
 
         // Save stays off on the trial start; the save behind it writes the table the control
@@ -201,11 +191,11 @@ namespace Tests
                 PostavkeDjelatnika p = Postavke(out f);
                 try
                 {
-                    Assert.False(K<Button>(f, "btnSave").Enabled);
+                    Assert.False(Sesija.Kontrola<Button>(f, "btnSave").Enabled);
                     p.rbTBLS.Checked = true;
                     p.rbSPMem.Checked = true;
                     p.cbPotNovi.Checked = false;
-                    Assert.Equal(1, SQL.SpremiPostavkePrograma(K<DataTable>(f, "postavke")));
+                    Assert.Equal(1, SQL.SpremiPostavkePrograma(Sesija.Kontrola<DataTable>(f, "postavke")));
                     Assert.True(SQL.DohvatiOsnovnePodatkeDjelatnika());
                     Assert.Equal(ToolBarLocation.Left, SQL.postavkePrograma.programsToolBar);
                     Assert.Equal(DataLocation.Memory, SQL.postavkePrograma.cijeneDobavljaca);
@@ -214,11 +204,11 @@ namespace Tests
 
                     p = Postavke(out f);
                     Assert.True(p.rbTBLS.Checked && p.rbSPMem.Checked && !p.cbPotNovi.Checked);
-                    K<RadioButton>(p, "rbTBDS").Checked = true;
-                    Assert.Equal(1, SQL.SpremiPostavkePrograma(K<DataTable>(f, "postavke")));
+                    Sesija.Kontrola<RadioButton>(p, "rbTBDS").Checked = true;
+                    Assert.Equal(1, SQL.SpremiPostavkePrograma(Sesija.Kontrola<DataTable>(f, "postavke")));
                     f.Close();
                     p = Postavke(out f);
-                    Assert.True(K<RadioButton>(p, "rbTBDS").Checked);
+                    Assert.True(Sesija.Kontrola<RadioButton>(p, "rbTBDS").Checked);
                     Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM postavke.postavke_djelatnika WHERE naziv_postavke = 'toolbar_place'"));
                 }
                 finally
@@ -242,13 +232,13 @@ namespace Tests
                 frmPostavkeServera f = Sesija.Otvori<frmPostavkeServera>("tsmiPostavkeServera");
                 try
                 {
-                    Assert.False(K<Button>(f, "btnSave").Enabled);
-                    List<IServerConfiguration> konf = K<List<IServerConfiguration>>(f, "configurations");
+                    Assert.False(Sesija.Kontrola<Button>(f, "btnSave").Enabled);
+                    List<IServerConfiguration> konf = Sesija.Kontrola<List<IServerConfiguration>>(f, "configurations");
                     ServerConfiguration s = (ServerConfiguration)konf.Single();
                     s.tbJezik.Text = "English";
-                    s.tbNacinPlac.Text = Novi("Nema");
-                    K<CheckBox>(s, "cbGotovina").Checked = true;
-                    K<RadioButton>(s, "rbFIFO").Checked = true;
+                    s.tbNacinPlac.Text = Sesija.Novi("Nema");
+                    Sesija.Kontrola<CheckBox>(s, "cbGotovina").Checked = true;
+                    Sesija.Kontrola<RadioButton>(s, "rbFIFO").Checked = true;
                     Assert.Equal(1, SQL.SpremiPostavkeServera(konf));
                     Assert.Equal("en", SQL.LokalniJezik);
                     Assert.True(SQL.KoristiPoljaGotovine);
@@ -256,9 +246,9 @@ namespace Tests
                     f.Close();
 
                     f = Sesija.Otvori<frmPostavkeServera>("tsmiPostavkeServera");
-                    s = (ServerConfiguration)K<List<IServerConfiguration>>(f, "configurations").Single();
+                    s = (ServerConfiguration)Sesija.Kontrola<List<IServerConfiguration>>(f, "configurations").Single();
                     Assert.Equal("English", s.tbJezik.Text);
-                    Assert.True(K<CheckBox>(s, "cbGotovina").Checked && K<RadioButton>(s, "rbFIFO").Checked);
+                    Assert.True(Sesija.Kontrola<CheckBox>(s, "cbGotovina").Checked && Sesija.Kontrola<RadioButton>(s, "rbFIFO").Checked);
                 }
                 finally
                 {

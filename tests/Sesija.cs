@@ -234,8 +234,14 @@ namespace Tests
             Cekaj(() => ucitano == null || (bool)ucitano.GetValue(forma));
         }
 
+        // A name of its own for a test's record.
+        internal static string Novi(string naziv)
+        {
+            return naziv + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
+        }
+
         // A control or component of a form, by its designer name.
-        internal static T Kontrola<T>(Form forma, string ime) where T : class
+        internal static T Kontrola<T>(object forma, string ime) where T : class
         {
             for (Type tip = forma.GetType(); tip != null; tip = tip.BaseType)
             {

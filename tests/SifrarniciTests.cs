@@ -15,20 +15,10 @@ namespace Tests
     // main menu of a trial session.
     public class SifrarniciTests
     {
-        static string Novi(string naziv)
-        {
-            return naziv + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         // A worker, an operation or a warehouse group that a form picks by name.
         static string Redak(string tablica, string kolona, string naziv)
         {
-            string novi = Novi(naziv);
+            string novi = Sesija.Novi(naziv);
             Sesija.KaoPostgres("INSERT INTO " + tablica + " (" + kolona + ") VALUES (@p0)", novi);
             return novi;
         }
@@ -54,7 +44,7 @@ namespace Tests
         static DataRow Spremi(Form f, string tablica, string kolona, string vrijednost)
         {
             Func<string> pitanje = Sesija.Odgovori(DialogResult.Yes);
-            K<Button>(f, "btnSave").PerformClick();
+            Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
             Func<DataRow> red = () => SQL.podaciDS.Tables[tablica].Select().SingleOrDefault(r => vrijednost.Equals(r[kolona]));
             Assert.True(Sesija.Cekaj(() => red() != null), "in memory");
             Assert.NotNull(pitanje());
@@ -74,20 +64,20 @@ namespace Tests
                 Form f = Sesija.Otvori<Form>(stavka);
                 try
                 {
-                    string opis = Novi("Metoda");
-                    K<Button>(f, "btnNova").PerformClick();
-                    K<TextBox>(f, "tbOpis").Text = opis;
-                    K<CheckBox>(f, "cbAktivan").Checked = false;
+                    string opis = Sesija.Novi("Metoda");
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    Sesija.Kontrola<TextBox>(f, "tbOpis").Text = opis;
+                    Sesija.Kontrola<CheckBox>(f, "cbAktivan").Checked = false;
                     DataRow r = Spremi(f, tablica, kolona, opis);
                     Assert.False((bool)r["aktivan_row"]);
                     Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public." + tablica + " WHERE " + kolona + " = @p0 AND NOT aktivan_row", opis));
 
                     // Selecting it again loads it into the editor.
-                    K<Button>(f, "btnNova").PerformClick();
-                    K<TextBox>(f, "tbOpis").Text = string.Empty;
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    Sesija.Kontrola<TextBox>(f, "tbOpis").Text = string.Empty;
                     Odaberi(f, kolona, opis);
-                    Assert.Equal(opis, K<TextBox>(f, "tbOpis").Text);
-                    Assert.False(K<CheckBox>(f, "cbAktivan").Checked);
+                    Assert.Equal(opis, Sesija.Kontrola<TextBox>(f, "tbOpis").Text);
+                    Assert.False(Sesija.Kontrola<CheckBox>(f, "cbAktivan").Checked);
                 }
                 finally
                 {
@@ -110,11 +100,11 @@ namespace Tests
                 Form f = Sesija.Otvori<Form>(stavka);
                 try
                 {
-                    K<Button>(f, "btnNova").PerformClick();
-                    TextBox tb = K<TextBox>(f, polje);
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    TextBox tb = Sesija.Kontrola<TextBox>(f, polje);
                     tb.Text = "ab";
-                    K<Button>(f, "btnSave").PerformClick();
-                    string poruka = K<ErrorProvider>(f, "error").GetError(tb);
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
+                    string poruka = Sesija.Kontrola<ErrorProvider>(f, "error").GetError(tb);
                     Assert.Contains(poruka, new[] { Resource.prekratakOpis, Resource.prekratakNaziv });
                     Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM " + tablica + " WHERE " + kolona + " = 'ab'"));
                 }
@@ -135,18 +125,18 @@ namespace Tests
                 Form f = Sesija.Otvori<frmNacinPlacanja>("tsmiNacinPlacanja");
                 try
                 {
-                    string opis = Novi("Virman");
-                    K<Button>(f, "btnNova").PerformClick();
-                    K<TextBox>(f, "tbOpis").Text = opis;
+                    string opis = Sesija.Novi("Virman");
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    Sesija.Kontrola<TextBox>(f, "tbOpis").Text = opis;
                     int id = (int)Spremi(f, "nacin_placanja", "opis_npl", opis)["id_nacin_placanja"];
                     Odaberi(f, "opis_npl", opis);
 
                     // The other user writes between this user's read and save, before change
                     // tracking tells this client (the tracking triggers are left out).
                     Sesija.KaoPostgres("SET session_replication_role = replica; UPDATE public.nacin_placanja SET opis_npl = opis_npl || ' drugi', vrijemezp = now() WHERE id_nacin_placanja = @p0", id);
-                    K<TextBox>(f, "tbOpis").Text = opis + " moj";
+                    Sesija.Kontrola<TextBox>(f, "tbOpis").Text = opis + " moj";
                     List<string> pitanja = Sesija.OdgovoriRedom(DialogResult.Yes, DialogResult.No);
-                    K<Button>(f, "btnSave").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnSave").PerformClick();
                     Sesija.Cekaj(() => pitanja.Count == 2);
                     Assert.Equal(new[] { Resource.izmjenaOdDrugog }, pitanja.Skip(1));
                     Assert.Equal(opis + " drugi", Sesija.Procitaj("SELECT opis_npl FROM public.nacin_placanja WHERE id_nacin_placanja = @p0", id));
@@ -167,7 +157,7 @@ namespace Tests
             {
                 Sesija.Glavni();
                 string upit = "SELECT updt FROM public.spremi_nacin_dostave(@p0, @p1, true, @p2, @p3)";
-                int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_nacin_dostave(NULL, @p0, true, NULL, false)", Novi("Staro"));
+                int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_nacin_dostave(NULL, @p0, true, NULL, false)", Sesija.Novi("Staro"));
                 DateTime procitano = (DateTime)Sesija.Procitaj("SELECT vrijemezp FROM public.nacin_dostave WHERE id_nacin_dostave = @p0", id);
                 Func<DateTime, object> vrijeme = t => new NpgsqlParameter("p2", NpgsqlDbType.TimestampTz) { Value = t };
                 Assert.Equal(1, Sesija.Procitaj(upit, id, "prvo", vrijeme(procitano), false));
@@ -188,16 +178,16 @@ namespace Tests
                 {
                     MemoryTableObjects.RefreshTable("radnici", RefreshTableType.Whenever);
                     Sesija.Cekaj(() => SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"].Select().Any(r => radnik.Equals(r["naziv_rdn"])));
-                    string naziv = Novi("Odjel");
-                    K<Button>(f, "btnNova").PerformClick();
-                    K<TextBox>(f, "tbNaziv").Text = naziv;
-                    K<TextBox>(f, "tbOpis").Text = "Montaža";
+                    string naziv = Sesija.Novi("Odjel");
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = naziv;
+                    Sesija.Kontrola<TextBox>(f, "tbOpis").Text = "Montaža";
                     f.tbVoditelj.Text = radnik;
-                    TabControl tc = K<TabControl>(f, "tcOdjel");
-                    tc.SelectedTab = K<TabPage>(f, "tpRadnici");
+                    TabControl tc = Sesija.Kontrola<TabControl>(f, "tcOdjel");
+                    tc.SelectedTab = Sesija.Kontrola<TabPage>(f, "tpRadnici");
                     f.tbRadnik.Text = radnik;
-                    K<Button>(f, "btnSavRad").PerformClick();
-                    tc.SelectedTab = K<TabPage>(f, "tpOP");
+                    Sesija.Kontrola<Button>(f, "btnSavRad").PerformClick();
+                    tc.SelectedTab = Sesija.Kontrola<TabPage>(f, "tpOP");
                     DataRow r = Spremi(f, "odjeli", "naziv_odj", naziv);
 
                     object idRadnika = SQL.podaciDS.Tables["radnici"].Select().Single(x => radnik.Equals(x["naziv_rdn"]))["id_radnik"];
@@ -225,18 +215,18 @@ namespace Tests
                     MemoryTableObjects.RefreshTable("obrade", RefreshTableType.Whenever);
                     Sesija.Cekaj(() => SQL.podaciDS.Tables["obrade"] != null && SQL.podaciDS.Tables["obrade"].Select().Any(r => obrada.Equals(r["naziv_obr"]))
                         && SQL.podaciDS.Tables["radnici"] != null && SQL.podaciDS.Tables["radnici"].Select().Any(r => radnik.Equals(r["naziv_rdn"])));
-                    string naziv = Novi("Mjesto");
-                    K<Button>(f, "btnNova").PerformClick();
-                    K<TextBox>(f, "tbNaziv").Text = naziv;
-                    K<CheckBox>(f, "cbSveObrade").Checked = true;
-                    TabControl tc = K<TabControl>(f, "tcRadnaMjesta");
-                    tc.SelectedTab = K<TabPage>(f, "tpRadnici");
-                    K<TextBox>(f, "tbRadnik").Text = radnik;
-                    K<Button>(f, "btnSavRad").PerformClick();
-                    tc.SelectedTab = K<TabPage>(f, "tpObrade");
-                    K<TextBox>(f, "tbObrada").Text = obrada;
-                    K<Button>(f, "btnDodObr").PerformClick();
-                    tc.SelectedTab = K<TabPage>(f, "tpOP");
+                    string naziv = Sesija.Novi("Mjesto");
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = naziv;
+                    Sesija.Kontrola<CheckBox>(f, "cbSveObrade").Checked = true;
+                    TabControl tc = Sesija.Kontrola<TabControl>(f, "tcRadnaMjesta");
+                    tc.SelectedTab = Sesija.Kontrola<TabPage>(f, "tpRadnici");
+                    Sesija.Kontrola<TextBox>(f, "tbRadnik").Text = radnik;
+                    Sesija.Kontrola<Button>(f, "btnSavRad").PerformClick();
+                    tc.SelectedTab = Sesija.Kontrola<TabPage>(f, "tpObrade");
+                    Sesija.Kontrola<TextBox>(f, "tbObrada").Text = obrada;
+                    Sesija.Kontrola<Button>(f, "btnDodObr").PerformClick();
+                    tc.SelectedTab = Sesija.Kontrola<TabPage>(f, "tpOP");
                     DataRow r = Spremi(f, "radna_mjesta", "naziv_rmj", naziv);
 
                     Assert.True((bool)r["dozvoljene_sve_obrade"]);
@@ -261,10 +251,10 @@ namespace Tests
                 {
                     MemoryTableObjects.RefreshTable("grupe_skladista", RefreshTableType.Whenever);
                     Sesija.Cekaj(() => SQL.podaciDS.Tables["grupe_skladista"] != null && SQL.podaciDS.Tables["grupe_skladista"].Select().Any(r => grupa.Equals(r["naziv_gsk"])));
-                    string naziv = Novi("Skladište");
-                    K<Button>(f, "btnNova").PerformClick();
-                    K<TextBox>(f, "tbNaziv").Text = naziv;
-                    K<TextBox>(f, "tbGrupeSkl").Text = grupa;
+                    string naziv = Sesija.Novi("Skladište");
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = naziv;
+                    Sesija.Kontrola<TextBox>(f, "tbGrupeSkl").Text = grupa;
                     DataRow r = Spremi(f, "skladista", "naziv_skl", naziv);
                     Assert.Equal(grupa, Sesija.Procitaj("SELECT naziv_gsk FROM skladiste.grupe_skladista WHERE id_grupa_skladista = @p0", r["id_grupa_skladista"]));
                 }
@@ -293,7 +283,7 @@ namespace Tests
                 Sesija.Zatvori(f);
                 Assert.False(trial);
 
-                string opis = Novi("Brisanje");
+                string opis = Sesija.Novi("Brisanje");
                 int id = (int)Sesija.Procitaj("SELECT id FROM public.spremi_nacin_dostave(NULL, @p0, true, NULL, false)", opis);
                 // A super user of this data: the right, the database role, and the user's data read
                 // again as the start reads it.

@@ -20,11 +20,6 @@ namespace Tests
             return naziv + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         // A supplier, a warehouse in its own group and two materials kept there, known to the
         // program's tables: { supplier, warehouse, group, first code, second code }.
         static string[] Podaci()
@@ -89,10 +84,10 @@ namespace Tests
 
         static DataGridView Trazi(Form f, string polje, string tekst)
         {
-            K<TextBox>(f, polje).Text = tekst;
-            DataGridView dgv = K<SortableDataGridView>(f, f is frmPretragaPrimki ? "sdgvR" : "sdgvMat").dgvSDGV;
-            K<Button>(f, "btnDohvati").PerformClick();
-            Sesija.Cekaj(() => dgv.Rows.Count > 0 && K<Button>(f, "btnDohvati").Enabled);
+            Sesija.Kontrola<TextBox>(f, polje).Text = tekst;
+            DataGridView dgv = Sesija.Kontrola<SortableDataGridView>(f, f is frmPretragaPrimki ? "sdgvR" : "sdgvMat").dgvSDGV;
+            Sesija.Kontrola<Button>(f, "btnDohvati").PerformClick();
+            Sesija.Cekaj(() => dgv.Rows.Count > 0 && Sesija.Kontrola<Button>(f, "btnDohvati").Enabled);
             return dgv;
         }
 
@@ -107,11 +102,11 @@ namespace Tests
                 try
                 {
                     Popuni(f, naziv, p, p[3], "4", "12.5");
-                    K<Button>(f, "btnOk").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnOk").PerformClick();
                     // The next line keeps the receipt, supplier and warehouse.
                     Assert.Equal(string.Empty, f.tbKolicina.Text);
                     Popuni(f, naziv, p, p[4], "10", "1");
-                    K<Button>(f, "btnOk").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnOk").PerformClick();
 
                     Assert.Equal(4m, Stanje(p[3]));
                     Assert.Equal(50m, Sesija.Procitaj("SELECT ukupna_cijena_def FROM skladiste.stanje_skladista s JOIN public.materijali m USING (id_materijal) WHERE m.oznaka_mat = @p0", p[3]));
@@ -142,9 +137,9 @@ namespace Tests
                 try
                 {
                     Popuni(f, naziv, p, p[3], "2", "3.5");
-                    K<TextBox>(f, polje).Text = vrijednost;
+                    Sesija.Kontrola<TextBox>(f, polje).Text = vrijednost;
                     Func<string> odgovor = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(f, "btnOk").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnOk").PerformClick();
                     Sesija.Cekaj(() => odgovor() != null);
                     Assert.Equal(Resource.ResourceManager.GetString(poruka), odgovor());
                     Assert.Equal(0L, Sesija.Procitaj("SELECT count(*) FROM narudzbe.stavke_narudzbe s JOIN public.materijali m USING (id_materijal) WHERE m.oznaka_mat = @p0", p[3]));
@@ -202,7 +197,7 @@ namespace Tests
                 {
                     DataGridView dgv = Trazi(f, "tbNaziv", naziv.ToLowerInvariant());
                     dgv.Rows[0].Selected = true;
-                    K<ToolStripMenuItem>(f, "openPurchaseOrderToolStripMenuItem").PerformClick();
+                    Sesija.Kontrola<ToolStripMenuItem>(f, "openPurchaseOrderToolStripMenuItem").PerformClick();
                     frmZaprimiMaterijal z = null;
                     Sesija.Cekaj(() => (z = Sesija.Glavni().MdiChildren.OfType<frmZaprimiMaterijal>().FirstOrDefault(x => x.Visible)) != null);
                     Assert.Equal(naziv, z.tbNazivNar.Text);
@@ -212,7 +207,7 @@ namespace Tests
 
                     Utipkaj(z.tbCijena, "2");
                     Utipkaj(z.tbKolicina, "8");
-                    K<Button>(z, "btnOk").PerformClick();
+                    Sesija.Kontrola<Button>(z, "btnOk").PerformClick();
                     Sesija.Cekaj(() => z.IsDisposed);
                     Assert.True(z.IsDisposed);
                     Assert.Equal(8m, Stanje(p[3]));
@@ -244,7 +239,7 @@ namespace Tests
                     Sesija.KaoPostgres("UPDATE narudzbe.stavke_narudzbe SET kolicina = 6 WHERE id_narudzba = @p0", nar);
                     z.tbKolicina.Text = "9";
                     Func<string> odgovor = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(z, "btnOk").PerformClick();
+                    Sesija.Kontrola<Button>(z, "btnOk").PerformClick();
                     Sesija.Cekaj(() => odgovor() != null);
                     Assert.Equal(Resource.izmjenaOdDrugog, odgovor());
                     Assert.Equal(6m, Sesija.Procitaj("SELECT kolicina FROM narudzbe.stavke_narudzbe WHERE id_narudzba = @p0", nar));
@@ -291,7 +286,7 @@ namespace Tests
                 Form f = Sesija.Otvori<frmPregledSkladista>("tsmiPregledSkladista");
                 try
                 {
-                    DataGridView dgv = K<SortableDataGridView>(f, "sdgvMat").dgvSDGV;
+                    DataGridView dgv = Sesija.Kontrola<SortableDataGridView>(f, "sdgvMat").dgvSDGV;
                     DataGridViewRow r = null;
                     Sesija.Cekaj(() => (r = dgv.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => p[3].Equals(x.Cells["oznaka_mat"].Value))) != null);
                     Assert.Equal(6m, r.Cells["prisutna_kolicina"].Value);

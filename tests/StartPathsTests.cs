@@ -22,11 +22,6 @@ namespace Tests
             File.Delete(registracija);
         }
 
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         // No file: unregistered without a message (the trial dialog asks); an empty or damaged
         // file: the registration error.
         [Theory]
@@ -53,11 +48,11 @@ namespace Tests
                 using (frmTrialVersion trial = new frmTrialVersion())
                 {
                     trial.Show();
-                    Button registriraj = K<Button>(trial, "btnRegistriraj");
+                    Button registriraj = Sesija.Kontrola<Button>(trial, "btnRegistriraj");
                     Assert.False(registriraj.Enabled);
-                    K<TextBox>(trial, "tbVlasnik").Text = "Vlasnik d.o.o.";
+                    Sesija.Kontrola<TextBox>(trial, "tbVlasnik").Text = "Vlasnik d.o.o.";
                     Assert.False(registriraj.Enabled);
-                    K<TextBox>(trial, "tbKljuc").Text = "KLJUC-1234";
+                    Sesija.Kontrola<TextBox>(trial, "tbKljuc").Text = "KLJUC-1234";
                     Assert.True(registriraj.Enabled);
 
                     Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
@@ -81,7 +76,7 @@ namespace Tests
                 using (frmServeri serveri = new frmServeri(server, string.Empty))
                 {
                     serveri.Show();
-                    Assert.False(K<Button>(serveri, "btnOK").Enabled);
+                    Assert.False(Sesija.Kontrola<Button>(serveri, "btnOK").Enabled);
                     // Picks the row in the list dialog; an empty list is cancelled after 5 s.
                     int tikova = 0;
                     Timer odabir = new Timer { Interval = 200 };
@@ -93,14 +88,14 @@ namespace Tests
                         odabir.Stop();
                         foreach (DataGridViewRow r in baze.dgvBaze.Rows)
                             r.Selected = "ELVIVEX_test".Equals(r.Cells[0].Value);
-                        K<Button>(baze, baze.dgvBaze.SelectedRows.Count > 0 ? "btnOdaberi" : "btnCancel").PerformClick();
+                        Sesija.Kontrola<Button>(baze, baze.dgvBaze.SelectedRows.Count > 0 ? "btnOdaberi" : "btnCancel").PerformClick();
                     };
                     odabir.Start();
-                    K<Button>(serveri, "btnOdaberi").PerformClick();
+                    Sesija.Kontrola<Button>(serveri, "btnOdaberi").PerformClick();
                     odabir.Stop();
 
                     Assert.Equal("ELVIVEX_test", serveri.tbBaza.Text);
-                    Assert.True(K<Button>(serveri, "btnOK").Enabled);
+                    Assert.True(Sesija.Kontrola<Button>(serveri, "btnOK").Enabled);
                 }
             });
         }
@@ -117,7 +112,7 @@ namespace Tests
                     baze.Show();
                     Assert.Equal(0, ((System.Data.DataTable)baze.dgvBaze.DataSource).Rows.Count);
 
-                    K<Button>(baze, "btnOdaberi").PerformClick();
+                    Sesija.Kontrola<Button>(baze, "btnOdaberi").PerformClick();
 
                     Assert.True(baze.Visible);
                     Assert.Equal(string.Empty, baze.id_baza);
@@ -144,7 +139,7 @@ namespace Tests
                         login.Show();
 
                         Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                        K<Button>(login, "btnOK").PerformClick();
+                        Sesija.Kontrola<Button>(login, "btnOK").PerformClick();
 
                         Assert.Equal(Resource.nepoznatKorisnik, poruka());
                         Assert.True(login.Visible);
@@ -152,7 +147,7 @@ namespace Tests
                         Assert.False(SQL.useWrite);
 
                         login.tbPassword.Text = "test_password";
-                        K<Button>(login, "btnOK").PerformClick();
+                        Sesija.Kontrola<Button>(login, "btnOK").PerformClick();
 
                         Assert.Equal(DialogResult.OK, login.DialogResult);
                         Assert.Equal(2, login.cntLA);

@@ -21,11 +21,6 @@ namespace Tests
             return naziv + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
-        static T K<T>(Form f, string ime) where T : class
-        {
-            return Sesija.Kontrola<T>(f, ime);
-        }
-
         static ToolStripMenuItem Stavka(string ime)
         {
             return Sesija.Stavke(Sesija.Glavni().MainMenuStrip.Items).SingleOrDefault(mi => mi.Name == ime);
@@ -53,19 +48,19 @@ namespace Tests
                 frmOdrzavanjeSustava f = Sesija.Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
                 try
                 {
-                    Assert.False(K<Button>(f, "btnSave").Enabled);
-                    Assert.True(K<CheckBox>(f, "cbInvArch").Checked);
-                    Assert.Equal("3", K<TextBox>(f, "tbMjeseciIA").Text);
-                    Assert.Equal("15", K<TextBox>(f, "tbDanaIA").Text);
+                    Assert.False(Sesija.Kontrola<Button>(f, "btnSave").Enabled);
+                    Assert.True(Sesija.Kontrola<CheckBox>(f, "cbInvArch").Checked);
+                    Assert.Equal("3", Sesija.Kontrola<TextBox>(f, "tbMjeseciIA").Text);
+                    Assert.Equal("15", Sesija.Kontrola<TextBox>(f, "tbDanaIA").Text);
 
                     Func<string> poruka = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(f, "btnStvoriArhivuSkladista").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnStvoriArhivuSkladista").PerformClick();
                     Assert.Equal(Resource.arhivaStvorena, poruka());
                     Assert.Equal(arhivirano + (long)Sesija.Procitaj("SELECT count(*) FROM skladiste.stanje_skladista"),
                         Sesija.Procitaj("SELECT count(*) FROM log.arhiva_stanja_skladista"));
 
                     poruka = Sesija.Odgovori(DialogResult.OK);
-                    K<Button>(f, "btnOptimizirajBazu").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnOptimizirajBazu").PerformClick();
                     Assert.Equal(Resource.bazaOptimizirana, poruka());
                 }
                 finally
@@ -87,8 +82,8 @@ namespace Tests
                 Assert.Throws<PostgresException>(() => Sesija.Procitaj("SELECT postavke.postavi_arhivu_skladista('x mon 2 day')"));
                 Assert.Equal(DBNull.Value, Sesija.Procitaj("SELECT vrijednost FROM postavke.interne_postavke WHERE naziv_postavke = 'interval_stanje_skladista'"));
                 frmOdrzavanjeSustava f = Sesija.Otvori<frmOdrzavanjeSustava>("tsmiOdrzavanjeSustava");
-                Assert.False(K<CheckBox>(f, "cbInvArch").Checked);
-                Assert.Equal(string.Empty, K<TextBox>(f, "tbDanaIA").Text);
+                Assert.False(Sesija.Kontrola<CheckBox>(f, "cbInvArch").Checked);
+                Assert.Equal(string.Empty, Sesija.Kontrola<TextBox>(f, "tbDanaIA").Text);
                 f.Close();
             });
         }
@@ -169,7 +164,7 @@ namespace NAZIV {
                 try
                 {
                     f = Sesija.Otvori<frmEkstenzije>("tsmiEkstenzije");
-                    DataGridView dgv = K<DataGridView>(f, "dgvEkstenzije");
+                    DataGridView dgv = Sesija.Kontrola<DataGridView>(f, "dgvEkstenzije");
                     DataGridViewRow red = dgv.Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
                     Assert.Equal(Resource.statusNijeInstalirano, red.Cells["status"].Value);
 
@@ -183,9 +178,9 @@ namespace NAZIV {
                     proba.Close();
 
                     dgv.CurrentCell = red.Cells["naziv"];
-                    K<Button>(f, "btnDeactivate").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnDeactivate").PerformClick();
                     Assert.Null(Stavka("tsmi" + naziv));
-                    K<Button>(f, "btnActivate").PerformClick();
+                    Sesija.Kontrola<Button>(f, "btnActivate").PerformClick();
                     Sesija.Cekaj(() => Stavka("tsmi" + naziv) != null);
                     Assert.NotNull(Stavka("tsmi" + naziv));
 
@@ -219,7 +214,7 @@ namespace NAZIV {
                 try
                 {
                     f = Sesija.Otvori<frmEkstenzije>("tsmiEkstenzije");
-                    DataGridViewRow red = K<DataGridView>(f, "dgvEkstenzije").Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
+                    DataGridViewRow red = Sesija.Kontrola<DataGridView>(f, "dgvEkstenzije").Rows.Cast<DataGridViewRow>().Single(r => naziv.Equals(r.Cells["naziv"].Value));
                     Akcija(f, red);
                     Sesija.Cekaj(() => Resource.statusNesupjelaInstalacija.Equals(red.Cells["status"].Value));
                     Assert.Equal(Resource.statusNesupjelaInstalacija, red.Cells["status"].Value);
@@ -247,9 +242,9 @@ namespace NAZIV {
             {
                 string poruka = Novi("Works well ");
                 frmOcijeniProgram f = Sesija.Otvori<frmOcijeniProgram>("tsmiOcijeniProgram");
-                K<RichTextBox>(f, "rtbPoruka").Text = poruka;
-                K<RadioButton>(f, "rbOcjena4").Checked = true;
-                K<Button>(f, "btnSalji").PerformClick();
+                Sesija.Kontrola<RichTextBox>(f, "rtbPoruka").Text = poruka;
+                Sesija.Kontrola<RadioButton>(f, "rbOcjena4").Checked = true;
+                Sesija.Kontrola<Button>(f, "btnSalji").PerformClick();
                 Assert.True(f.IsDisposed);
                 string[] redovi = Prijave().Split('\n');
                 int i = Array.FindIndex(redovi, r => r.TrimEnd() == poruka);
@@ -284,7 +279,7 @@ namespace NAZIV {
             Sesija.UI(() =>
             {
                 string log = Path.Combine(Application.UserAppDataPath, "log");
-                ToolStripStatusLabel status = K<ToolStripStatusLabel>(Sesija.Glavni(), "tsslStatus");
+                ToolStripStatusLabel status = Sesija.Kontrola<ToolStripStatusLabel>(Sesija.Glavni(), "tsslStatus");
                 Sesija.KaoPostgres("INSERT INTO postavke.postavke_servera VALUES ('automatska_prijava_nepoznatih_gresaka', @p0) "
                     + "ON CONFLICT (naziv_postavke) DO UPDATE SET vrijednost = @p0", postavka);
                 try
