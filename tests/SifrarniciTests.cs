@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using ELVIVEX;
@@ -81,6 +82,85 @@ namespace Tests
                 }
                 finally
                 {
+                    Sesija.Zatvori(f);
+                }
+            });
+        }
+
+        // The local cache's lock: a row that a form starts reading asks the cache for the row's
+        // time first, so while the test holds it the read waits there.
+        static object Kes()
+        {
+            return typeof(SQLiteCache).GetField("sync", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        }
+
+        // A changed department chosen again: its read waits on the cache while the list is closed.
+        // The read's hand-over to the closed window ends, as ThreadPoolELVIVEX counts it: an
+        // exception there leaves it counted (and ends a program; the test host only drops it).
+        [Fact]
+        public void ClosingAListWhileItsRowLoadsLeavesTheProgramRunning()
+        {
+            Sesija.UI(() =>
+            {
+                frmOdjeli f = Sesija.Otvori<frmOdjeli>("tsmiOdjeli");
+                string naziv = Sesija.Novi("Odjel");
+                Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = naziv;
+                Spremi(f, "odjeli", "naziv_odj", naziv);
+                Odaberi(f, "naziv_odj", naziv);
+                Sesija.Ustaljeno("odjeli");
+                Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = naziv + " 2";
+                Spremi(f, "odjeli", "naziv_odj", naziv + " 2");
+
+                System.Reflection.FieldInfo uTijeku = typeof(ThreadPoolELVIVEX).GetField("totalCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                // The fewest in flight over the 2 s that the wait sign of the saves' reads sleeps.
+                int prije = int.MaxValue;
+                Stopwatch mirno = Stopwatch.StartNew();
+                Sesija.Cekaj(() => (prije = Math.Min(prije, (int)uTijeku.GetValue(null))) < 0 || mirno.Elapsed > TimeSpan.FromSeconds(2.5));
+                f.CTRdgvData.ClearSelection();
+                lock (Kes())
+                {
+                    f.CTRdgvData.CurrentCell = URedu(f, "naziv_odj", naziv + " 2").Cells["naziv_odj"];
+                    Stopwatch sw = Stopwatch.StartNew();
+                    Sesija.Cekaj(() => sw.Elapsed > TimeSpan.FromSeconds(1));
+                    Sesija.Zatvori(f);
+                }
+                Assert.True(Sesija.Cekaj(() => (int)uTijeku.GetValue(null) <= prije));
+            });
+        }
+
+        // A saved department chosen again, and New pressed while its read waits on the cache: the
+        // read keeps the row's own key (New clears the form's key meanwhile).
+        [Fact]
+        public void ARowReadWhileNewIsPressedKeepsItsKey()
+        {
+            Sesija.UI(() =>
+            {
+                frmOdjeli f = Sesija.Otvori<frmOdjeli>("tsmiOdjeli");
+                List<string> greske = new List<string>();
+                Alarm.AlarmErrorEventHandler greska = g => greske.Add(g);
+                SQL.alarm.NewError += greska;
+                try
+                {
+                    string naziv = Sesija.Novi("Odjel");
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    Sesija.Kontrola<TextBox>(f, "tbNaziv").Text = naziv;
+                    Spremi(f, "odjeli", "naziv_odj", naziv);
+                    f.CTRdgvData.ClearSelection();
+                    lock (Kes())
+                    {
+                        f.CTRdgvData.CurrentCell = URedu(f, "naziv_odj", naziv).Cells["naziv_odj"];
+                        Stopwatch sw = Stopwatch.StartNew();
+                        Sesija.Cekaj(() => sw.Elapsed > TimeSpan.FromSeconds(1));
+                        Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    }
+                    Stopwatch kraj = Stopwatch.StartNew();
+                    Sesija.Cekaj(() => kraj.Elapsed > TimeSpan.FromSeconds(2));
+                    Assert.DoesNotContain(greske, g => g.Contains("FormatException"));
+                }
+                finally
+                {
+                    SQL.alarm.NewError -= greska;
                     Sesija.Zatvori(f);
                 }
             });

@@ -3111,6 +3111,10 @@ namespace ELVIVEX
 
         public static void ProvjeraInvoke(Control ctrl, MethodInvoker mi)
         {
+            // Under Mono a control whose window is gone (a form that is closing) can't Invoke,
+            // and its InvokeRequired stays true: nothing is left to hand the work to.
+            if (!ctrl.IsHandleCreated && ctrl.InvokeRequired)
+                return;
             if (ctrl.InvokeRequired)
             {
                 ctrl.Invoke(mi);

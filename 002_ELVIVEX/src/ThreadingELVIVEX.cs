@@ -7,8 +7,10 @@ namespace ELVIVEX
     public static class ThreadingELVIVEX
     {
         /// <summary>
-        /// Rebinds the grid to a fresh view of the shared table on the grid's thread, carrying over
-        /// filter, sort, selected row and scroll position; returns null if anything throws.
+        /// Rebinds the grid to a fresh view of a copy of the shared table, taken on the grid's
+        /// thread (other threads fill the shared table, and a grid bound to it changes its rows on
+        /// theirs), carrying over filter, sort, selected row and scroll position; returns null if
+        /// anything throws.
         /// </summary>
         public static DataView PostaviThreadSafetyNaDGV(DataGridView dgv, DataView view, string tabla)
         {
@@ -25,7 +27,7 @@ namespace ELVIVEX
                     if (dgv.SelectedRows.Count > 0)
                         _id = dgv.SelectedRows[0].Cells[0].Value;
                     int _firstRow = dgv.FirstDisplayedScrollingRowIndex;
-                    newView = new DataView(SQL.podaciDS.Tables[tabla]);
+                    newView = new DataView(SQL.podaciDS.Tables[tabla].Copy());
                     newView.RowFilter = _filter;
                     newView.Sort = _sort;
                     object id = _id;

@@ -278,6 +278,16 @@ namespace ELVIVEX
                     f.MdiParent = this;
                 else
                     f.Owner = this;
+                // Mono paints an MDI child's title bar anew when the window changes, not when its
+                // text does (frmAdresar names the record it has read in its title).
+                f.TextChanged += delegate
+                {
+                    if (f.IsMdiChild && f.Visible && f.WindowState == FormWindowState.Normal)
+                    {
+                        f.Width++;
+                        f.Width--;
+                    }
+                };
                 IOtvaranjeForme otvaranje = f as IOtvaranjeForme;
                 if (otvaranje != null)
                     otvaranje.LoadUpData(id);

@@ -719,6 +719,9 @@ namespace ELVIVEX.Components
         public bool LoadDataFromDb(string pk,string tabla,string sqlUpit, string cacheTabla,
             string[] dodatneTable, string[] cacheDodatneTable,string pomPk,string[] sqlDodatniUpiti, DataLocation dataSource)
         {
+            // The record's key is taken once: while this runs on another thread, the form's
+            // thread may clear id (ResetItems) or set another row's.
+            object id = this.id;
             try
             {
                 // The minimum time is kept when no cached time could be read, so a row already in

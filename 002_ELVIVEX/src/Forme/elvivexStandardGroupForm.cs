@@ -163,7 +163,9 @@ namespace ELVIVEX.Forme
         //KAD IDE U DODAVANJE
         public virtual void ResetItems()
         {
-            dbObject.id = this.id = String.Empty;
+            // Only the form's key is cleared: SpremiSve hands it to dbObject, whose key a row's
+            // read on another thread may still be using.
+            this.id = String.Empty;
             
             // Every read value is cleared so that a new record starts empty.
             foreach (var v in dbObject.dbReadObjects)
@@ -239,6 +241,9 @@ namespace ELVIVEX.Forme
             if (dbObject.AllowDelete)
             {
                 BazenObjekata.DeleteSelected(this, id, dbObject.MainTable, dbObject.RealTableName, dbObject.PrimaryKey, dbObject.CloseAfterChange);
+                // The list shows a copy of the table (ThreadingELVIVEX), and a deleted row leaves
+                // only the table.
+                data_changed();
             }
         }
 
@@ -408,6 +413,9 @@ namespace ELVIVEX.Forme
 
             // This must be the same delegate instance that FillData registered.
             MemoryTableObjects.UnregisterTableEvent(dbObject.MainTable, data_changed);
+            // Disposing the grid clears its selection, which would start reading a row for a form
+            // that is gone.
+            dgvData.SelectionChanged -= dgvData_SelectionChanged;
 
             BazenObjekata.OslobodiResurse(this);
         }
