@@ -80,7 +80,7 @@ namespace Tests
                         Assert.True(LinkoviPrograma.ProvjeriPotrebnaPrava(funkcija) == mi.Available, mi.Name);
                         provjereno++;
                     }
-                    Assert.Equal(32, provjereno);
+                    Assert.Equal(31, provjereno);
                     // The right taken away hides the administration items, the others stay.
                     Assert.True(Sesija.Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPonuda").Available);
                     Assert.False(Sesija.Stavke(msMain.Items).Single(mi => mi.Name == "tsmiPostavkeKorisnika").Available);

@@ -36,7 +36,6 @@ namespace ELVIVEX
             this.tsmiProdaja = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiIzlazniRacun = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPretragaRacuna = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiStorniranjeRacuna = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPonuda = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiPretragaPonuda = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiProizvodnja = new System.Windows.Forms.ToolStripMenuItem();
@@ -120,15 +119,13 @@ namespace ELVIVEX
             // 
             // tsmiProdaja
             // 
-            this.tsmiProdaja.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiIzlazniRacun, this.tsmiPretragaRacuna, this.tsmiStorniranjeRacuna, this.tsmiPonuda, this.tsmiPretragaPonuda });
+            this.tsmiProdaja.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiIzlazniRacun, this.tsmiPretragaRacuna, this.tsmiPonuda, this.tsmiPretragaPonuda });
             this.tsmiProdaja.Name = "tsmiProdaja";
             this.tsmiProdaja.Text = "Sales";
             this.tsmiIzlazniRacun.Name = "tsmiIzlazniRacun";
             this.tsmiIzlazniRacun.Text = ELVIVEX.Prijevodi.Resource.naslovRacun;
             this.tsmiPretragaRacuna.Name = "tsmiPretragaRacuna";
             this.tsmiPretragaRacuna.Text = "Search bills";
-            this.tsmiStorniranjeRacuna.Name = "tsmiStorniranjeRacuna";
-            this.tsmiStorniranjeRacuna.Text = "Reversal of bill";
             this.tsmiPonuda.Name = "tsmiPonuda";
             this.tsmiPonuda.Text = ELVIVEX.Prijevodi.Resource.naslovPonuda;
             this.tsmiPretragaPonuda.Name = "tsmiPretragaPonuda";
@@ -307,7 +304,6 @@ namespace ELVIVEX
         private System.Windows.Forms.ToolStripMenuItem tsmiProdaja;
         private System.Windows.Forms.ToolStripMenuItem tsmiIzlazniRacun;
         private System.Windows.Forms.ToolStripMenuItem tsmiPretragaRacuna;
-        private System.Windows.Forms.ToolStripMenuItem tsmiStorniranjeRacuna;
         private System.Windows.Forms.ToolStripMenuItem tsmiPonuda;
         private System.Windows.Forms.ToolStripMenuItem tsmiPretragaPonuda;
         private System.Windows.Forms.ToolStripMenuItem tsmiProizvodnja;
