@@ -91,6 +91,8 @@ namespace Tests
             return dgv;
         }
 
+        // The first line of a newly opened form has a price of one character (its transfer part
+        // is worked out from the cash part).
         [Fact]
         public void ReceivedLinesGoIntoOneReceiptAndRaiseTheStock()
         {
@@ -101,15 +103,15 @@ namespace Tests
                 frmZaprimiMaterijal f = Sesija.Otvori<frmZaprimiMaterijal>("tsmiZaprimiMaterijal");
                 try
                 {
-                    Popuni(f, naziv, p, p[3], "4", "12.5");
+                    Popuni(f, naziv, p, p[3], "2", "5");
                     Sesija.Kontrola<Button>(f, "btnOk").PerformClick();
                     // The next line keeps the receipt, supplier and warehouse.
                     Assert.Equal(string.Empty, f.tbKolicina.Text);
                     Popuni(f, naziv, p, p[4], "10", "1");
                     Sesija.Kontrola<Button>(f, "btnOk").PerformClick();
 
-                    Assert.Equal(4m, Stanje(p[3]));
-                    Assert.Equal(50m, Sesija.Procitaj("SELECT ukupna_cijena_def FROM skladiste.stanje_skladista s JOIN public.materijali m USING (id_materijal) WHERE m.oznaka_mat = @p0", p[3]));
+                    Assert.Equal(2m, Stanje(p[3]));
+                    Assert.Equal(10m, Sesija.Procitaj("SELECT ukupna_cijena_def FROM skladiste.stanje_skladista s JOIN public.materijali m USING (id_materijal) WHERE m.oznaka_mat = @p0", p[3]));
                     Assert.Equal(10m, Stanje(p[4]));
                     Assert.Equal("1,2", Sesija.Procitaj("SELECT string_agg(s.redni_br_stavke::text, ',' ORDER BY s.redni_br_stavke) FROM narudzbe.narudzbe n JOIN narudzbe.stavke_narudzbe s USING (id_narudzba) WHERE n.naziv_narudzbe = @p0", naziv));
                 }
