@@ -102,6 +102,10 @@ namespace Tests
                 {
                     // a memory table read while change tracking fills it again
                 }
+                catch (System.Data.RowNotInTableException)
+                {
+                    // a row of it that the filling took away meanwhile
+                }
                 Application.DoEvents();
             }
             return false;
