@@ -87,6 +87,38 @@ namespace Tests
             });
         }
 
+        // A fresh program's list, opened before its table is read and with rows in it: the row in
+        // the editor is the one selected, so New empties the editor and Save adds a row.
+        [Fact]
+        public void AListOpenedBeforeItsTableIsReadSelectsTheRowItShows()
+        {
+            Sesija.UI(() =>
+            {
+                Sesija.KaoPostgres("INSERT INTO public.nacin_dostave (opis_nds) VALUES (@p0)", Sesija.Novi("Dostava"));
+                DateTime vrijeme_servera = DateTime.Now;
+                Assert.True(Sesija.TrialLogin("test_password", ref vrijeme_servera));
+                frmNacinDostave f = Sesija.Otvori<frmNacinDostave>("tsmiNacinDostave");
+                try
+                {
+                    Sesija.Ustaljeno("nacin_dostave");
+                    Sesija.Ucitano(f);
+                    TextBox tbOpis = Sesija.Kontrola<TextBox>(f, "tbOpis");
+                    string prikazan = tbOpis.Text;
+                    Assert.Equal(prikazan, f.CTRdgvData.SelectedRows.Cast<DataGridViewRow>().Single().Cells["opis_nds"].Value);
+                    Sesija.Kontrola<Button>(f, "btnNova").PerformClick();
+                    Assert.Equal(string.Empty, tbOpis.Text);
+                    string opis = Sesija.Novi("Metoda");
+                    tbOpis.Text = opis;
+                    Spremi(f, "nacin_dostave", "opis_nds", opis);
+                    Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM public.nacin_dostave WHERE opis_nds = @p0", prikazan));
+                }
+                finally
+                {
+                    Sesija.Zatvori(f);
+                }
+            });
+        }
+
         // The local cache's lock: a row that a form starts reading asks the cache for the row's
         // time first, so while the test holds it the read waits there.
         static object Kes()

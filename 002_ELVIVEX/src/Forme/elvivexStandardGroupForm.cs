@@ -112,6 +112,13 @@ namespace ELVIVEX.Forme
             // The handler is kept in a field so that FormClosing can unregister it.
             data_changed = delegate {
                 view_data = ThreadingELVIVEX.PostaviThreadSafetyNaDGV(dgvData, view_data, dbObject.MainTable);
+                // A list whose table came after it opened, with no row chosen yet and no New,
+                // starts on its first row, as a list bound to a table already in memory does.
+                BazenObjekata.ProvjeraInvoke(dgvData, delegate
+                {
+                    if (id == null && dgvData.SelectedRows.Count == 0 && dgvData.Rows.Count > 0)
+                        dgvData.Rows[0].Selected = true;
+                });
             };
             MemoryTableObjects.RegisterTableEvent(dbObject.MainTable, data_changed);
 
