@@ -484,6 +484,7 @@ namespace ELVIVEX.Components
                 return -2;
             SQL.status.SpojiNaBazu();
             List<WaitCallback> toRun = new List<WaitCallback>();
+            object oldId = id;
             using (NpgsqlConnection cn = new NpgsqlConnection(SQL.pgConnUpdt.ConnectionString))
             {
                 NpgsqlTransaction tran = null;
@@ -566,6 +567,7 @@ namespace ELVIVEX.Components
                 catch (Exception ex)
                 {
                     BazenObjekata.RollbackTransaction(cn, tran);
+                    id = oldId;
                     SQL.LogExceptions(ex);
                     SQL.status.NeuspjesnoSpajanje();
                     return -1;
@@ -573,18 +575,26 @@ namespace ELVIVEX.Components
             }
 
             // These run after the connection is disposed and only after a successful commit, with
-            // the possibly new id; if one throws, the exception reaches the caller, which logs it.
-            foreach (WaitCallback wc in executeAfterTransaction)
+            // the possibly new id; if one throws, the exception is logged and the save still
+            // counts as committed.
+            try
             {
-                wc(id);
-            }
-            for (int i = 0; i < toRun.Count; i++)
-            {
-                if (toRun[i] != null)
+                foreach (WaitCallback wc in executeAfterTransaction)
                 {
-                    // Linked form callbacks receive null rather than the id.
-                    toRun[i](null);
+                    wc(id);
                 }
+                for (int i = 0; i < toRun.Count; i++)
+                {
+                    if (toRun[i] != null)
+                    {
+                        // Linked form callbacks receive null rather than the id.
+                        toRun[i](null);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SQL.LogExceptions(ex);
             }
             return 1;
         }
