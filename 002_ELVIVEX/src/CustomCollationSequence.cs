@@ -13,8 +13,8 @@ namespace ELVIVEX
     {
         public override int Compare(string param1, string param2)
         {
-            // "Field3" always sorts after any other value, even another "Field3".
-            if (param1 == "Field3") return 1;
+            // "Field3" always sorts after any other value; two "Field3" values are equal.
+            if (param1 == "Field3") return param2 == "Field3" ? 0 : 1;
             if (param2 == "Field3") return -1;
             // Otherwise comparison follows the current culture and ignores case, so "abc" and
             // "ABC" are equal.
