@@ -269,6 +269,7 @@ namespace ELVIVEX.Kontrole
 			if(files != null && files.Length == 1 && files[0].StartsWith(SQL.direktorij,StringComparison.CurrentCultureIgnoreCase))
 			{
 				file_name = tbDatoteka.Text		= files[0].Substring(SQL.direktorij.Length);
+				file_id = SQL.DatotekaID(file_name);
 				return;
 			}
 			if(files != null && files.Length == 1)
@@ -302,6 +303,7 @@ namespace ELVIVEX.Kontrole
 					if(moved)
 					{
 						file_name	= tbDatoteka.Text	= folderType + allNodes[allNodes.Length - 1];
+						file_id		= SQL.DatotekaID(file_name);
 						if(FileDragged != null)
 						{
 							FileDragged(file_name);
