@@ -215,7 +215,7 @@ namespace ELVIVEX.Kontrole
 			rbSPCache.Checked					= BazenObjekata.DohvatiPostavku("suppliers_prices", postavke)				== 2.ToString();
 			rbGCMem.Checked						= BazenObjekata.DohvatiPostavku("table_connections", postavke)				== 1.ToString();
 			rbGCCache.Checked					= BazenObjekata.DohvatiPostavku("table_connections", postavke)				== 2.ToString();
-			cbInfoAutocomplete.Checked			= BazenObjekata.DohvatiPostavku("autocomplete_info", postavke)				!= "0";
+			cbInfoAutocomplete.Checked			= BazenObjekata.DohvatiPostavku("autocomplete_info", postavke)				== "1";
 
 
 			// postavke izgleda ELVIVEX
@@ -406,7 +406,7 @@ namespace ELVIVEX.Kontrole
 		{
 			if( rbFiltCB.Checked)
 				PostaviPostavku("filter_type", ((int)FilterType.ComboBox).ToString() );
-			else
+			else if( cbFilter.Checked )
 				PostaviPostavku("filter_type", ((int)FilterType.TextBox).ToString() );
 		}
 
@@ -502,52 +502,60 @@ namespace ELVIVEX.Kontrole
 		}
 
 		/// <summary>
-		/// Writes on every change, unchecking included, as do all nine memory handlers. The stored
-		/// value is whichever handler of the group ran last.
+		/// Writes only when the button becomes checked, as do all nine memory handlers.
 		/// </summary>
 		private void rbPPMem_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("product_prices", 1.ToString() );
+			if( rbPPMem.Checked )
+				PostaviPostavku("product_prices", 1.ToString() );
 		}
 
 		private void rbPPCache_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("product_prices", 2.ToString() );
+			if( rbPPCache.Checked )
+				PostaviPostavku("product_prices", 2.ToString() );
 		}
 
 		private void rbPPDb_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("product_prices", 0.ToString() );
+			if( rbPPDb.Checked )
+				PostaviPostavku("product_prices", 0.ToString() );
 		}
 
 		private void rbSPMem_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("suppliers_prices", 1.ToString() );
+			if( rbSPMem.Checked )
+				PostaviPostavku("suppliers_prices", 1.ToString() );
 		}
 
 		private void rbSPCache_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("suppliers_prices", 2.ToString() );
+			if( rbSPCache.Checked )
+				PostaviPostavku("suppliers_prices", 2.ToString() );
 		}
 
 		private void rbSPDb_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("suppliers_prices", 0.ToString() );
+			if( rbSPDb.Checked )
+				PostaviPostavku("suppliers_prices", 0.ToString() );
 		}
 
 		private void rbGCMem_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("table_connections", 1.ToString() );
+			if( rbGCMem.Checked )
+				PostaviPostavku("table_connections", 1.ToString() );
 		}
 
 		private void rbGCCache_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("table_connections", 2.ToString() );
+			if( rbGCCache.Checked )
+				PostaviPostavku("table_connections", 2.ToString() );
 		}
 
 		private void rbGCDb_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PostaviPostavku("table_connections", 0.ToString() );
+			if( rbGCDb.Checked )
+				PostaviPostavku("table_connections", 0.ToString() );
 		}
 
 		private void cbInfoAutocomplete_CheckedChanged(object sender, System.EventArgs e)
@@ -1445,6 +1453,7 @@ namespace ELVIVEX.Kontrole
 			this.cbInfoAutocomplete.BackColor = System.Drawing.Color.Transparent;
 			this.cbInfoAutocomplete.Name = "cbInfoAutocomplete";
 			this.cbInfoAutocomplete.UseVisualStyleBackColor = false;
+			this.cbInfoAutocomplete.CheckedChanged += new System.EventHandler(this.cbInfoAutocomplete_CheckedChanged);
 			// 
 			// cbSetCost
 			// 
@@ -1452,6 +1461,7 @@ namespace ELVIVEX.Kontrole
 			this.cbSetCost.BackColor = System.Drawing.Color.Transparent;
 			this.cbSetCost.Name = "cbSetCost";
 			this.cbSetCost.UseVisualStyleBackColor = false;
+			this.cbSetCost.CheckedChanged += new System.EventHandler(this.cbSetCost_CheckedChanged);
 			// 
 			// cbSkipPrice
 			// 
@@ -1461,6 +1471,7 @@ namespace ELVIVEX.Kontrole
 			this.cbSkipPrice.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.cbSkipPrice.Name = "cbSkipPrice";
 			this.cbSkipPrice.UseVisualStyleBackColor = false;
+			this.cbSkipPrice.CheckedChanged += new System.EventHandler(this.cbSkipPrice_CheckedChanged);
 			// 
 			// cbFocusMaterialName
 			// 
@@ -1470,6 +1481,7 @@ namespace ELVIVEX.Kontrole
 			this.cbFocusMaterialName.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.cbFocusMaterialName.Name = "cbFocusMaterialName";
 			this.cbFocusMaterialName.UseVisualStyleBackColor = false;
+			this.cbFocusMaterialName.CheckedChanged += new System.EventHandler(this.cbFocusMaterialName_CheckedChanged);
 			// 
 			// cbUseMaterialName
 			// 
@@ -1479,6 +1491,7 @@ namespace ELVIVEX.Kontrole
 			this.cbUseMaterialName.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.cbUseMaterialName.Name = "cbUseMaterialName";
 			this.cbUseMaterialName.UseVisualStyleBackColor = false;
+			this.cbUseMaterialName.CheckedChanged += new System.EventHandler(this.cbUseMaterialName_CheckedChanged);
 			// 
 			// PostavkeDjelatnika
 			// 
