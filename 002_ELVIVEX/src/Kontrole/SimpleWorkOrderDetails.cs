@@ -594,6 +594,7 @@ namespace ELVIVEX.Kontrole
                         obrade.Rows[i]["redni_br_obr"] = indObr1 - 1;
                     }
                 }
+                interfejs.DataChanged();
                 ProracunajUkupnuCijenuObrada();
             }
             catch (Exception ex)
@@ -607,6 +608,7 @@ namespace ELVIVEX.Kontrole
             try
             {
                 materijali.Rows.Remove(materijali.Rows.Find(dgvMaterijali.SelectedRows[0].Cells["id_materijal"].Value));
+                interfejs.DataChanged();
                 ProracunajUkupnuCijenuMaterijala();
             }
             catch (Exception ex)
