@@ -126,6 +126,7 @@ namespace ELVIVEX.Kontrole
         {
             try
             {
+                this.useHeaders = (filter == FilterType.None) ? false : true;
                 if (!this.useHeaders)
                 {
                     this.pnlSDGV.Height = 0; //ukloni filter panel jer je sakriven/disable
@@ -139,10 +140,6 @@ namespace ELVIVEX.Kontrole
                 this.data = table;
                 this.podaci = new DataView(this.data);
                 this.dgvSDGV.DataSource = this.podaci;
-
-                // useHeaders is updated from filter here, after the panel height above has been
-                // set from its previous value.
-                this.useHeaders = (filter == FilterType.None) ? false : true;
 
                 if (this.useHeaders)
                 {
@@ -308,7 +305,7 @@ namespace ELVIVEX.Kontrole
                         this.allReady = true;
 
                         // The parent and the filter panel, disabled before the work started, are
-                        // enabled again only at the end of this block.
+                        // enabled again at the end of this block, or in the catch below on a failure.
                         this.Invoke(new MethodInvoker(() => 
                         {
                             this.pnlSDGV.Enabled = true;
@@ -318,6 +315,11 @@ namespace ELVIVEX.Kontrole
                     catch (Exception ex)
                     {
                         SQL.LogExceptions(ex);
+                        BazenObjekata.ProvjeraInvoke(this, new MethodInvoker(() =>
+                        {
+                            this.pnlSDGV.Enabled = true;
+                            ctr.Enabled = true;
+                        }));
                     }
                 });
             }
@@ -421,6 +423,11 @@ namespace ELVIVEX.Kontrole
                     catch (Exception ex)
                     {
                         SQL.LogExceptions(ex);
+                        BazenObjekata.ProvjeraInvoke(this, new MethodInvoker(() =>
+                        {
+                            this.pnlSDGV.Enabled = true;
+                            ctr.Enabled = true;
+                        }));
                     }
                 });
             }
@@ -611,7 +618,7 @@ namespace ELVIVEX.Kontrole
                 {                    
                     if (samZank)
                     {
-                        this.header_filter[k] = columns[k].DataPropertyName + op + "'" + s1e + "%'";
+                        this.header_filter[k] = columns[k].DataPropertyName + op + "'" + s1e + "'";
                     }
                     else
                     {
