@@ -262,9 +262,9 @@ namespace ELVIVEX.Kontrole
             {
                 polja = BazenObjekata.PopraviTablicu(tablica, naziv);
             }
-            // Registers the fetched values under "tablica;naziv", the same key format the
-            // unconditional branch of RefreshData passes on.
-            Autocomplete.DodajKolekcijuPolja(tablica + ";" + naziv, polja);
+            // Registers the fetched values under the same key format the matching branch of
+            // RefreshData passes on.
+            Autocomplete.DodajKolekcijuPolja(postojiUvjet ? tablica + ";" + naziv + ";" + uvjet + ";" + BazenObjekata.PretvoriBooleanUString(uvjetBool) : tablica + ";" + naziv, polja);
         }
 
         /// <summary>
