@@ -2941,7 +2941,7 @@ namespace ELVIVEX
                             {
                                 // Memberships that point to a group no longer present are dropped
                                 // from memory and not shown.
-                                SQL.podaciDS.Tables[tablicaPripadnosti].Rows.Remove(redovi[i]);
+                                redovi[i].Table.Rows.Remove(redovi[i]);
                             }
                         }
                     })

@@ -334,7 +334,7 @@ namespace ELVIVEX.Kontrole
                         else
                         {
                             // Ukoliko vezna tabela ne sadzrži jdn vrijednost imamo nekonzistentnost u uniji!
-                            SQL.podaciDS.Tables[tablicaVezna].Rows.Remove(podaci[i]);
+                            podaci[i].Table.Rows.Remove(podaci[i]);
                         }
                     }
                 }
