@@ -95,6 +95,20 @@ namespace ELVIVEX.Kontrole
             : base()
         {
             InitializeComponent();
+            if (outputSDLZ.Length == 0)
+            {
+                try
+                {
+                    FixSDLZ();
+                }
+                catch
+                {
+                }
+            }
+            if (outputSDLZ == "yyyyMMdd")
+            {
+                tbDatum.Mask = "0000/00/00";
+            }
             this.DoubleBuffered = true;
             // Both handlers feed SetValue and return early while rucnaIzmjena is set, which
             // SetValue does around its own writes to the two controls.
@@ -258,6 +272,7 @@ namespace ELVIVEX.Kontrole
                 return;
             }
             SetValue(dtpDatum.Value);
+            SetChanged();
         }
 
         [DefaultValue(null)]
@@ -534,7 +549,7 @@ namespace ELVIVEX.Kontrole
 
         /// <summary>
         /// Picks a digit-only format that matches the culture's short date order, so the text fills
-        /// the 00/00/0000 mask. The probe date is year 3, month 2, day 1: a leading 2 means month
+        /// the control's eight-digit date mask. The probe date is year 3, month 2, day 1: a leading 2 means month
         /// first, a leading 1 day first, otherwise year first. With ddMMyyyy, 5 March 2024 becomes
         /// 05032024, shown as 05/03/2024.
         /// </summary>
@@ -556,7 +571,7 @@ namespace ELVIVEX.Kontrole
             }
             else
             {
-                outputSDLZ = "yyMMdd";
+                outputSDLZ = "yyyyMMdd";
                 return;
             }
         }
