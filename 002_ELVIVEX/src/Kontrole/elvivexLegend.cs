@@ -142,9 +142,6 @@ namespace ELVIVEX.Kontrole
             {
             try
                 {
-                // After this, Discard can no longer bring back the loaded values, even if the save
-                // below throws.
-                podaci.AcceptChanges();
                 SetEdit(false);
                 NpgsqlParameter[] p = new NpgsqlParameter[5];
                 p[0] = new NpgsqlParameter("oznaka", NpgsqlDbType.Varchar);
@@ -159,9 +156,21 @@ namespace ELVIVEX.Kontrole
                 p[3].Value = dgvLegend.GetValue("opisi");
                 p[4] = new NpgsqlParameter("boje", NpgsqlDbType.Oidvector);
                 p[4].Value = dgvLegend.GetValue("boje");
-                SQL.RunQueryOnDatabase("SELECT * FROM prijevodi.spremi_opis_legende(@oznaka,@keywords,@opisi,@boje)",p);
+                if (SQL.RunQueryOnDatabase("SELECT * FROM prijevodi.spremi_opis_legende(@oznaka,@keywords,@opisi,@boje)",p) <= 0)
+                    {
+                    // The edits stay pending, so edit mode is opened again to save or discard them.
+                    SetEdit(true);
+                    return;
+                    }
+                // After this, Discard can no longer bring back the loaded values.
+                podaci.AcceptChanges();
                 }
-            catch (Exception ex) { SQL.LogExceptions (ex); }
+            catch (Exception ex)
+                {
+                SQL.LogExceptions (ex);
+                // The edits stay pending, so edit mode is opened again to save or discard them.
+                SetEdit(true);
+                }
             }
         private void SetColor(Color boja)
             {
