@@ -109,6 +109,7 @@ namespace ELVIVEX.Kontrole
             base.OnDoubleClick(e);
             // A double-click clears the picture by storing an empty value.
             SetValue(null);
+            SetChanged();
         }
 
         public void ShowImage(string lokacija)
