@@ -198,9 +198,9 @@ namespace ELVIVEX
                         ms.Invoke(new MethodInvoker(
 	                        delegate()
 	                        {
-                                // Top-level items are matched by their text, not by Name. A second
-                                // program with the same top-level text is not added twice.
-                                ToolStripItem[] tsi = ms.Items.Find(prg.programMsText, false);
+                                // Top-level items are matched by Name. A second
+                                // program with the same top-level name is not added twice.
+                                ToolStripItem[] tsi = ms.Items.Find(prg.programName, false);
                                 if(tsi.Length==0)
                                 {
                                     ms.Items.Add(mi);
@@ -481,9 +481,9 @@ namespace ELVIVEX
 
                         if (prg.programMsParent.Length == 0)
                         {
-                            // Matched on the item's text, as during startup. An existing top-level
+                            // Matched on the item's Name, as during startup. An existing top-level
                             // entry is reused and this item is dropped.
-                            ToolStripItem[] tsi = ms.Items.Find(prg.programMsText, false);
+                            ToolStripItem[] tsi = ms.Items.Find(prg.programName, false);
                             if(tsi.Length==0)
                             {
                                 ms.Items.Add(mi);
