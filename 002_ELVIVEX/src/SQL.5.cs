@@ -254,9 +254,10 @@ namespace ELVIVEX
 			}
 			// A cached row is served only when its vrijemezp equals the server change time
 			// exactly. With cacheAll off, vrijemeServer stays mintajm, which forces a server read
-			// unless the row holds that same value. Find returns null for a missing id, and
-			// dereferencing it then throws.
-			if ((DateTime)podaciDS.Tables[tabla].Rows.Find(id)["vrijemezp"] != vrijemeServer)
+			// unless the row holds that same value. An id with no row in memory is read from
+			// the server.
+			DataRow redInfo = podaciDS.Tables[tabla].Rows.Find(id);
+			if (redInfo == null || (DateTime)redInfo["vrijemezp"] != vrijemeServer)
 			{
 				return ProcitajPodatkePostgreSQL(procedura, forma, mi, id,
 					vratiPoslijeCachea, cacheTabla);
@@ -977,10 +978,8 @@ namespace ELVIVEX
 					{
 						return true;
 					}
-					// Zero fetched rows returns false even though memory was not altered; callers
-					// cannot tell this apart from a failure.
-					if (i == 0)
-						return false;
+					// Zero fetched rows still go on to the deletion rules, since rows may have
+					// been deleted on the server without any row changing.
 					DateTime vrijemePosljednjegUpdatea = vrijeme;
 					// The second fetch starts at the server's last-update time, which picks up
 					// rows written while the first fetch ran. An empty result string leaves the
