@@ -236,7 +236,7 @@ namespace ELVIVEX
 				if (p == 1)
 				{
 					zadnjiUpdate.Rows.Remove(DR);
-					if (cisti_memoriju)
+					if (cisti_memoriju && podaciDS.Tables.Contains(tabla))
 						podaciDS.Tables.Remove(tabla);
 				}
 				else
@@ -298,7 +298,9 @@ namespace ELVIVEX
 
 						// The local row is removed only after the server confirms a deleted row;
 						// Find returns null if the row was never loaded.
-						podaciDS.Tables[tabla].Rows.Remove(podaciDS.Tables[tabla].Rows.Find(id));
+						DataRow obrisani = podaciDS.Tables[tabla].Rows.Find(id);
+						if (obrisani != null)
+							podaciDS.Tables[tabla].Rows.Remove(obrisani);
 						// After any delete the whole SQLite cache is cleared and rebuilt, not just
 						// the affected table.
 						SQLiteCache.ClearCache();
@@ -385,7 +387,7 @@ namespace ELVIVEX
 					NpgsqlDbType trazeniTip = NpgsqlDbType.Integer;
 					// Only varchar and integer keys are handled; any non-string key column is sent
 					// as Integer.
-					if (podaciDS.Tables[bazaTablica].Columns[bazaId].DataType == typeof(string))
+					if (postojiTablica && podaciDS.Tables[bazaTablica].Columns[bazaId].DataType == typeof(string))
 						trazeniTip = NpgsqlDbType.Varchar;
 
 					pgParams[0] = new Npgsql.NpgsqlParameter("@id", trazeniTip);
@@ -936,8 +938,12 @@ namespace ELVIVEX
 				// comparing.
 				if (trenutnoVrijeme < zadnjaIzmjena)
 				{
-					row = DatotekeRefreshedRow(row["id_datoteka"]);
-					trenutnoVrijeme = (DateTime)row["vrijemezp"];
+					DataRow osvjezeni = DatotekeRefreshedRow(row["id_datoteka"]);
+					if (osvjezeni != null)
+					{
+						row = osvjezeni;
+						trenutnoVrijeme = (DateTime)row["vrijemezp"];
+					}
 				}
 				// vrijemeDatoteke is 1 when the stored file is newer, -1 when it is older, and 0
 				// when they are equal.
@@ -1091,6 +1097,7 @@ namespace ELVIVEX
 				{
 					string dohvati_id = DR["lo_id"].ToString();
 					string velicina = DR["velicina"].ToString();
+					DateTime vrijemeZp = (DateTime)DR["vrijemezp"];
 					DR = DatotekeRefreshedRow(id);
 
 					if (DR != null)
@@ -1099,10 +1106,11 @@ namespace ELVIVEX
 							return fajl.Length > 0;
 						dohvati_id = DR["lo_id"].ToString();
 						velicina = DR["velicina"].ToString();
+						vrijemeZp = (DateTime)DR["vrijemezp"];
 					}
 					int lo_id = 0;
 					if (int.TryParse(dohvati_id, out lo_id))
-						DohvatiDatotekuIzBaze(lo_id, fajl, int.Parse(velicina, CultureInfo.InvariantCulture), (DateTime)DR["vrijemezp"]);
+						DohvatiDatotekuIzBaze(lo_id, fajl, int.Parse(velicina, CultureInfo.InvariantCulture), vrijemeZp);
 				}
 			}
 			catch (Exception e)
