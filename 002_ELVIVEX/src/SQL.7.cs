@@ -28,6 +28,7 @@ namespace ELVIVEX
                 {
                     string idFajla = red["lo_id"].ToString();
                     string velicina = red["velicina"].ToString();
+                    DateTime vrijemeZp = (DateTime)red["vrijemezp"];
 
                     // The cached row may be stale, so the row is read again from the database
                     // before deciding to download. This avoids fetching a file whose newer version
@@ -48,6 +49,7 @@ namespace ELVIVEX
                             // taken from the cached row.
                             idFajla = red["lo_id"].ToString();
                             velicina = red["velicina"].ToString();
+                            vrijemeZp = (DateTime)red["vrijemezp"];
                         }
                     }
                     int i = 0;
@@ -57,7 +59,7 @@ namespace ELVIVEX
                     {
                         // The download is stamped with the timestamp of the row it came from. The
                         // next call then sees equal times and does not download again.
-                        DohvatiDatotekuIzBaze(i, fajl, int.Parse(velicina), (DateTime)red["vrijemezp"]);
+                        DohvatiDatotekuIzBaze(i, fajl, int.Parse(velicina), vrijemeZp);
                     }
                 }
             }
@@ -142,7 +144,7 @@ namespace ELVIVEX
             {
                 System.Drawing.Image img = LoadImage(tip_datoteke.Rows[i]["id_ikona"].ToString(), out vrati);
                 if (img == null)
-                    img = new System.Drawing.Bitmap(0, 0);
+                    img = new System.Drawing.Bitmap(ilDatoteke.ImageSize.Width, ilDatoteke.ImageSize.Height);
                 ilDatoteke.Images.Add(img);
             }
         }
