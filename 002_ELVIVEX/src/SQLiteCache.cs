@@ -339,7 +339,7 @@ namespace ELVIVEX
                                 if (pktab)
                                 {
                                     for (int j = 0; j < tabla.PrimaryKey.Length; j++)
-                                        select_com.Parameters[tabla.PrimaryKey[j].ColumnName].Value = docitat[i][tabla.PrimaryKey[j].ColumnName];
+                                        select_com.Parameters["@" + tabla.PrimaryKey[j].ColumnName].Value = docitat[i][tabla.PrimaryKey[j].ColumnName];
                                 }
                                 else
                                     select_com.Parameters[0].Value = docitat[i][0];
@@ -769,7 +769,8 @@ namespace ELVIVEX
                     DataTable tab = BazenObjekata.NewDataTable();
                     SQLiteDataAdapter da = new SQLiteDataAdapter(sqlite_com);
                     da.Fill(tab);
-                    if (tab.Rows.Count > 0)
+                    postojanje = (tab.Rows.Count > 0);
+                    if (postojanje)
                         podaci = tab.Rows[0];
                     if (imenaTablica != null)
                     {
