@@ -178,14 +178,13 @@ namespace ELVIVEX {
 				} else if (formControl != null) {
 					if (del == null) 
 						del = delegate {
-                    			// The type checks test the untransformed value, but the cast uses
-                    			// newValue. A transformation that changes the type can make the
-                    			// cast throw.
-                    			if (formControl is CheckBox && value is bool) {
+                    			// The type checks test the transformed value, the same value
+                    			// that the cast uses.
+                    			if (formControl is CheckBox && newValue is bool) {
 								((CheckBox)formControl).Checked = (bool)newValue;
-							} else if (formControl is RadioButton && value is bool) {
+							} else if (formControl is RadioButton && newValue is bool) {
 								((RadioButton)formControl).Checked = (bool)newValue;
-							} else if (formControl is DateTimePicker && value is DateTime) {
+							} else if (formControl is DateTimePicker && newValue is DateTime) {
 								((DateTimePicker)formControl).Value = (DateTime) newValue;
 							} else {
 								// Both null and DBNull clear the text, so an empty database column
@@ -300,12 +299,11 @@ namespace ELVIVEX {
 			}
 		}
 		/// <summary>
-		/// This hash comes from object identity, so equal instances usually hash differently.
-		/// Hash-based collections will not treat them as duplicates.
+		/// This hash comes from the column name, so equal instances hash the same.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return columnName == null ? 0 : columnName.GetHashCode();
 		}
 	}
 }
