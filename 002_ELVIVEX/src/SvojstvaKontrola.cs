@@ -96,10 +96,18 @@ namespace ELVIVEX
                 // The key must be set before Open. The file is encrypted with the LocalID bytes,
                 // so if those bytes change, an existing file can no longer be read and reads fall
                 // back to an empty string.
-                conn.SetPassword(LocalID);
-                com = conn.CreateCommand();
+                try
+                {
+                    conn.SetPassword(LocalID);
+                    com = conn.CreateCommand();
 
-                conn.Open();
+                    conn.Open();
+                }
+                catch
+                {
+                    ZatvoriKonekciju();
+                    throw;
+                }
                 if (!baza_postoji)
                 {
                     CreateSvojstvaTable(com);
