@@ -67,7 +67,7 @@ namespace ELVIVEX
                         trenutnaVerzija = z["verzija"].ToString();
                         // Both values are compared as culture strings, not as parsed version
                         // numbers.
-                        upgrade = string.Compare(verzija, trenutnaVerzija, StringComparison.CurrentCultureIgnoreCase) >= 0;
+                        upgrade = string.Compare(verzija, trenutnaVerzija, StringComparison.CurrentCultureIgnoreCase) > 0;
 
                         stanje = "N";
                         akcija = Prijevodi.Resource.btnDeinstaliraj;
