@@ -131,6 +131,8 @@ namespace ELVIVEX
                     tbValuta.Text = valuta;
                     tbNazivProizvoda.Text = mat["naziv_mat"].ToString();
                 }
+                else
+                    tbGotovina.SetValue((decimal)r["jed_cijena"] - (decimal)r["jed_cijena_vir"]);
                 tbNaziv.Text = mat["naziv_mat"].ToString();
                 tbOznaka.Text = mat["oznaka_mat"].ToString();
                 prProizvod.InitData(cijene, this);
