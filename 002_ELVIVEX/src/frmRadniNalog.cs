@@ -224,6 +224,7 @@ namespace ELVIVEX
                 if (putanja == SQL.direktorij || !File.Exists(SQL.direktorij + putanja) || result < 0)
                 {
                     StvoriRadniNalog(idrn, 4);
+                    return;
                 }
                 else
                 {
