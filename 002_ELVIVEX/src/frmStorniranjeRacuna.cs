@@ -307,8 +307,14 @@ namespace ELVIVEX
 							else
 								error = true;
 							tbRazlog.Fokusiraj();
+							if (error)
+							{
+								BazenObjekata.MessageBoxShow(this, Resource.racunNijeMoguceStornirati, Resource.naslovRacun, MessageBoxButtons.OK, MessageBoxIcon.Error);
+								DialogResult = DialogResult.Abort;
+								Close();
+							}
 						});
-					if(error)
+					else
 						BazenObjekata.ProvjeraBeginInvoke(this, delegate()
 						{
 							BazenObjekata.MessageBoxShow(this, Resource.racunNijeMoguceStornirati, Resource.naslovRacun, MessageBoxButtons.OK, MessageBoxIcon.Error);
