@@ -267,7 +267,7 @@ namespace ELVIVEX
         private void btnOpcije_Click(object sender, EventArgs e)
         {
 
-            bool dodaj_stavke = SQL.pravaPristupa.Contains("stvaranje_racuna") || true;
+            bool dodaj_stavke = SQL.pravaPristupa.Contains("stvaranje_racuna");
 
             dodajNovuStavkuToolStripMenuItem.Visible = SQL.SuperUser ? true : dodaj_stavke;
             editirajOdabranuStavkuToolStripMenuItem.Visible = (dgvStavke.SelectedRows.Count == 1) && (SQL.SuperUser ? true : dodaj_stavke);
@@ -329,19 +329,19 @@ namespace ELVIVEX
             DataGridViewRow r = dgvStavke.SelectedRows[0];
             if (r.Cells["tip_stavke"].Value.ToString() == "2" && cbRadovi.Checked)
             {
-                DataRow dr = stavke.Rows[(int)r.Cells[0].Value - 1];
+                DataRow dr = stavke.Rows[IndeksStavke((int)r.Cells[0].Value, 0)];
                 cijena_rad -= (decimal)dr["iznos"];
                 stavke.Rows.Remove(dr);
             }
             else if (r.Cells["tip_stavke"].Value.ToString() == "3" && cbMaterijali.Checked)
             {
-                DataRow dr = stavke.Rows[(int)r.Cells[0].Value - 1];
+                DataRow dr = stavke.Rows[IndeksStavke((int)r.Cells[0].Value, 0)];
                 cijena_mat -= (decimal)dr["iznos"];
                 stavke.Rows.Remove(dr);
             }
             else if (r.Cells["tip_stavke"].Value.ToString() == "1")
             {
-                DataRow dr = stavke.Rows[(int)r.Cells[0].Value - 1];
+                DataRow dr = stavke.Rows[IndeksStavke((int)r.Cells[0].Value, 0)];
                 cijena_prz -= (decimal)dr["iznos"];
                 stavke.Rows.Remove(dr);
             }
@@ -367,6 +367,23 @@ namespace ELVIVEX
             PrikaziStavke();
             PrikaziIznos();
 
+        }
+
+        private int IndeksStavke(int redni, int tip)
+        {
+            int i = 1, nadjen = -1;
+            for (int j = 0; j < stavke.Rows.Count; j++)
+            {
+                string t = stavke.Rows[j]["tip_stavke"].ToString();
+                if (tip == 20 || tip == 30)
+                {
+                    if (t == (tip / 10).ToString())
+                        nadjen = j;
+                }
+                else if ((cbRadovi.Checked && t == "2" || (cbMaterijali.Checked && t == "3" || t == "1")) && i++ == redni)
+                    return j;
+            }
+            return nadjen;
         }
 
         private void cbMaterijali_CheckedChanged(object sender, EventArgs e)
@@ -421,7 +438,7 @@ namespace ELVIVEX
             if (update)
             {
                 #region update stavke
-                int red = (int)dgvStavke.SelectedRows[0].Cells[0].Value - 1;
+                int red = IndeksStavke((int)dgvStavke.SelectedRows[0].Cells[0].Value, (int)dgvStavke.SelectedRows[0].Cells["tip_stavke"].Value);
                 DataRow newdr = stavke.Rows[red];
 
                 bool posebno = false;
