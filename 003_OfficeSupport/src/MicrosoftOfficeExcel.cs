@@ -27,9 +27,8 @@ namespace OfficeSupport
             try
             {
                 Object missing = Missing.Value;
-                // Uses whatever workbook is already active instead of adding one; with none open,
-                // ms_workbook is null and this returns false.
-                ms_workbook = excel_app.ActiveWorkbook;
+                // Adds a new workbook and works on its first worksheet.
+                ms_workbook = excel_app.Workbooks.Add(missing);
 
                 ms_worksheet = ms_workbook.Worksheets.get_Item(1) as Excel._Worksheet;
                 return true;
@@ -46,8 +45,14 @@ namespace OfficeSupport
             {
                 object SaveChanges = false;
 
-                ms_workbook.Close(SaveChanges, Missing.Value, Missing.Value);
-                excel_app.Quit();
+                try
+                {
+                    ms_workbook.Close(SaveChanges, Missing.Value, Missing.Value);
+                }
+                finally
+                {
+                    excel_app.Quit();
+                }
                 return true;
             }
             catch
@@ -160,7 +165,7 @@ namespace OfficeSupport
             {
                 // Offset from A1, so posy and posx are zero-based row and column. Example: posy 2,
                 // posx 0 writes A3.
-                ms_worksheet.Cells.get_Offset(posy, posx).set_Value(frameValue);
+                ((Excel.Range)ms_worksheet.Cells[1, 1]).get_Offset(posy, posx).set_Value(frameValue);
                 return true;
             }
             catch
@@ -351,7 +356,8 @@ namespace OfficeSupport
             {
                 // Arguments are passed as (colmn, row) to get_Offset, i.e. row offset first; the
                 // value is appended to the cell's current text.
-                ms_worksheet.Cells.get_Offset(colmn, row).set_Value(ms_worksheet.Cells.get_Offset(colmn, row).get_Value(typeof(string)) + value);
+                Excel.Range cell = ((Excel.Range)ms_worksheet.Cells[1, 1]).get_Offset(colmn, row);
+                cell.set_Value(cell.get_Value(typeof(string)) + value);
                 return true;
             }
             catch
@@ -369,6 +375,8 @@ namespace OfficeSupport
 
         public void Dispose()
         {
+            if (excel_app != null)
+                ZatvoriDokument();
             ms_workbook = null;
             ms_worksheet = null;
             excel_app = null;

@@ -58,6 +58,14 @@ namespace Microsoft.Office.Interop.Excel
         {
             return app.ActiveWorkbook = new _Workbook(app, Dokument.Ucitaj(Filename));
         }
+
+        /// <summary>
+        /// A new workbook with one empty sheet; the template is not read.
+        /// </summary>
+        public _Workbook Add(object Template)
+        {
+            return app.ActiveWorkbook = new _Workbook(app, new Dokument());
+        }
     }
 
     internal class _Workbook
