@@ -483,6 +483,18 @@ namespace OfficeSupport
 
         public void Dispose()
         {
+            if (word_app != null)
+            {
+                try
+                {
+                    object SaveChanges = false;
+                    object missing = System.Reflection.Missing.Value;
+                    word_app.Quit(ref SaveChanges, ref missing, ref missing);
+                }
+                catch
+                {
+                }
+            }
             ms_dokument = null;
             word_app = null;
         }
@@ -574,12 +586,12 @@ namespace OfficeSupport
                     }
                 }
 
+                return true;
             }
             catch (Exception Excp)
             {
             }
-            // Returns false on success as well as failure; callers cannot tell the two apart from
-            // the result.
+            // Reached only when an exception was thrown.
             return false;
 
         }
