@@ -283,9 +283,9 @@ namespace OfficeSupport {
 
           document = xCalcDocument;
 
-          // The named range must support XTableRows, otherwise the cast throws.
+          // The rows of the named range are reached through its XColumnRowRange interface.
           XCellRange xCellRange = xSheet.getCellRangeByName(naziv);
-          XTableRows xCRows = (XTableRows)xCellRange;
+          XTableRows xCRows = ((XColumnRowRange)xCellRange).getRows();
 
           // broj redova  koji se trebaju umetnuti
           if(rows > 1) {

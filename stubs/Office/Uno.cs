@@ -149,6 +149,11 @@ namespace unoidl.com.sun.star.table
     {
         void insertByIndex(int nIndex, int nCount);
     }
+
+    internal interface XColumnRowRange
+    {
+        XTableRows getRows();
+    }
 }
 
 namespace unoidl.com.sun.star.text

@@ -500,7 +500,7 @@ namespace OfficeStandIn
     /// <summary>
     /// A sheet, or a range on it given by its top-left cell. The sheet grows to reach any cell.
     /// </summary>
-    internal class UnoList : XSpreadsheet, XTableRows
+    internal class UnoList : XSpreadsheet, XColumnRowRange, XTableRows
     {
         readonly Tablica tablica;
         readonly int red, stupac;
@@ -525,6 +525,14 @@ namespace OfficeStandIn
             int r, s;
             Tablica.Adresa(aRange.Split(':')[0], out r, out s);
             return new UnoList(tablica, r, s);
+        }
+
+        /// <summary>
+        /// The range's rows are the range itself.
+        /// </summary>
+        public XTableRows getRows()
+        {
+            return this;
         }
 
         /// <summary>
