@@ -273,8 +273,8 @@ namespace OfficeSupport {
 
         /// <summary>
         /// Finds the first table containing any keyword, grows its template row to one row per
-        /// DataTable row, then fills the keywords row by row; it always returns false, even after a
-        /// successful fill.
+        /// DataTable row, then fills the keywords row by row; it returns true only when the whole
+        /// fill completes.
         /// </summary>
         bool IOfficeSupport.PostaviKljucneRijeciUTablici(string[] rijeci, DataTable tabla, int rbrTab) {
             lock (sync) {
@@ -385,6 +385,7 @@ namespace OfficeSupport {
                         }
                     }
 
+                    return true;
                 } catch (System.Exception) {
                 }
             }
