@@ -162,6 +162,7 @@ namespace Tests
                     f = OtvoriProizvod(id);
                     Sesija.Cekaj(() => f.prProizvod.dgvCijene.Rows.Count == 1 && f.dgvCijeneKup.Rows.Count == 1);
                     Assert.Equal(12.50m, f.tbCijena.GetValue());
+                    Assert.Equal(2.50m, f.tbGotovina.GetValue());
                     Assert.Equal(1, f.prProizvod.dgvCijene.Rows.Count);
                     Assert.Equal(kupac, f.dgvCijeneKup.Rows[0].Cells["naziv_kupca"].Value);
                 }

@@ -283,6 +283,41 @@ namespace Tests
             });
         }
 
+        // With the work in one line and the material itemised, deleting the material deletes that
+        // item, not the work item before it in the invoice's list.
+        [Fact]
+        public void TheDeletedInvoiceItemIsTheOneSelected()
+        {
+            Sesija.UI(() =>
+            {
+                Podaci p = new Podaci();
+                long id = p.Nalog();
+                frmZatvoriRadniNalog z = null;
+                try
+                {
+                    Sesija.Glavni().PozoviOtvaranjeForme("ELVIVEX.frmZatvoriRadniNalog", new[] { "unos_podataka", "stvaranje_racuna" }, id + ";0");
+                    z = Otvoreno<frmZatvoriRadniNalog>(x => x.tbKupac.Text == p.kupac);
+                    z.cbRadovi.Checked = false;
+                    z.cbMaterijali.Checked = true;
+                    Assert.Equal(new object[] { 3, 20 }, z.dgvStavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["tip_stavke"].Value));
+                    z.dgvStavke.Rows[0].Selected = true;
+                    Sesija.Kontrola<ToolStripMenuItem>(z, "obrisiOdabranuStavkuToolStripMenuItem").PerformClick();
+                    Assert.Equal(new object[] { 20 }, z.dgvStavke.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["tip_stavke"].Value));
+                    Assert.Equal(BazenObjekata.FormatNovac(30m), z.tbUkIznos.Text);
+                }
+                finally
+                {
+                    if (z != null && !z.IsDisposed)
+                    {
+                        // The boxes are kept for the next form: back to work itemised, material in one line.
+                        z.cbRadovi.Checked = true;
+                        z.cbMaterijali.Checked = false;
+                        z.Close();
+                    }
+                }
+            });
+        }
+
         // An invoice of an order that changed after the form read it is not kept (the answer No
         // leaves it), and the order stays as it was; read anew, "invoice only" links the invoice
         // and leaves the order open.

@@ -195,17 +195,23 @@ namespace Tests
                     p.rbTBLS.Checked = true;
                     p.rbSPMem.Checked = true;
                     p.cbPotNovi.Checked = false;
+                    p.cbUseMaterialName.Checked = true;
+                    p.cbFilter.Checked = false;
                     Assert.Equal(1, SQL.SpremiPostavkePrograma(Sesija.Kontrola<DataTable>(f, "postavke")));
                     Assert.True(SQL.DohvatiOsnovnePodatkeDjelatnika());
                     Assert.Equal(ToolBarLocation.Left, SQL.postavkePrograma.programsToolBar);
                     Assert.Equal(DataLocation.Memory, SQL.postavkePrograma.cijeneDobavljaca);
                     Assert.False(SQL.postavkePrograma.potNew);
+                    Assert.True(SQL.postavkePrograma.useMaterialName);
                     f.Close();
 
                     p = Postavke(out f);
                     Assert.True(p.rbTBLS.Checked && p.rbSPMem.Checked && !p.cbPotNovi.Checked);
                     Sesija.Kontrola<RadioButton>(p, "rbTBDS").Checked = true;
                     Assert.Equal(1, SQL.SpremiPostavkePrograma(Sesija.Kontrola<DataTable>(f, "postavke")));
+                    // Read back with the filter off, the filter stays off.
+                    Assert.True(SQL.DohvatiOsnovnePodatkeDjelatnika());
+                    Assert.Equal(FilterType.None, SQL.postavkePrograma.filterType);
                     f.Close();
                     p = Postavke(out f);
                     Assert.True(Sesija.Kontrola<RadioButton>(p, "rbTBDS").Checked);
