@@ -6,7 +6,7 @@
 -- case-sensitive, so it is quoted.
 CREATE ROLE "TEST_USER" LOGIN PASSWORD 'test_password';
 
--- Catalogue login for database ELVIVEX_start (SQL.7.cs:324). Its password in the code is a
+-- Catalogue login for database ELVIVEX_start (SQLSlikeKalendarSmjene.cs:324). Its password in the code is a
 -- placeholder, so the role has none: baza.sh admits it to ELVIVEX_start on loopback by its own
 -- rule in pg_hba.conf.
 CREATE ROLE popis_baza LOGIN;

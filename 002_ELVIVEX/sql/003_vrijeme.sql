@@ -1,4 +1,4 @@
--- Change tracking (SQL.5.cs:1081-1116, SQL.6.cs:20-79, SQL.4.cs:369-520).
+-- Change tracking (SQLRegistracijeDohvat.cs:1081-1116, SQLUcitavanjeBrisanje.cs:20-79, SQLPostavkeCitanje.cs:369-520).
 -- One row per logical table that the client loads with <schema>.dohvati_<tabla>(t): "vrijeme" is
 -- the time of its last change, moved by a statement trigger on the table. Row 0 is the key.
 CREATE TABLE vrijeme.promjene_tabla (
@@ -9,7 +9,7 @@ CREATE TABLE vrijeme.promjene_tabla (
     vrijemezp timestamptz NOT NULL DEFAULT now()
 );
 
--- Time of the last server-side cache wipe (SQL.4.cs:172-179); not a table, so not polled.
+-- Time of the last server-side cache wipe (SQLPostavkeCitanje.cs:172-179); not a table, so not polled.
 INSERT INTO vrijeme.promjene_tabla (tabla, schema, prati) VALUES ('zadnje_brisanje_cachea', 'vrijeme', false);
 
 -- All tracked tables; fills noviUpdate/zadnjiUpdate.

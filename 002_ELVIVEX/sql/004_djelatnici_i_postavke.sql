@@ -1,5 +1,5 @@
--- Users, login and the settings read after login (SQLData.cs:215-548, SQL.4.cs:16-199,
--- SQL.5.cs:383-393).
+-- Users, login and the settings read after login (SQLData.cs:215-548, SQLPostavkeCitanje.cs:16-199,
+-- SQLRegistracijeDohvat.cs:383-393).
 
 -- Users: every user logs in as the PostgreSQL role named in korisnicko_ime.
 CREATE TABLE public.djelatnici (
@@ -68,7 +68,7 @@ LANGUAGE sql AS $$
     ON CONFLICT (id_djelatnik, naziv_postavke) DO UPDATE SET vrijednost = EXCLUDED.vrijednost;
 $$;
 
--- Server-wide settings: key, value (SQL.4.cs:38-64).
+-- Server-wide settings: key, value (SQLPostavkeCitanje.cs:38-64).
 CREATE TABLE postavke.postavke_servera (
     naziv_postavke varchar PRIMARY KEY,
     vrijednost varchar NOT NULL DEFAULT ''
@@ -79,14 +79,14 @@ LANGUAGE sql STABLE AS $$
     SELECT * FROM postavke.postavke_servera;
 $$;
 
--- Languages (SQL.4.cs:181): id is the two-letter code.
+-- Languages (SQLPostavkeCitanje.cs:181): id is the two-letter code.
 CREATE TABLE postavke.jezici (
     id_jezik varchar PRIMARY KEY,
     naziv_jez varchar NOT NULL
 );
 CREATE VIEW postavke.svi_jezici AS SELECT * FROM postavke.jezici;
 
--- Document template types (SQL.4.cs:184; names asked for in frmIzlazniRacun, frmRadniNalog).
+-- Document template types (SQLPostavkeCitanje.cs:184; names asked for in frmIzlazniRacun, frmRadniNalog).
 CREATE TABLE postavke.vrste_predlozaka (
     id_vrsta_td serial PRIMARY KEY,
     naziv_vrste_td varchar NOT NULL UNIQUE

@@ -1,6 +1,6 @@
 -- Tables registered by SQL.InitKnownTables (SQLData.cs:65-176), each loaded with
 -- <schema>.dohvati_<tabla>(t timestamptz), which returns the rows written after t
--- (SQL.5.cs:894-1070, SQL.4.cs:369-520). The key is the first column; booleans are NOT NULL
+-- (SQLRegistracijeDohvat.cs:894-1070, SQLPostavkeCitanje.cs:369-520). The key is the first column; booleans are NOT NULL
 -- because the code unboxes them with (bool). djelatnici is in 004.
 
 -- public ------------------------------------------------------------------------------------
@@ -50,7 +50,7 @@ SELECT vrijeme.prati_tablu('public.grupe_adresara', 'grupe_adresara');
 CREATE FUNCTION public.dohvati_grupe_adresara(t timestamptz) RETURNS SETOF public.grupe_adresara
 LANGUAGE sql STABLE AS $$ SELECT * FROM public.grupe_adresara WHERE vrijemezp > t $$;
 
--- Operations (SQL.2.cs:392-465, frmObrade).
+-- Operations (SQLIspisObradeSkladiste.cs:392-465, frmObrade).
 CREATE TABLE public.obrade (
     id_obrada serial PRIMARY KEY,
     naziv_obr varchar NOT NULL,
@@ -151,7 +151,7 @@ SELECT vrijeme.prati_tablu('public.grupe_materijala', 'grupe_materijala');
 CREATE FUNCTION public.dohvati_grupe_materijala(t timestamptz) RETURNS SETOF public.grupe_materijala
 LANGUAGE sql STABLE AS $$ SELECT * FROM public.grupe_materijala WHERE vrijemezp > t $$;
 
--- Products (SQL.2.cs:914-975, frmProizvod); id_proizvod is the id of the material sold.
+-- Products (SQLIspisObradeSkladiste.cs:914-975, frmProizvod); id_proizvod is the id of the material sold.
 CREATE TABLE public.proizvodi (
     id_proizvod integer PRIMARY KEY,
     naziv_proizvoda varchar NOT NULL,
@@ -221,7 +221,7 @@ LANGUAGE sql STABLE AS $$ SELECT * FROM public.svojstva WHERE vrijemezp > t $$;
 
 -- postavke ----------------------------------------------------------------------------------
 
--- File types; row order matters (image index i belongs to row i, SQL.7.cs:133-148).
+-- File types; row order matters (image index i belongs to row i, SQLSlikeKalendarSmjene.cs:133-148).
 CREATE TABLE postavke.tip_datoteke (
     id_tip_datoteke serial PRIMARY KEY,
     filter varchar NOT NULL DEFAULT '',
@@ -243,7 +243,7 @@ SELECT vrijeme.prati_tablu('postavke.jedinice_mjere', 'jedinice_mjere');
 CREATE FUNCTION postavke.dohvati_jedinice_mjere(t timestamptz) RETURNS SETOF postavke.jedinice_mjere
 LANGUAGE sql STABLE AS $$ SELECT * FROM postavke.jedinice_mjere WHERE vrijemezp > t $$;
 
--- Currencies (SQL.6.cs:977-994; marks on printouts, OfficeSupport.cs:1464-1476).
+-- Currencies (SQLUcitavanjeBrisanje.cs:977-994; marks on printouts, OfficeSupport.cs:1464-1476).
 CREATE TABLE postavke.valute (
     id_valuta serial PRIMARY KEY,
     naziv_val varchar NOT NULL,
@@ -393,7 +393,7 @@ SELECT vrijeme.prati_tablu('skladiste.grupe_razloga_razlike_materijala', 'grupe_
 CREATE FUNCTION skladiste.dohvati_grupe_razloga_razlike_materijala(t timestamptz) RETURNS SETOF skladiste.grupe_razloga_razlike_materijala
 LANGUAGE sql STABLE AS $$ SELECT * FROM skladiste.grupe_razloga_razlike_materijala WHERE vrijemezp > t $$;
 
--- Stock per material: quantities and total value (average price, SQL.2.cs:708-740).
+-- Stock per material: quantities and total value (average price, SQLIspisObradeSkladiste.cs:708-740).
 CREATE TABLE skladiste.stanje_skladista (
     id_materijal integer PRIMARY KEY,
     prisutna_kolicina numeric NOT NULL DEFAULT 0,
@@ -417,7 +417,7 @@ LANGUAGE sql STABLE AS $$
     WHERE s.vrijemezp > t;
 $$;
 
--- UI files, found by their tag (SQL.7.cs:848-990).
+-- UI files, found by their tag (SQLSlikeKalendarSmjene.cs:848-990).
 CREATE TABLE datoteke.sistemske_datoteke (
     oznaka_datoteke varchar PRIMARY KEY,
     naziv_datoteke varchar NOT NULL,

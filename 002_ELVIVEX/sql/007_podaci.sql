@@ -1,5 +1,5 @@
 -- Starting data of the trial database: the trial user with its rights, the server settings that
--- DohvatiOsnovnePodatkeServera requires (every key, SQL.4.cs:41-64), and the rows they name.
+-- DohvatiOsnovnePodatkeServera requires (every key, SQLPostavkeCitanje.cs:41-64), and the rows they name.
 
 INSERT INTO postavke.jezici (id_jezik, naziv_jez) VALUES
     ('hr', 'Hrvatski'),

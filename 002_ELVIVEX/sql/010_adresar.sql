@@ -1,6 +1,6 @@
 -- Address book (frmAdresar, frmPopisAdresar): groups of an entry, its read and write functions.
 
--- An entry's groups (elvivexDataGridViewLinkedTable, SQL.8.cs:682-687): the whole table through
+-- An entry's groups (elvivexDataGridViewLinkedTable, SQLRacuniListe.cs:682-687): the whole table through
 -- dohvati_pripadnost_adresara(), and the groups of the entries written after t.
 CREATE TABLE public.pripadnost_adresara (
     id_adresar integer NOT NULL REFERENCES public.adresar ON DELETE CASCADE,

@@ -145,9 +145,9 @@ CREATE TABLE public.dogovorene_cijene_proizvoda (
     PRIMARY KEY (id_proizvod, id_kupac, minimalna_kolicina)
 );
 
--- One product (frmProizvod, SQL.3.cs:102-119), the unit prices of the products written after t
--- (SQL.3.cs:40-52), every price (SQL.3.cs:44-45), and the prices of the products written after t
--- (SQL.3.cs:53-54).
+-- One product (frmProizvod, SQLSifrarniciRadniNalozi.cs:102-119), the unit prices of the products written after t
+-- (SQLSifrarniciRadniNalozi.cs:40-52), every price (SQLSifrarniciRadniNalozi.cs:44-45), and the prices of the products written after t
+-- (SQLSifrarniciRadniNalozi.cs:53-54).
 CREATE FUNCTION public.dohvati_info_proizvoda(id integer) RETURNS SETOF public.proizvodi
 LANGUAGE sql STABLE AS $$ SELECT * FROM public.proizvodi WHERE id_proizvod = id $$;
 CREATE FUNCTION public.dohvati_dodatni_podaci_proizvodi(t timestamptz) RETURNS SETOF public.proizvodi

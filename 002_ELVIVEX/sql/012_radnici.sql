@@ -27,7 +27,7 @@ BEGIN
 END
 $$;
 
--- Department membership of the workers changed since t (SQL.3.cs, keyed by id_radnik).
+-- Department membership of the workers changed since t (SQLSifrarniciRadniNalozi.cs, keyed by id_radnik).
 CREATE FUNCTION public.dohvati_pripadnost_radnika(t timestamptz) RETURNS SETOF public.pripadnost_odjelu
 LANGUAGE sql STABLE AS $$
     SELECT p.* FROM public.pripadnost_odjelu p JOIN public.radnici r USING (id_radnik) WHERE r.vrijemezp > t

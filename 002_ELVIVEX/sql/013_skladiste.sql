@@ -1,5 +1,5 @@
--- Warehouse works: receiving material (frmZaprimiMaterijal, SQL.2.cs:747-797), editing a received
--- line (the same form opened with "document;line", SQL.2.cs:616-668), searching receipts
+-- Warehouse works: receiving material (frmZaprimiMaterijal, SQLIspisObradeSkladiste.cs:747-797), editing a received
+-- line (the same form opened with "document;line", SQLIspisObradeSkladiste.cs:616-668), searching receipts
 -- (frmPretragaPrimki), the stock (frmPregledSkladista) and the stock per warehouse
 -- (frmPretragaSkladista).
 

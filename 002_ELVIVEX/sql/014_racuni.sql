@@ -1,4 +1,4 @@
--- Outgoing invoices (frmIzlazniRacun, frmPretragaIzlaznihRacuna, frmStorniranjeRacuna; SQL.8.cs)
+-- Outgoing invoices (frmIzlazniRacun, frmPretragaIzlaznihRacuna, frmStorniranjeRacuna; SQLRacuniListe.cs)
 -- and the closing of a business year (frmZatvoriPoslovnuGodinu).
 --
 -- An invoice is keyed by (id_racun, poslovnica_id); the branch is the server setting

@@ -1,6 +1,6 @@
 -- Work orders: create and edit (frmRadniNalog with Kontrole.SimpleWorkOrderDetails, SQLPodaci.cs
 -- SpremiRadniNalog/DohvatiDetaljeRadnogNaloga), search and cancel (frmPretragaRadnihNaloga), and
--- the invoice of a work order (frmZatvoriRadniNalog, SQL.3.cs ZatvoriRadniNalog).
+-- the invoice of a work order (frmZatvoriRadniNalog, SQLSifrarniciRadniNalozi.cs ZatvoriRadniNalog).
 --
 -- An order is open until it is finished (zavrsen_rn: closed with its invoice) or cancelled
 -- (otkazan_rn); only an open order is written. Its material is reserved in the stock
@@ -276,7 +276,7 @@ END
 $$;
 REVOKE EXECUTE ON FUNCTION proizvodnja.povezi_racun_radnog_naloga(bigint, bigint, integer, timestamptz, boolean) FROM PUBLIC;
 
--- The program sends the keys as text and the branch as bigint (SQL.3.cs ZatvoriRadniNalog).
+-- The program sends the keys as text and the branch as bigint (SQLSifrarniciRadniNalozi.cs ZatvoriRadniNalog).
 CREATE FUNCTION proizvodnja.zatvori_jednostavni_radni_nalog(idrn text, idracun text,
     poslovnica bigint, zadnji timestamptz, OUT stanje integer)
 LANGUAGE sql SECURITY DEFINER AS $$
