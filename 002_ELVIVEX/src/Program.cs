@@ -50,7 +50,7 @@ namespace ELVIVEX
                 frmDownloadLanguage dl = new frmDownloadLanguage();
                 bool sve_ok = false;
 #pragma warning disable S1215
-                Thread tStiki = new Thread(() =>
+                Thread preuzimanje = new Thread(() =>
 #pragma warning restore S1215
                 {
                     try
@@ -73,7 +73,7 @@ namespace ELVIVEX
                     }
                     catch (Exception) { }
                 });
-                tStiki.Start();
+                preuzimanje.Start();
                 // The worker always sets OK before closing, so any result other than Abort ends
                 // Main here, leaving the relaunch to Application.Restart; only an Abort continues,
                 // falling back to English below.
@@ -82,7 +82,7 @@ namespace ELVIVEX
                 {
                     // The download is stopped before forcing English, so a late restart from the
                     // worker cannot follow the fallback.
-                    tStiki.Abort();
+                    preuzimanje.Abort();
                     SQL.PostaviKulturu("en");
                     Thread.CurrentThread.CurrentUICulture = SQL.userUICulture;
                 }

@@ -226,7 +226,7 @@ namespace ELVIVEX
             }
             // Set when reading the SQLite cache fails; ZapisiCache is then told the cached copy is
             // unusable.
-            bool bakljaBrat = false;
+            bool nePopunimoCache = false;
             if (kesiraj)
             {
                 lock(ucitaneTablice)
@@ -240,7 +240,7 @@ namespace ELVIVEX
                     }
                     catch (System.Data.SQLite.SQLiteException)
                     {
-                        bakljaBrat = true;
+                        nePopunimoCache = true;
                     }
                 }
             }
@@ -269,7 +269,7 @@ namespace ELVIVEX
                 }
                 if (kesiraj)
                 {
-                    SQLiteCache.ZapisiCache(podaciDS.Tables[tabla], tabla, obr, bakljaBrat);
+                    SQLiteCache.ZapisiCache(podaciDS.Tables[tabla], tabla, obr, nePopunimoCache);
                 }
             }
             #endregion

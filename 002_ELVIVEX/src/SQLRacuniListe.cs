@@ -69,9 +69,9 @@ namespace ELVIVEX
                         cmd.Parameters["poslovnica"].Value = int.Parse(poslovnica);
                     }
 
-                    Int16 tipracr = 1;
-                    if (rac.rbPredracun.Checked) { tipracr = 2; }
-                    cmd.Parameters.Add("tip", NpgsqlDbType.Smallint).Value = tipracr;
+                    Int16 tipRacuna = 1;
+                    if (rac.rbPredracun.Checked) { tipRacuna = 2; }
+                    cmd.Parameters.Add("tip", NpgsqlDbType.Smallint).Value = tipRacuna;
                     cmd.Parameters.Add("aut_brr", NpgsqlDbType.Boolean).Value = rac.cbRacun.Checked;
                     cmd.Parameters.Add("naziv", NpgsqlDbType.Varchar).Value = rac.tbRacun.Text;
                     cmd.Parameters.Add("kupac", NpgsqlDbType.Integer).Value = (rac.id_kupac.Length > 0) ? (object)int.Parse(rac.id_kupac) : DBNull.Value;
@@ -349,7 +349,7 @@ namespace ELVIVEX
 
             using (NpgsqlConnection pgCon = new NpgsqlConnection(pgConnUpdt.ConnectionString))
             {
-                NpgsqlTransaction trnsx = null;
+                NpgsqlTransaction trans = null;
                 try
                 {
                     // napravi cmd objekt
@@ -357,20 +357,20 @@ namespace ELVIVEX
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Clear();
                     pgCon.Open();
-                    trnsx = pgCon.BeginTransaction();
-                    cmd.Transaction = trnsx;
+                    trans = pgCon.BeginTransaction();
+                    cmd.Transaction = trans;
                     foreach (IServerConfiguration item in config)
                     {
                         item.SaveData(cmd);
                     }
-                    trnsx.Commit();
+                    trans.Commit();
                     pgCon.Close();
 
                     status.UspjesnoSpajanje();
                 }
                 catch (Exception ex)
                 {
-                    BazenObjekata.RollbackTransaction(pgCon, trnsx);
+                    BazenObjekata.RollbackTransaction(pgCon, trans);
                     LogExceptions(ex);
                     status.NeuspjesnoSpajanje();
                     return -1;

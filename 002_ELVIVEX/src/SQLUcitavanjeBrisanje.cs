@@ -607,13 +607,13 @@ namespace ELVIVEX
 		{
 			DodajTablicuUKolekciju(tabla);
 			Npgsql.NpgsqlConnection konekcija = null;
-			bool zApliten = false;
+			bool lockTaken = false;
 			try
 			{
 				// Waits at most 100 ms for sync. If the lock is not taken, the code goes on
 				// without it and only Exit is skipped in finally.
-				zApliten = Monitor.TryEnter(sync, 100);
-				if (!zApliten)
+				lockTaken = Monitor.TryEnter(sync, 100);
+				if (!lockTaken)
 				{
 					// When the lock is busy and the table is missing, it waits up to 5 × 100 ms
 					// for the pool to go idle or for another thread to finish loading the table.
@@ -713,7 +713,7 @@ namespace ELVIVEX
 			}
 			finally
 			{
-				if (zApliten)
+				if (lockTaken)
 					Monitor.Exit(sync);
 				if (konekcija != null)
 					konekcija.Dispose();

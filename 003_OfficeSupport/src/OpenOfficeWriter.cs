@@ -354,12 +354,12 @@ namespace OfficeSupport {
 
                     for (Int32 br_redaka = 0; br_redaka < tabla.Rows.Count; br_redaka++) {
                         for (Int32 br_stup = 0; br_stup < br_stupaca; br_stup++) {
-                            XText txta_ccell = (XText)oCellRange.getCellByPosition(br_stup, pocetak + br_redaka);
+                            XText celija = (XText)oCellRange.getCellByPosition(br_stup, pocetak + br_redaka);
                             // Every new row is copied from the last row, which is where the
                             // template row ended up after the insert.
-                            XText txta_ccnella = (XText)oCellRange.getCellByPosition(br_stup, pocetak + tabla.Rows.Count - 1);
+                            XText izvornaCelija = (XText)oCellRange.getCellByPosition(br_stup, pocetak + tabla.Rows.Count - 1);
 
-                            txta_ccell.setString(txta_ccnella.getString());
+                            celija.setString(izvornaCelija.getString());
                         }
 
                     }
@@ -518,10 +518,10 @@ namespace OfficeSupport {
 
 
                         for (int o = 0; o < br_stupaca; o++) {
-                            var txta_ccell = (XText)oCellRange.getCellByPosition(o, 1);
-                            var txta_ccnella = (XText)oCellRange.getCellByPosition(o, 2);
+                            var celija = (XText)oCellRange.getCellByPosition(o, 1);
+                            var izvornaCelija = (XText)oCellRange.getCellByPosition(o, 2);
 
-                            txta_ccell.setString((txta_ccnella.getString()));
+                            celija.setString((izvornaCelija.getString()));
                         }
                     }
 

@@ -583,29 +583,29 @@ namespace ELVIVEX.Kontrole
             }
             else
             {
-                string s1e = tmp.Text;
+                string vrijednost = tmp.Text;
                 string op = " = ";
-                bool samZank = false;
+                bool imaOperator = false;
                 // A leading '=', '>' or '<' is taken as the comparison operator and stripped from
                 // the value. Without one, string columns use a prefix LIKE and other types use
                 // '='. Examples: "Ab" on a string column gives "Naziv LIKE 'Ab%'", and ">100" on a
                 // numeric column gives "Iznos >  '100'".
                 if (tmp.Text.StartsWith("=") || tmp.Text.StartsWith(">") || tmp.Text.StartsWith("<"))
                 {
-                    s1e = tmp.Text.Substring(1);
+                    vrijednost = tmp.Text.Substring(1);
                     op = " " + tmp.Text[0] + " ";
-                    samZank = true;
+                    imaOperator = true;
                 }
                 // Doubling single quotes keeps a typed apostrophe from ending the literal in the
                 // RowFilter expression.
-                s1e = s1e.Replace("'", "''");
+                vrijednost = vrijednost.Replace("'", "''");
 
                 // Date columns need a #...# literal. Text that doesn't parse as a date clears this
                 // column's filter rather than filtering on it.
                 if (this.data.Columns[columns[k].DataPropertyName].DataType == typeof(DateTime))
                 {
                     DateTime vrijeme;
-                    if (DateTime.TryParse(s1e, out vrijeme))
+                    if (DateTime.TryParse(vrijednost, out vrijeme))
                     {
                         this.header_filter[k] = columns[k].DataPropertyName + op + "#" + vrijeme.ToString("yyyy-MM-dd HH:mm:ss.fff") + "#";
                     }
@@ -616,18 +616,18 @@ namespace ELVIVEX.Kontrole
                 }
                 else if (this.data.Columns[columns[k].DataPropertyName].DataType == typeof(string))
                 {                    
-                    if (samZank)
+                    if (imaOperator)
                     {
-                        this.header_filter[k] = columns[k].DataPropertyName + op + "'" + s1e + "'";
+                        this.header_filter[k] = columns[k].DataPropertyName + op + "'" + vrijednost + "'";
                     }
                     else
                     {
-                        this.header_filter[k] = columns[k].DataPropertyName + " LIKE '" + s1e + "%'";
+                        this.header_filter[k] = columns[k].DataPropertyName + " LIKE '" + vrijednost + "%'";
                     }
                 }
                 else
                 {
-                    this.header_filter[k] = columns[k].DataPropertyName + op + " '" + s1e + "'";
+                    this.header_filter[k] = columns[k].DataPropertyName + op + " '" + vrijednost + "'";
                 }
                 
             }
