@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The address book: an entry edited in frmAdresar (J8) and the list frmPopisAdresar (J9),
+    // The address book: an entry edited in frmAdresar and the list frmPopisAdresar,
     // opened from the main menu of a trial session.
     public class AdresarTests
     {

@@ -10,9 +10,9 @@ using Xunit;
 
 namespace Tests
 {
-    // Documents from templates (J48) as the forms of a trial session make them: invoices and
-    // delivery notes (J26), the material-movement report (J37), the stock reports (J38), report
-    // templates (J46) and reports (J47). The office stand-ins keep a document as text and tables,
+    // Documents from templates as the forms of a trial session make them: invoices and
+    // delivery notes, the material-movement report, the stock reports, report
+    // templates and reports. The office stand-ins keep a document as text and tables,
     // so a made document is read back line by line.
     public class DokumentiTests
     {
@@ -91,7 +91,7 @@ namespace Tests
             return p;
         }
 
-        // J26: the saved invoice prints itself, its delivery note and both on one document, each
+        // The saved invoice prints itself, its delivery note and both on one document, each
         // with the record's header and lines; the invoice and the note are attached to it, and a
         // reprint after the invoice changed makes the document again.
         [Fact]
@@ -161,7 +161,7 @@ namespace Tests
             });
         }
 
-        // J32: a saved work order prints with its operations and materials and is attached to it.
+        // A saved work order prints with its operations and materials and is attached to it.
         [Fact]
         public void ASavedWorkOrderPrintsWithItsOperationsAndMaterials()
         {
@@ -215,7 +215,7 @@ namespace Tests
             });
         }
 
-        // J37: the movement report lists the lines of the last search and their quantity.
+        // The movement report lists the lines of the last search and their quantity.
         [Fact]
         public void TheMovementReportListsTheLinesOfTheLastSearch()
         {
@@ -244,7 +244,7 @@ namespace Tests
             });
         }
 
-        // J38: both stock reports list the stock with its value and the total; the present stock
+        // Both stock reports list the stock with its value and the total; the present stock
         // leaves out what is not there.
         [Fact]
         public void TheStockReportsListTheStockAndItsValue()
@@ -277,7 +277,7 @@ namespace Tests
             });
         }
 
-        // J46: a report template is added with its file, language, parameters and print rule,
+        // A report template is added with its file, language, parameters and print rule,
         // read back, changed and saved; a too short name is refused with the form's message.
         [Fact]
         public void AReportTemplateIsAddedChangedAndATooShortNameRefused()
@@ -328,7 +328,7 @@ namespace Tests
             });
         }
 
-        // J47: a report without parameters prints; one with a date lists what is from that date on.
+        // A report without parameters prints; one with a date lists what is from that date on.
         [Fact]
         public void AReportPrintsWithoutParametersAndWithADate()
         {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Materials, products with their prices, operations and their list (J10-J13), opened from the
+    // Materials, products with their prices, operations and their list, opened from the
     // main menu of a trial session or through the link the program itself follows.
     public class MaterijaliTests
     {
@@ -73,7 +73,7 @@ namespace Tests
             return f;
         }
 
-        // J10: a new material for sale is saved with its group when its product is asked for, and
+        // A new material for sale is saved with its group when its product is asked for, and
         // the product opens for it.
         [Fact]
         public void AMaterialForSaleIsSavedWithItsGroupAndOpensItsProduct()
@@ -109,7 +109,7 @@ namespace Tests
             });
         }
 
-        // J11: a material's product with its unit price, a quantity range and a customer's price;
+        // A material's product with its unit price, a quantity range and a customer's price;
         // opened again it shows them.
         [Fact]
         public void AProductIsSavedWithItsPricesAndShowsThemAgain()
@@ -173,7 +173,7 @@ namespace Tests
             });
         }
 
-        // J12 and J13: an operation saved with its group is found in the list by its kind, name and
+        // An operation saved with its group is found in the list by its kind, name and
         // group, and opens from it.
         [Fact]
         public void AnOperationIsSavedFoundInTheListAndOpensFromIt()

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Quotes (J29, J30), opened from the main menu of a trial session, and the rules of ponude.*.
+    // Quotes, opened from the main menu of a trial session, and the rules of ponude.*.
     public class PonudeTests
     {
         // An active quote with one item, written as the trial login writes it; its key.
@@ -50,7 +50,7 @@ namespace Tests
             Sesija.Kontrola<Button>(s, "btnSpremi").PerformClick();
         }
 
-        // J29: a new quote with two items and a new payment method is saved, numbered, and read
+        // A new quote with two items and a new payment method is saved, numbered, and read
         // back as the search opens it.
         [Fact]
         public void AQuoteWithTwoItemsIsSavedAndReadBack()
@@ -104,7 +104,7 @@ namespace Tests
             });
         }
 
-        // J30: the search finds a customer's active quotes; one is closed, the other cancelled, the
+        // The search finds a customer's active quotes; one is closed, the other cancelled, the
         // list shows their states, and the menu offers neither again. A closed quote opens
         // read-only.
         [Fact]

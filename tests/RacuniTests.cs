@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Outgoing invoices (J23-J25, J27, J28) and the closing of a business year (J41), opened from
+    // Outgoing invoices and the closing of a business year, opened from
     // the main menu of a trial session, and the rules of racuni.* and postavke.zatvori_poslovnu_godinu.
     public class RacuniTests
     {
@@ -187,7 +187,7 @@ namespace Tests
             });
         }
 
-        // J24: the item window adds an item, edits the selected one, and refuses a quantity that
+        // The item window adds an item, edits the selected one, and refuses a quantity that
         // is not a number.
         [Fact]
         public void TheItemWindowAddsAndEditsAnItem()
@@ -249,7 +249,7 @@ namespace Tests
             });
         }
 
-        // J25 from the invoice: a new invoice is saved once and locked; from the search: an open
+        // From the invoice: a new invoice is saved once and locked; from the search: an open
         // one is locked.
         [Fact]
         public void AnInvoiceIsClosedFromItsMenuAndFromTheSearch()
@@ -339,7 +339,7 @@ namespace Tests
             });
         }
 
-        // J28: the storno dialog from the search; the search then shows the invoice cancelled, and
+        // The storno dialog from the search; the search then shows the invoice cancelled, and
         // the storno invoice opens read-only.
         [Fact]
         public void AnInvoiceIsCancelledFromTheSearch()
@@ -435,7 +435,7 @@ namespace Tests
             });
         }
 
-        // J41: the year's invoices are locked; a year that is not a number is refused without a
+        // The year's invoices are locked; a year that is not a number is refused without a
         // word, a year already closed with the program's message.
         [Fact]
         public void ABusinessYearIsClosed()

@@ -9,8 +9,8 @@ using Xunit;
 
 namespace Tests
 {
-    // Work orders: made and edited on frmRadniNalog (J31), searched and cancelled on
-    // frmPretragaRadnihNaloga (J33), invoiced and closed on frmZatvoriRadniNalog (J34), opened from
+    // Work orders: made and edited on frmRadniNalog, searched and cancelled on
+    // frmPretragaRadnihNaloga, invoiced and closed on frmZatvoriRadniNalog, opened from
     // the main menu of a trial session; and the rules of proizvodnja.* that they rest on.
     public class RadniNaloziTests
     {

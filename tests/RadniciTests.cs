@@ -13,8 +13,8 @@ using Xunit;
 
 namespace Tests
 {
-    // Workers (J14 search, J15 the worker that unos_radnika opens), the user's own settings (J42)
-    // and the server settings (J43), opened from the main menu of a trial session.
+    // Workers (their search and the worker that unos_radnika opens), the user's own settings
+    // and the server settings, opened from the main menu of a trial session.
     public class RadniciTests
     {
         // A field of a form or control, by its designer name.

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The code lists on group forms (J16-J21) and the super user's delete (J22), opened from the
+    // The code lists on group forms and the super user's delete, opened from the
     // main menu of a trial session.
     public class SifrarniciTests
     {
@@ -384,7 +384,7 @@ namespace Tests
                 .FirstOrDefault(mi => mi.Text == Resource.deleteMS);
         }
 
-        // J22: only a super user gets Delete; it asks, deletes the row and the list drops it.
+        // Only a super user gets Delete; it asks, deletes the row and the list drops it.
         [Fact]
         public void OnlyASuperUserDeletesARow()
         {

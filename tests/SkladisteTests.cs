@@ -10,9 +10,9 @@ using Xunit;
 
 namespace Tests
 {
-    // Warehouse works opened from the main menu of a trial session: receiving material (J35),
-    // editing a received line (J36), searching receipts (J37), the stock (J38) and the stock per
-    // warehouse (J39).
+    // Warehouse works opened from the main menu of a trial session: receiving material,
+    // editing a received line, searching receipts, the stock and the stock per
+    // warehouse.
     public class SkladisteTests
     {
         static string Novi(string naziv)

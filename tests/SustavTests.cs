@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    // System jobs of a trial session (J40, J44, J45, J50-J52): maintenance, extensions, rating the
+    // System jobs of a trial session: maintenance, extensions, rating the
     // program, update checks, error reports and change tracking, from the main window.
     public class SustavTests
     {
@@ -32,7 +32,7 @@ namespace Tests
             return File.Exists(ELVIVEX.hr.elvivex.Prijave.Datoteka) ? File.ReadAllText(ELVIVEX.hr.elvivex.Prijave.Datoteka) : string.Empty;
         }
 
-        // --- J40 maintenance ---------------------------------------------------------------
+        // --- maintenance ---------------------------------------------------------------
 
         [Fact]
         public void MaintenanceShowsTheStockArchiveIntervalArchivesTheStockAndOptimisesTheDatabase()
@@ -112,7 +112,7 @@ namespace Tests
             });
         }
 
-        // --- J44 extensions ------------------------------------------------------------------
+        // --- extensions ------------------------------------------------------------------
 
         // A small extension: a menu item under Administration that opens its own form.
         static void NapraviEkstenziju(string naziv, string mapa)
@@ -233,7 +233,7 @@ namespace NAZIV {
             });
         }
 
-        // --- J45 rating ----------------------------------------------------------------------
+        // --- rating ----------------------------------------------------------------------
 
         [Fact]
         public void ARatingAndItsMessageReachTheMakersServer()
@@ -253,7 +253,7 @@ namespace NAZIV {
             });
         }
 
-        // --- J50 updates ---------------------------------------------------------------------
+        // --- updates ---------------------------------------------------------------------
 
         [Fact]
         public void CheckForUpdatesSaysNothingIsNewer()
@@ -267,7 +267,7 @@ namespace NAZIV {
             });
         }
 
-        // --- J51 errors ----------------------------------------------------------------------
+        // --- errors ----------------------------------------------------------------------
 
         // A logged error goes to the log; the server setting for automatic reports decides
         // whether it is also sent to the maker.
@@ -312,7 +312,7 @@ namespace NAZIV {
             Assert.True(t.Result);
         }
 
-        // --- J52 change tracking -------------------------------------------------------------
+        // --- change tracking -------------------------------------------------------------
 
         [Fact]
         public void AChangeByAnotherClientShowsInTheOpenListAfterTheNextTick()
