@@ -2290,7 +2290,7 @@ namespace ELVIVEX
                         {
                             interfejs.ChangeProgressBarValue(0);
                         });
-                        Delegate d = wcb as Delegate;
+                        Delegate d = wcb;
                         string prw = Prijevodi.Resource.endDownloadingExtension.Replace("{0}",grupa);
                         if(zavrsio!=1)
                         {

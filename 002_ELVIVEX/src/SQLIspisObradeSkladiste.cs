@@ -69,7 +69,7 @@ namespace ELVIVEX
                     DataRow row = pravilaIspisa.Rows[i];
                     // Only rules of type 1 fetch data. The tip_pravila column has to hold an
                     // Int16, otherwise the unboxing cast throws.
-                    if ((Int16)row["tip_pravila"] == 1)
+                    if ((Int16)row["tip_pravila"] == (short)ReportType.ReportData)
                         DohvatiPodatkeZaIspis(idParam, row["izvjestaj_id"].ToString(), ref tablice);
                 }
                 try

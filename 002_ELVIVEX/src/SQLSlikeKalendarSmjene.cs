@@ -87,7 +87,7 @@ namespace ELVIVEX
                 // life of the image, so the MemoryStream is not disposed here.
                 System.IO.FileStream fs = System.IO.File.OpenRead(direktorij + fajl);
                 byte[] bfile = new byte[fs.Length];
-                fs.Read(bfile, 0, (int)bfile.Length);
+                fs.Read(bfile, 0, bfile.Length);
                 fs.Close();
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(bfile);
                 try
@@ -115,7 +115,7 @@ namespace ELVIVEX
             {
                 System.IO.FileStream fs = System.IO.File.OpenRead(direktorij + fajl);
                 byte[] bfile = new byte[fs.Length];
-                fs.Read(bfile, 0, (int)bfile.Length);
+                fs.Read(bfile, 0, bfile.Length);
                 fs.Close();
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(bfile);
                 try

@@ -1069,7 +1069,7 @@ namespace ELVIVEX
 
 				pb.Invoke((MethodInvoker)(() =>
 				{
-					pb.Image = Properties.Resources.Wait as Image;
+					pb.Image = Properties.Resources.Wait;
 				}));
 				Image img = LoadImage(id, out fajl);
 				pb.Invoke((MethodInvoker)(() =>

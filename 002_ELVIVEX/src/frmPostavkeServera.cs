@@ -24,7 +24,7 @@ namespace ELVIVEX
 		{
 			this.InitializeComponent();
 
-			Control elvivexConfiguration = new ServerConfiguration() as Control;
+			Control elvivexConfiguration = new ServerConfiguration();
 			if (elvivexConfiguration != null)
 			{
 				TabPage elvivexTabPage = new TabPage();

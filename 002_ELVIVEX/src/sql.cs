@@ -632,7 +632,7 @@ namespace ELVIVEX
                     // while the document is processed.
                     switch (((short)row["tip_pravila"]))
                     {
-                        case 1:
+                        case (short)OfficeSupport.ReportType.ReportData:
                             DohvatiPodatkeZaIspis(pk, row["izvjestaj_id"].ToString(), ref tpi);
                             break;
                         default:

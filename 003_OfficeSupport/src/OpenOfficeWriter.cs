@@ -343,7 +343,7 @@ namespace OfficeSupport {
                     // leaving the document unchanged.
                     XTableRows xta_rows = table.getRows();
                     XCellRange oCellRange = (XCellRange)table;
-                    Int32 br_stupaca = ((XIndexAccess)table.getColumns()).getCount();
+                    Int32 br_stupaca = table.getColumns().getCount();
 
                     // Row 1 is the template row under the header; inserting Rows.Count-1 rows
                     // before it leaves the template last, e.g. 3 data rows puts it at index 3.

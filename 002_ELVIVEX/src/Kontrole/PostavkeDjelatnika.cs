@@ -209,12 +209,12 @@ namespace ELVIVEX.Kontrole
 			cbSetCost.Checked					= BazenObjekata.DohvatiPostavku("allow_setting_cost", postavke)				== "1";
 
 			// POSTAVKE MEMORIJE
-			rbPPMem.Checked						= BazenObjekata.DohvatiPostavku("product_prices", postavke)					== 1.ToString();
-			rbPPCache.Checked					= BazenObjekata.DohvatiPostavku("product_prices", postavke)					== 2.ToString();
-			rbSPMem.Checked						= BazenObjekata.DohvatiPostavku("suppliers_prices", postavke)				== 1.ToString();
-			rbSPCache.Checked					= BazenObjekata.DohvatiPostavku("suppliers_prices", postavke)				== 2.ToString();
-			rbGCMem.Checked						= BazenObjekata.DohvatiPostavku("table_connections", postavke)				== 1.ToString();
-			rbGCCache.Checked					= BazenObjekata.DohvatiPostavku("table_connections", postavke)				== 2.ToString();
+			rbPPMem.Checked						= BazenObjekata.DohvatiPostavku("product_prices", postavke)					== ((int)DataLocation.Memory).ToString();
+			rbPPCache.Checked					= BazenObjekata.DohvatiPostavku("product_prices", postavke)					== ((int)DataLocation.Cache).ToString();
+			rbSPMem.Checked						= BazenObjekata.DohvatiPostavku("suppliers_prices", postavke)				== ((int)DataLocation.Memory).ToString();
+			rbSPCache.Checked					= BazenObjekata.DohvatiPostavku("suppliers_prices", postavke)				== ((int)DataLocation.Cache).ToString();
+			rbGCMem.Checked						= BazenObjekata.DohvatiPostavku("table_connections", postavke)				== ((int)DataLocation.Memory).ToString();
+			rbGCCache.Checked					= BazenObjekata.DohvatiPostavku("table_connections", postavke)				== ((int)DataLocation.Cache).ToString();
 			cbInfoAutocomplete.Checked			= BazenObjekata.DohvatiPostavku("autocomplete_info", postavke)				== "1";
 
 
@@ -249,7 +249,7 @@ namespace ELVIVEX.Kontrole
 			// Re-checking writes no position. toolbar_place changes again only when one of the
 			// position buttons changes.
 			if( (!cbShwTB.Checked) )
-				PostaviPostavku("toolbar_place", "0");
+				PostaviPostavku("toolbar_place", ((int)ToolBarLocation.None).ToString() );
 
 			ZoviIzmjenu();
 		}
@@ -356,7 +356,7 @@ namespace ELVIVEX.Kontrole
 		{
 			rbFiltCB.Visible						= rbFiltPolje.Visible = cbFilter.Checked;
 			if( (!cbFilter.Checked) )
-				PostaviPostavku("filter_type", "0");
+				PostaviPostavku("filter_type", ((int)FilterType.None).ToString() );
 		}
 
 		private void cbUseFocus_CheckedChanged(object sender, System.EventArgs e)
@@ -507,55 +507,55 @@ namespace ELVIVEX.Kontrole
 		private void rbPPMem_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbPPMem.Checked )
-				PostaviPostavku("product_prices", 1.ToString() );
+				PostaviPostavku("product_prices", ((int)DataLocation.Memory).ToString() );
 		}
 
 		private void rbPPCache_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbPPCache.Checked )
-				PostaviPostavku("product_prices", 2.ToString() );
+				PostaviPostavku("product_prices", ((int)DataLocation.Cache).ToString() );
 		}
 
 		private void rbPPDb_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbPPDb.Checked )
-				PostaviPostavku("product_prices", 0.ToString() );
+				PostaviPostavku("product_prices", ((int)DataLocation.Database).ToString() );
 		}
 
 		private void rbSPMem_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbSPMem.Checked )
-				PostaviPostavku("suppliers_prices", 1.ToString() );
+				PostaviPostavku("suppliers_prices", ((int)DataLocation.Memory).ToString() );
 		}
 
 		private void rbSPCache_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbSPCache.Checked )
-				PostaviPostavku("suppliers_prices", 2.ToString() );
+				PostaviPostavku("suppliers_prices", ((int)DataLocation.Cache).ToString() );
 		}
 
 		private void rbSPDb_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbSPDb.Checked )
-				PostaviPostavku("suppliers_prices", 0.ToString() );
+				PostaviPostavku("suppliers_prices", ((int)DataLocation.Database).ToString() );
 		}
 
 		private void rbGCMem_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbGCMem.Checked )
-				PostaviPostavku("table_connections", 1.ToString() );
+				PostaviPostavku("table_connections", ((int)DataLocation.Memory).ToString() );
 		}
 
 		private void rbGCCache_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbGCCache.Checked )
-				PostaviPostavku("table_connections", 2.ToString() );
+				PostaviPostavku("table_connections", ((int)DataLocation.Cache).ToString() );
 		}
 
 		private void rbGCDb_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if( rbGCDb.Checked )
-				PostaviPostavku("table_connections", 0.ToString() );
+				PostaviPostavku("table_connections", ((int)DataLocation.Database).ToString() );
 		}
 
 		private void cbInfoAutocomplete_CheckedChanged(object sender, System.EventArgs e)

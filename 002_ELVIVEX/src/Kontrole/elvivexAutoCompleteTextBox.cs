@@ -784,7 +784,7 @@ namespace ELVIVEX.Kontrole
             {
                 // Unregisters under the current tablica. If bazaTablica changed after EndInit,
                 // this name differs from the one used at registration.
-                MemoryTableObjects.UnregisterTableEvent(tablica, (Alarm.AlarmTableChangedEventHandler)podaci_changed);
+                MemoryTableObjects.UnregisterTableEvent(tablica, podaci_changed);
             }
             base.Dispose(disposing);
         }
