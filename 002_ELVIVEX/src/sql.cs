@@ -430,20 +430,20 @@ namespace ELVIVEX
                 }
 
                 #region template postoji
-                string preview;
-                string printer;
-                bool showScriptErrors;
-                bool printQuiet;
+                string datotekaPredloska;
+                string direktorijIspisa;
+                bool spremiNaDisk;
+                bool spremiUBazu;
 
-                SQL.DohvatiSvojstvaPredloska(tip, jezik, out preview, out printer, out showScriptErrors, out printQuiet);
+                SQL.DohvatiSvojstvaPredloska(tip, jezik, out datotekaPredloska, out direktorijIspisa, out spremiNaDisk, out spremiUBazu);
 
                 frmMain main = BazenObjekata.GetMainForm(frm);
                 // The parameter order here must match the indexes read in
                 // StvoriDokument_provjereno: 0 pk, 1 path, 2 print rule id, 3 type, 4 language, 5
-                // print mode, 6 copies, 7 preview folder, 8 printer, 9 show script errors, 10
-                // print quietly, 11 form, 12 main form, 13 sub-objects.
+                // print mode, 6 copies, 7 template file, 8 output folder, 9 save to disk, 10
+                // save to the database, 11 form, 12 main form, 13 sub-objects.
                 ThreadPoolELVIVEX.QueueUserWorkItemWithParam(new WaitCallback(StvoriDokument), new object[] { 
-                    pk, putanja, PostojiDat, tip, jezik, ispis, brojIspisa, preview, printer, showScriptErrors, printQuiet, frm, main, subObjects
+                    pk, putanja, PostojiDat, tip, jezik, ispis, brojIspisa, datotekaPredloska, direktorijIspisa, spremiNaDisk, spremiUBazu, frm, main, subObjects
                 });
                 #endregion template postoji
 
@@ -568,12 +568,11 @@ namespace ELVIVEX
                 string template = parameters[2].ToString();
                 string tip = parameters[3].ToString();
                 string jezik = parameters[4].ToString();
-                // Index 7 is the preview folder and index 8 the printer, as queued, so these names
-                // are swapped compared with their contents.
-                String stampac = parameters[7].ToString();
-                string preview = parameters[8].ToString();
-                bool showScriptErrors = (bool)parameters[9];
-                bool printQuiet = (bool)parameters[10];
+                // Index 7 is the template file and index 8 the output folder, as queued.
+                String datotekaPredloska = parameters[7].ToString();
+                string direktorijIspisa = parameters[8].ToString();
+                bool spremiNaDisk = (bool)parameters[9];
+                bool spremiUBazu = (bool)parameters[10];
 
                 int showPrint = (int)parameters[5];
                 int brojIspisa = (int)parameters[6];
@@ -666,9 +665,9 @@ namespace ELVIVEX
                   dupl = Path.GetTempPath() + "ELVIVEX" + Path.DirectorySeparatorChar + "elvivex_document_" + rbrIzvjestaja.ToString() + "_" + Thread.CurrentThread.ManagedThreadId.ToString() + ext;
                 }
 
-                if (!Directory.Exists(direktorij + preview))
+                if (!Directory.Exists(direktorij + direktorijIspisa))
                 {
-                  Directory.CreateDirectory(direktorij + preview);
+                  Directory.CreateDirectory(direktorij + direktorijIspisa);
                 }
                 try
                 {
@@ -775,9 +774,9 @@ namespace ELVIVEX
                 {
                   return;
                 }
-                // Output name is the program directory, then the preview folder, then the key
+                // Output name is the program directory, then the output folder, then the key
                 // prefix, then the template file name.
-                string naziv = direktorij + preview + preffix + src.Substring(dst.Length);
+                string naziv = direktorij + direktorijIspisa + preffix + src.Substring(dst.Length);
                 try
                 {
                     File.Copy(dupl, naziv, true);
@@ -789,10 +788,10 @@ namespace ELVIVEX
                     Console.WriteLine(ioe.ToString());
                 }
 
-                if (showScriptErrors || printQuiet)
+                if (spremiNaDisk || spremiUBazu)
                 {
                     // The stored path is relative to the program directory.
-                    SpremiDatotekuBaza(printQuiet, pk, tip, naziv.Substring(SQL.direktorij.Length));
+                    SpremiDatotekuBaza(spremiUBazu, pk, tip, naziv.Substring(SQL.direktorij.Length));
                 }
 
                 if (showPrint == 4 || (showPrint == 1 && !postavkePrograma.printDocumentByDefault))
@@ -801,7 +800,7 @@ namespace ELVIVEX
                     BazenObjekata.PokreniDatoteku(naziv);
                   #endregion
                 }
-                else if (!showScriptErrors)
+                else if (!spremiNaDisk)
                 {
                   try
                   {
