@@ -109,7 +109,7 @@ namespace InstallPostgreSQL
 
         private static void DownloadFile(string file, ProgressBar pb, Label poruke, WaitCallback greska, WaitCallback nastavi)
         {
-            string serverDir = "http://elvivex.example/erp/ELVIVEX/server/";
+            string serverDir = "https://elvivex.example/erp/ELVIVEX/server/";
             bool copyFileFromServerDir = KopirajDatoteku(serverDir + file, Application.UserAppDataPath + Path.DirectorySeparatorChar + file, pb);
 
             if (copyFileFromServerDir)
