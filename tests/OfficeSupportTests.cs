@@ -114,6 +114,7 @@ namespace Tests
             {
                 "[tablica zaglavlje]",
                 "Nalog:\t",
+                "Iznos:\t",
                 "[/tablica]",
                 "[tablica operacije]",
                 "Rbr\tOperacija\tSati",
@@ -124,6 +125,8 @@ namespace Tests
             DataTable pravila = Pravila(
                 // 1: one field of the first data row into a cell; the first number is the column.
                 Pravilo("1", "nalog", "broj", "zaglavlje", "1;0"),
+                // 6 with "valuta": the marks of the currency that the column after it names.
+                Pravilo("6", "nalog", "iznos", "zaglavlje", "1;1;1;0;valuta;valuta"),
                 // 2: the table gets one row per data row.
                 Pravilo("2", "operacije", "", "operacije", "rows;0"),
                 // 3: a column of the data down a table column, from the second row on.
@@ -135,18 +138,26 @@ namespace Tests
                 // 8: a column sum into a cell, by row and column.
                 Pravilo("8", "operacije", "sati", "operacije", "4;2"));
             TablicePodatakaZaIspis tablice = Tablice(
-                "nalog", Podaci("broj,jedinica", new object[] { "RN-5", " h" }),
+                "nalog", Podaci("broj,jedinica,iznos,valuta", new object[] { "RN-5", " h", "12.50", "1" }),
                 "operacije", Podaci("naziv,sati",
                     new object[] { "Rezanje", 1.5m },
                     new object[] { "Savijanje", 2.0m },
                     new object[] { "Varenje", 3.25m }));
 
-            string[] ispis = Ispisi("MicrosoftOffice", predlozak, pravila, tablice, null, null);
+            DataSet podaci = new DataSet();
+            DataTable valute = podaci.Tables.Add("valute");
+            foreach (string stupac in new[] { "id", "oznaka_lijeva", "oznaka_desna" })
+                valute.Columns.Add(stupac, typeof(string));
+            valute.PrimaryKey = new[] { valute.Columns[0] };
+            valute.Rows.Add("1", "", "EUR");
+
+            string[] ispis = Ispisi("MicrosoftOffice", predlozak, pravila, tablice, null, podaci);
 
             Assert.Equal(new[]
             {
                 "[tablica zaglavlje]",
                 "Nalog:\tRN-5",
+                "Iznos:\t 12.50 EUR",
                 "[/tablica]",
                 "[tablica operacije]",
                 "Rbr\tOperacija\tSati",

@@ -594,9 +594,9 @@ namespace OfficeSupport
                                     {
                                         vrijednost = redZaIspis["oznaka_lijeva"].ToString() + " " + vrijednost + " " + redZaIspis["oznaka_desna"].ToString();
                                     }
-                                    else if (toIspis.Length > 2)
+                                    else if (toIspis.Length > 5)
                                     {
-                                        String valId = redZaIspis[toIspis[2]].ToString();
+                                        String valId = redZaIspis[toIspis[5]].ToString();
                                         vrijednost = DodajValutu(valId, podaci.Tables["valute"], vrijednost);
                                     }
                                 }
