@@ -188,7 +188,7 @@ namespace Tests
         }
 
         // The item window adds an item, edits the selected one, and refuses a quantity that
-        // is not a number.
+        // is not a number; the name of an inactive product gives the material's item.
         [Fact]
         public void TheItemWindowAddsAndEditsAnItem()
         {
@@ -240,6 +240,18 @@ namespace Tests
                     Assert.Equal(100m, f.dgvStavke.Rows[1].Cells["iznos_stavke"].Value);
                     Assert.Equal(BazenObjekata.FormatNovac(200m), f.tbUkIznos.Text);
                     Assert.True(f.dgvStavke.Enabled);
+
+                    // The name of an inactive product picks the material of that name.
+                    string naziv = Sesija.Novi("Vijak");
+                    Sesija.KaoPostgres("INSERT INTO public.materijali (oznaka_mat, naziv_mat) VALUES (@p0, @p0);"
+                        + "INSERT INTO public.proizvodi (id_proizvod, naziv_proizvoda, jed_cijena, id_valuta, aktivan_row) SELECT id_materijal, naziv_mat, 99, 1, false FROM public.materijali WHERE naziv_mat = @p0", naziv);
+                    MemoryTableObjects.RefreshTable("materijali", RefreshTableType.Whenever);
+                    MemoryTableObjects.RefreshTable("proizvodi", RefreshTableType.Whenever);
+                    Sesija.Cekaj(() => SQL.IdProizvodPrekoNaziva(naziv).Length > 0 && SQL.IdMaterijalPrekoNaziva(naziv).Length > 0);
+                    Stavka(f, "", naziv, "1", "5");
+                    r = f.dgvStavke.Rows[2];
+                    Assert.Equal(3, r.Cells["tip_stavke"].Value);
+                    Assert.Equal(Sesija.Procitaj("SELECT id_materijal FROM public.materijali WHERE naziv_mat = @p0", naziv), r.Cells["id_stavke"].Value);
                 }
                 finally
                 {
@@ -249,8 +261,8 @@ namespace Tests
             });
         }
 
-        // From the invoice: a new invoice is saved once and locked; from the search: an open
-        // one is locked.
+        // From the invoice: a new invoice is saved once, locked and its delivery note printed;
+        // from the search: an open one is locked.
         [Fact]
         public void AnInvoiceIsClosedFromItsMenuAndFromTheSearch()
         {
@@ -265,9 +277,12 @@ namespace Tests
                     Stavka(f, "T-1", "Prvo", "1", "10");
                     Stavka(f, "T-2", "Drugo", "1", "20");
                     f.cbPrintRac.Checked = false;
+                    f.cbKoristiOtp.Checked = f.cbPrintOtp.Checked = true;
                     Sesija.Kontrola<ToolStripMenuItem>(f, "zatvoriToolStripMenuItem").PerformClick();
                     Sesija.Cekaj(() => f.IsDisposed);
                     Assert.True(f.IsDisposed);
+                    // The delivery note printed is the invoice's own, which gets its document.
+                    Assert.True(Sesija.Cekaj(() => Sesija.Procitaj("SELECT o.datoteka_otpremnice_id FROM racuni.otpremnice o JOIN racuni.izlazni_racuni r ON r.otpremnica_id = o.id_otpremnica WHERE r.id_kupac = @p0", idKupca) is int));
                     Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM racuni.izlazni_racuni WHERE id_kupac = @p0 AND zatvoren_racun", idKupca));
                     Assert.Equal(1L, Sesija.Procitaj("SELECT count(*) FROM racuni.izlazni_racuni WHERE id_kupac = @p0", idKupca));
                 }

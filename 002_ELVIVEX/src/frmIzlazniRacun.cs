@@ -312,7 +312,11 @@ namespace ELVIVEX {
                     }
 
                     if (cbPrintOtp.Checked) {
-                         StvoriOtpremnicu(this.id_racun, poslovnica_id, 1);
+                         // The delivery note has its own id, read back as this save may have made it.
+                         object otpremnica_id = SQL.LoadObjectFromDatabase("SELECT otpremnica_id from racuni.dohvati_podatke_izlaznog_racuna_otpremnice(@id,@pid)",
+                                   new Npgsql.NpgsqlParameter("@id", NpgsqlTypes.NpgsqlDbType.Bigint) { Value = long.Parse(this.id_racun) },
+                                   new Npgsql.NpgsqlParameter("@pid", NpgsqlTypes.NpgsqlDbType.Integer) { Value = int.Parse(this.poslovnica_id) });
+                         if (otpremnica_id != null && otpremnica_id.ToString().Length > 0) StvoriOtpremnicu(otpremnica_id.ToString(), poslovnica_id, 1);
                     }
 
                
@@ -957,6 +961,7 @@ namespace ELVIVEX {
                if (id_prz.Length > 0) {
                     DataRow r = SQL.ProizvodiRow(id_prz);
                     aktivan = (bool)r["aktivan_row"];
+                    if (!aktivan) id_prz = string.Empty;
                }
 
                // An inactive product is not used; the text is then tried as a service and as a
