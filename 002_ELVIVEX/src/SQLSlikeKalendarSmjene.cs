@@ -853,7 +853,7 @@ namespace ELVIVEX
 
         /// <summary>
         /// Returns the local path of a system file identified by its tag, downloading it into the
-        /// user's application data folder when it is missing or its write time differs from
+        /// data directory when it is missing or its write time differs from
         /// "vrijemezp". It returns empty when the tag does not match exactly one row, when the row
         /// has no "lo_id", or after a logged error.
         /// </summary>
@@ -878,9 +878,8 @@ namespace ELVIVEX
                 }
                 if (ret != null && ret["lo_id"] != System.DBNull.Value)
                 {
-                    // System files live under UserAppDataPath and not under direktorij, so this
-                    // path is absolute.
-                    String naziv = Application.UserAppDataPath + System.IO.Path.DirectorySeparatorChar + BazenObjekata.ChangeFromUniversalFS(ret["naziv_datoteke"].ToString());
+                    // DohvatiDatotekuIzBaze downloads under direktorij, as LoadSystemImage reads.
+                    String naziv = direktorij + BazenObjekata.ChangeFromUniversalFS(ret["naziv_datoteke"].ToString());
                     System.IO.FileInfo fajl = new System.IO.FileInfo(naziv);
                     if (!fajl.Exists || fajl.LastWriteTime != (DateTime)ret["vrijemezp"])
                     {
