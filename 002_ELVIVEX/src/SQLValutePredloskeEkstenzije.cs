@@ -382,7 +382,7 @@ public static partial class SQL {
 					jedMjere[i] = (int)red["jm_id"];
 					kolicine[i] = (decimal)red["kolicina_stavke"];
 					cijene[i] = (decimal)red["jedinicna_cijena"];
-					stope[i] = (decimal?)red["porezna_stopa"];
+					stope[i] = red["porezna_stopa"] as decimal?;
 				}
 				cmd.Parameters.Add("broj_stavki", NpgsqlDbType.Integer).Value = pon.dgvStavke.Rows.Count;
 				cmd.Parameters.Add("vrste_stavke", NpgsqlDbType.Array | NpgsqlDbType.Smallint).Value = vrste_stavke;
